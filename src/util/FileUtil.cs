@@ -1,0 +1,20 @@
+using System.IO;
+using System.Security.AccessControl;
+
+namespace DesktopCalendar.util
+{
+	class FileUtil
+	{
+		/// <summary>
+		/// Grant access permission
+		/// </summary> 
+		public static bool GrantAccess(string fullPath) 
+		{ 
+			DirectoryInfo dInfo = new DirectoryInfo(fullPath); 
+			DirectorySecurity dSecurity = dInfo.GetAccessControl(); 
+            dSecurity.AddAccessRule(new FileSystemAccessRule(new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.WorldSid, null), FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow)); 
+			dInfo.SetAccessControl(dSecurity); 
+			return true; 
+		} 
+	}
+}
