@@ -8,7 +8,7 @@ using DesktopCalendar.db;
 using DesktopCalendar.form;
 using DesktopCalendar.bean;
 using System.IO;
-using DesktopCalendar.WindowMain;
+using WindowMain;
 
 namespace DesktopCalendar
 {

@@ -7,7 +7,6 @@ using WindowMain;
 using DesktopCalendar.db;
 using DesktopCalendar.bean;
 using DesktopCalendar.form;
-using Lunar;
 using System.Runtime.InteropServices;
 
 namespace DesktopCalendar

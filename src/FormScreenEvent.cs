@@ -159,7 +159,7 @@ namespace DesktopCalendar
 			{
 				try
 				{
-					LunarDate ld = DateUtil.getLunarDate();
+					LunarDLL.LunarDate ld = DateUtil.getLunarDate();
 
 					DateTime dt = DateTime.Today;
 					VietDate today = new VietDate(dt);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using LunarDLL;
 using DesktopCalendar.bean;
 using DesktopCalendar.util;
-using DesktopCalendar.Utility;
 
 namespace DesktopCalendar
 {
@@ -355,7 +354,7 @@ namespace DesktopCalendar
             string sInfo = AppDictionary.getValue("Utility.DateDesc");
             sInfo = sInfo.Replace("%solardate%", string.Concat(iDay, "/", iMonth, "/", iYear));
             sInfo = sInfo.Replace("%lunardate%", string.Concat(li.fdLunarDate.fdDay, "/", li.fdLunarDate.fdMonth, "/", li.fdLunarDate.fdYear));
-            string sLang = Utility.AppUtil.getIniValue("Language", "application");
+            string sLang = AppUtil.getIniValue("Language", "application");
             sInfo = sInfo.Replace("%DayOfWeek%", AppDictionary.getValue("day.VN.dayfull" + (((int)dtDate.DayOfWeek)+1)));
             DesktopCalendar.util.LunarDate ldate = new DesktopCalendar.util.LunarDate();
             // The lunar placeholders are filled only for "vi" and "cn". Any placeholder a branch
@@ -424,7 +423,7 @@ namespace DesktopCalendar
             LunarDLL.FakeDate lDate = ld.getLunarDate(dt1);
 
 
-            EventHis eh = Utility.AppUtil.GetEventHis(dtDate, lDate, MainApp.gHisEventList);
+            EventHis eh = AppUtil.GetEventHis(dtDate, lDate, MainApp.gHisEventList);
             // With no event, or an empty event text, both the title and the text are cleared.
             if (eh != null && eh.Event != "")
             {

@@ -249,7 +249,7 @@ namespace WindowMain
 			initControlText();
 			EventHis eventHis = null;
 			arlSpecialIcon = new ArrayList();
-			LunarDate lunarDate = DateUtil.getLunarDate();
+			LunarDLL.LunarDate lunarDate = DateUtil.getLunarDate();
 
 			FakeDate fakeDate = lunarDate.getLunarDate(ref dtNow);
 			#region show idiom
