@@ -277,7 +277,7 @@ namespace DesktopCalendar
                 }
                 using (WebClient client = new WebClient())
                 {
-                    string urlAddress = "http://update.example/update/getnewversion.php";
+                    string urlAddress = getServerUrl("Update", "http://update.example") + "/update/getnewversion.php";
 
                     WebRequest request = WebRequest.Create(urlAddress);   
                     IWebProxy iwp= WebRequest.GetSystemWebProxy();
@@ -327,6 +327,16 @@ namespace DesktopCalendar
             {
                 
             }
+        }
+
+        /// <summary>
+        /// Base address of a service: config.ini [Server] key, or the code's own address when the
+        /// key is empty.
+        /// </summary>
+        public static string getServerUrl(string strKey, string strDefault)
+        {
+            string strUrl = getIniValue("Server", strKey);
+            return strUrl.Equals("") ? strDefault : strUrl.TrimEnd('/');
         }
 
         public static string getParam(string strEvent, string strKey)
@@ -522,6 +532,19 @@ namespace DesktopCalendar
             // example "07:00:00" or "-05:00:00".
             return curTimeZone.GetUtcOffset(DateTime.Now).ToString();
 
+        }
+
+        public static LunarDLL._LunarDate getLunarDate()
+        {
+            return DateUtil.getLunarDate();
+        }
+
+        /// <summary>
+        /// Time zone of the lunar calendar in hours (UTC+7, as every other lunar caller uses).
+        /// </summary>
+        public static double getTimezone()
+        {
+            return MainApp.TIME_ZONE;
         }
 
         /// <summary>

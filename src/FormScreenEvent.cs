@@ -373,12 +373,12 @@ namespace DesktopCalendar
 				if (systemWebProxy != null)
 					webClient.Proxy = systemWebProxy;
 
-				string URI = "http://www.calendar-sync.example/regapp/get_update_event.php";
+				string URI = AppUtil.getServerUrl("Event", "http://www.calendar-sync.example") + "/regapp/get_update_event.php";
 				string result = "";
 				try
 				{
 					webClient.Encoding = System.Text.Encoding.UTF8;
-					byte[] response = webClient.UploadValues("http://www.calendar-sync.example/regapp/get_update_event.php", "POST", values);
+					byte[] response = webClient.UploadValues(URI, "POST", values);
 					result = System.Text.Encoding.UTF8.GetString(response);
 
 				}
@@ -422,7 +422,7 @@ namespace DesktopCalendar
 				if(!result.StartsWith(strRadomValue)) return;
 				result = result.Replace(strRadomValue, "");
 
-				result = result.Replace("<br>", System.Environment.NewLine);
+				result = result.Replace("<br>", "\r\n");
 
 				string[] arrLine = result.Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
 
@@ -445,7 +445,6 @@ namespace DesktopCalendar
 
 						if(evtItem != null)
 						{
-							Event.writeEvent(evtItem);
 							if(evtItem.intType != -1)
 							{
 								Event.updateEvent(evtItem);
@@ -572,12 +571,12 @@ namespace DesktopCalendar
 				if (systemWebProxy != null)
 					webClient.Proxy = systemWebProxy;
 
-				string URI = "http://www.calendar-sync.example/regapp/get_new_event.php";
+				string URI = AppUtil.getServerUrl("Event", "http://www.calendar-sync.example") + "/regapp/get_new_event.php";
 				string result = "";
 				try
 				{
 					webClient.Encoding = System.Text.Encoding.UTF8;
-					byte[] response = webClient.UploadValues("http://www.calendar-sync.example/regapp/get_new_event.php", "POST", values);
+					byte[] response = webClient.UploadValues(URI, "POST", values);
 					result = System.Text.Encoding.UTF8.GetString(response);
 
 				}
@@ -623,7 +622,7 @@ namespace DesktopCalendar
 				if(!result.StartsWith(strRadomValue)) return;
 				result = result.Replace(strRadomValue, "");
 
-				result = result.Replace("<br>", System.Environment.NewLine);
+				result = result.Replace("<br>", "\r\n");
 
 				string[] arrLine = result.Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
 

@@ -271,7 +271,7 @@ namespace DesktopCalendar
         {
             CultureInfo mCult = CultureInfo.CreateSpecificCulture("en-US");
             //Gui yeu cau den Yahoo Weather
-            String strURL = "https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20weather.forecast%20where%20woeid%3D" + strLocation;
+            String strURL = AppUtil.getServerUrl("Weather", "https://query.yahooapis.com") + "/v1/public/yql?q=select%20*%20from%20weather.forecast%20where%20woeid%3D" + strLocation;
 
             WebRequest oReq = System.Net.WebRequest.Create(strURL);
             // The request goes through the system proxy settings.
@@ -294,6 +294,7 @@ namespace DesktopCalendar
                     sbContent.Append(strText);
                 }
             }
+            StreamRead.Close();
             String strContent = sbContent.ToString();
             // Kept before the namespace is stripped so the log shows the response as received.
             mstrWeather = strContent;
@@ -483,7 +484,7 @@ namespace DesktopCalendar
             {
                 try
                 {
-                    String strURL = "http://where.yahooapis.com/v1/countries?appid=YOUR_YAHOO_APP_ID";
+                    String strURL = AppUtil.getServerUrl("Location", "http://where.yahooapis.com") + "/v1/countries?appid=YOUR_YAHOO_APP_ID";
 
                     WebRequest oReq = System.Net.WebRequest.Create(strURL);
                     IWebProxy proxy = WebRequest.GetSystemWebProxy();
@@ -503,6 +504,7 @@ namespace DesktopCalendar
                             sbContent.Append(strText);
                         }
                     }
+                    StreamRead.Close();
                     String strContent = sbContent.ToString();
                     int iPos = 0;
                     List<WeatherLocation> lstCountries = new List<WeatherLocation>();
@@ -648,7 +650,7 @@ namespace DesktopCalendar
                     {
                         WeatherLocation loc = (WeatherLocation)cboCountry.SelectedItem;
                         //Gui yeu cau den Yahoo Weather
-                        String strURL = "http://where.yahooapis.com/v1/states/" + loc.Name + "?appid=YOUR_YAHOO_APP_ID";
+                        String strURL = AppUtil.getServerUrl("Location", "http://where.yahooapis.com") + "/v1/states/" + loc.Name + "?appid=YOUR_YAHOO_APP_ID";
 
                         WebRequest oReq = System.Net.WebRequest.Create(strURL);
                         IWebProxy proxy = WebRequest.GetSystemWebProxy();
@@ -668,6 +670,7 @@ namespace DesktopCalendar
                                 sbContent.Append(strText);
                             }
                         }
+                        StreamRead.Close();
                         String strContent = sbContent.ToString();
                         //parse
                         int iPos = 0;

@@ -361,7 +361,7 @@ namespace WindowMain
 
             glbUnit.Text = "°" + mstrUnit;
 
-            string myUrl = "https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20weather.forecast%20where%20woeid%3D"
+            string myUrl = AppUtil.getServerUrl("Weather", "https://query.yahooapis.com") + "/v1/public/yql?q=select%20*%20from%20weather.forecast%20where%20woeid%3D"
                     + strWoeid;
 
             WebRequest request = WebRequest.Create(myUrl);
@@ -387,6 +387,7 @@ namespace WindowMain
                     sb.Append(sLine);
                 }
             }
+            objReader.Close();
 
             string strWeather = sb.ToString();
 

@@ -1,0 +1,11 @@
+namespace WindowMain
+{
+    /// <summary>
+    /// Message and hit-test values for moving a window by its caption.
+    /// </summary>
+    class C
+    {
+        public const int WM_NCLBUTTONDOWN = 0xA1;
+        public const int HTCAPTION = 0x2;
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using DesktopCalendar;
+using DesktopCalendar.bean;
+using DesktopCalendar.db;
+using DesktopCalendar.form;
+using Xunit;
+
+namespace DesktopCalendar.Tests
+{
+    public class EventTests : IDisposable
+    {
+        private readonly string mstrDir;
+
+        public EventTests()
+        {
+            // A fresh per-user folder: config.ini and a database made from the schema beside the tests.
+            string strBase = AppDomain.CurrentDomain.BaseDirectory;
+            mstrDir = Path.Combine(Path.GetTempPath(), "dc-events-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(mstrDir, "database"));
+            File.Copy(Path.Combine(strBase, "config.ini"), Path.Combine(mstrDir, "config.ini"));
+            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(mstrDir, "database", "dcevent.db") + ";Version=3;"))
+            {
+                con.Open();
+                new SQLiteCommand(File.ReadAllText(Path.Combine(strBase, "database", "dcevent.sql")), con).ExecuteNonQuery();
+            }
+            AppUtil.strUserAppPath = mstrDir;
+            MainApp.IniObj = new IniFile(Path.Combine(mstrDir, "config.ini"));
+            MainApp.gEventList = new ArrayList();
+        }
+
+        public void Dispose()
+        {
+            SQLiteConnection.ClearAllPools();
+            Directory.Delete(mstrDir, true);
+        }
+
+        private static DateTime day(string s)
+        {
+            return DateTime.ParseExact(s, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+        }
+
+        private static DateEvent makeEvent(int intCalType, int intPreset, string strFrom, string strTo)
+        {
+            FormEventUpdate frm = new FormEventUpdate(null);
+            frm.txtContent.Text = "event " + intPreset;
+            frm.cboCalType.SelectedIndex = intCalType;
+            frm.dtpFromDate.Value = day(strFrom);
+            frm.dtpToDate.Value = day(strTo);
+            frm.cboRepeat.SelectedIndex = intPreset;
+            frm.saveEvent();
+            return frm.getEvent();
+        }
+
+        // Weekly on a solar Monday; yearly on lunar 1/1 (Tet: 10/02/2024, 29/01/2025).
+        [Theory]
+        [InlineData(0, 1, "01/01/2024", "31/12/2024", "08/01/2024", "09/01/2024")]
+        [InlineData(1, 5, "10/02/2024", "31/12/2030", "29/01/2025", "10/02/2025")]
+        public void SavedEventIsFoundOnItsDaysOnly(int intCalType, int intPreset, string strFrom, string strTo, string strOn, string strOff)
+        {
+            makeEvent(intCalType, intPreset, strFrom, strTo);
+            MainApp.gEventList = Event.loadAllDateEvent();
+
+            Assert.Single(Event.getDateEvent(day(strOn)));
+            Assert.Empty(Event.getDateEvent(day(strOff)));
+        }
+
+        [Fact]
+        public void DeletedEventIsGone()
+        {
+            Event.deleteEvent(makeEvent(0, 0, "01/03/2024", "01/03/2024"));
+            MainApp.gEventList = Event.loadAllDateEvent();
+
+            Assert.Empty(Event.getDateEvent(day("01/03/2024")));
+        }
+
+        [Fact]
+        public void AnniversaryEditReKeysTheTable()
+        {
+            Hashtable hasHisEvent = new Hashtable();
+            EventHis evt = new EventHis { Id = -1, Date = "2/9", Type = "1", Event = "a", Color = Color.White, Status = -1 };
+            Assert.True(new FormEventParam(evt, hasHisEvent).saveEventHis());
+            hasHisEvent["1/1,0"] = new EventHis { Id = 999, Date = "1/1", Type = "0" };
+
+            FormEventParam frm = new FormEventParam(evt.Clone(), hasHisEvent);
+            frm.cboType.SelectedIndex = 0;
+            frm.nudDay.Value = 1;
+            frm.nudMonth.Value = 1;
+            Assert.False(frm.saveEventHis());
+            frm.nudDay.Value = 3;
+            Assert.True(frm.saveEventHis());
+
+            Assert.False(hasHisEvent.ContainsKey("2/9,1"));
+            Assert.Equal(evt.Id, ((EventHis)hasHisEvent["3/1,0"]).Id);
+            Hashtable hasStored = new EventHisDao().getList(AppUtil.getIniValue("Language", "application"));
+            Assert.Equal(new[] { "3/1,0" }, new ArrayList(hasStored.Keys).ToArray());
+        }
+
+        [Fact]
+        public void SyncOfANewEventKeepsTheServerId()
+        {
+            string strScript = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strScript, "stubs", "eventserver", "eventserver.py")))
+            {
+                strScript = Path.GetDirectoryName(strScript.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            int intPort = 18000 + new Random().Next(1000);
+            Process server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(strScript, "stubs", "eventserver", "eventserver.py") + "\" " + intPort) { UseShellExecute = false, RedirectStandardError = true });
+            try
+            {
+                for (int i = 0; i < 50; i++)
+                {
+                    try { new TcpClient("127.0.0.1", intPort).Close(); break; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+                MainApp.IniObj.IniWriteValue("Server", "Event", "http://127.0.0.1:" + intPort);
+                DateEvent evt = makeEvent(0, 0, "01/03/2024", "01/03/2024");
+
+                FormEventUpdate.syncEvent(evt, "1", new License { Email = "user@example.com" });
+
+                Assert.NotEqual(-1, evt.intEventId);
+                Assert.Equal(evt.intEventId, ((DateEvent)Event.loadAllDateEvent()[0]).intEventId);
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+    }
+}

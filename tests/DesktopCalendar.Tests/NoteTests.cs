@@ -1,0 +1,46 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DesktopCalendar.bean;
+using DesktopCalendar.db;
+using Xunit;
+
+namespace DesktopCalendar.Tests
+{
+    public class NoteTests
+    {
+        [Fact]
+        public void SavedNoteIsListedWithItsFirstLineAndDeletedNoteIsNot()
+        {
+            string dir = PropertiesTests.makeDataFolder();
+            try
+            {
+                WindowMain.Program.frmNoteList = new FormNoteList();
+                FormNote frm = new FormNote();
+                frm.setLoaded(true);
+                RichTextBox txt = (RichTextBox)typeof(FormNote).GetField("txtContent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                txt.Text = "Buy milk\nand eggs";
+                // What the note's one-second timer runs after typing: insert, then reload the list.
+                typeof(FormNote).GetMethod("update", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null);
+                int id = frm.Note.ID;
+
+                Note listed = WindowMain.Program.frmNoteList.getNoteList().Cast<Note>().Single(n => n.ID == id);
+                Assert.Equal("Buy milk", listed.Content.Split('\n')[0]);
+
+                // The delete button's path on an unactivated copy, then the reload it asks for.
+                new NoteDao().delete(frm.Note);
+                WindowMain.Program.frmNoteList.reloadNote();
+                Assert.DoesNotContain(WindowMain.Program.frmNoteList.getNoteList().Cast<Note>(), n => n.ID == id);
+                frm.Dispose();
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}

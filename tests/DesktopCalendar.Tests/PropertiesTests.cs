@@ -1,0 +1,88 @@
+using System;
+using System.Data.SQLite;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DesktopCalendar.bean;
+using Xunit;
+
+namespace DesktopCalendar.Tests
+{
+    public class PropertiesTests
+    {
+        /// <summary>
+        /// A fresh per-user folder (config.ini and a database made from the schema beside the
+        /// tests) that the program then uses; the caller deletes it.
+        /// </summary>
+        internal static string makeDataFolder()
+        {
+            string strBase = AppDomain.CurrentDomain.BaseDirectory;
+            string dir = Path.Combine(Path.GetTempPath(), "dc-notesprops-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "database"));
+            File.Copy(Path.Combine(strBase, "config.ini"), Path.Combine(dir, "config.ini"));
+            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(dir, "database", "dcevent.db") + ";Version=3;"))
+            {
+                con.Open();
+                new SQLiteCommand(File.ReadAllText(Path.Combine(strBase, "database", "dcevent.sql")), con).ExecuteNonQuery();
+            }
+            AppUtil.strUserAppPath = dir;
+            MainApp.IniObj = new IniFile(Path.Combine(dir, "config.ini"));
+            return dir;
+        }
+
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
+        }
+
+        [Fact]
+        public void ColourPageApplyWritesColoursThatStringToColor2ReadsBack()
+        {
+            string dir = makeDataFolder();
+            try
+            {
+                PanelCustomizeCal panel = new PanelCustomizeCal();
+                ComboBoxColorCustom[] arrCombo = field<ComboBoxColorCustom[]>(panel, "arrCombo");
+                string[] allKeys = field<string[]>(panel, "KEYS");
+                string[] keys = { "TitleMonthColor", "Cal_Day.Month", "Event.Content", "Weather.Color" };
+                Color[] chosen = { Color.Red, Color.DarkOrange, Color.Transparent, Color.SkyBlue };
+                for (int i = 0; i < keys.Length; i++)
+                {
+                    ComboBoxColorCustom cbo = arrCombo[Array.IndexOf(allKeys, keys[i])];
+                    cbo.SelectedItem = cbo.Items.Cast<ComboBoxItem>().First(item => ((Color)item.Value).Name == chosen[i].Name);
+                }
+                Assert.True(panel.isValueChanged());
+
+                panel.update();
+
+                for (int i = 0; i < keys.Length; i++)
+                {
+                    Assert.Equal(chosen[i].ToArgb(), AppUtil.stringToColor2(AppUtil.getIniValue("Color", keys[i])).ToArgb());
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void WeatherPageSavesTheLocationChosenFromTheServiceList()
+        {
+            using (new ServiceStandIn("weather/weather.py", "[Weather]\nCountry=23424984\nLocation=2347727\nUnit=C\n", "Location"))
+            {
+                PanelWeather panel = new PanelWeather();
+                panel.initLocation();
+                ComboBox cboProvince = field<ComboBox>(panel, "cboProvince");
+                cboProvince.SelectedItem = cboProvince.Items.Cast<Province>().Single(p => p.id == "20070085");
+
+                panel.update();
+
+                Assert.Equal("20070085", AppUtil.getIniValue("Weather", "Location"));
+                Assert.Equal("23424984", AppUtil.getIniValue("Weather", "Country"));
+            }
+        }
+    }
+}
