@@ -138,7 +138,7 @@ namespace DesktopCalendar
             lblTitle.OnPaint(g);
 
             Color clrNote = AppUtil.stringToColor2(AppUtil.getIniValue("Color", "NoteList.Content"));
-            float f = g.MeasureString("...", fntNote).Width;
+            float f = g.MeasureString("   ...", fntNote).Width;
             int iy = 38;
             lstLabelControl.Clear();
             lstNoteId.Clear();
@@ -156,7 +156,7 @@ namespace DesktopCalendar
                 ctlLabel.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 // First line only, cut to the width with "..." when it is longer or more follows.
                 string strFirst = note.Content.Trim().Split('\n')[0].TrimEnd('\r');
-                string[] arrLine = StringUtil.getLines(strFirst, g, fntNote, ctlLabel.Width - f);
+                string[] arrLine = StringUtil.getLines(strFirst, g, fntNote, ctlLabel.Width - f - 10);
                 ctlLabel.Text = arrLine[0];
                 if (arrLine.Length > 1 || note.Content.Trim().IndexOf('\n') > -1)
                 {
@@ -306,6 +306,7 @@ namespace DesktopCalendar
             this.lblTitle.Size = new System.Drawing.Size(180, 23);
             this.lblTitle.Font = new System.Drawing.Font("Tahoma", 14, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblTitle.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+            this.lblTitle.ForeColor = System.Drawing.Color.White;
             this.lblTitle.Outlinable = true;
             this.lblTitle.OutLineWidth = 2;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
