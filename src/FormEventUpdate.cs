@@ -308,6 +308,7 @@ namespace DesktopCalendar
             {
                 Image img = (Image)Properties.Resources.ResourceManager.GetObject("icon" + e.Index);
                 e.Graphics.DrawImage(img, e.Bounds.X + 2, e.Bounds.Y + 1, 16, 16);
+                e.Graphics.DrawString(Convert.ToString(e.Index), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X + 20, e.Bounds.Y + 2);
             }
         }
 

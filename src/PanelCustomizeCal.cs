@@ -50,24 +50,27 @@ namespace DesktopCalendar
 
                 arrLabel[i] = new Label();
                 arrLabel[i].Location = new Point(x, y + 3);
-                arrLabel[i].Size = new Size(140, 18);
+                arrLabel[i].Size = new Size(150, 18);
 
                 arrCombo[i] = new ComboBoxColorCustom();
                 arrCombo[i].DropDownStyle = ComboBoxStyle.DropDownList;
-                arrCombo[i].Location = new Point(x + 145, y);
+                arrCombo[i].Location = new Point(x + 150, y);
                 arrCombo[i].Size = new Size(105, 22);
                 arrCombo[i].Tag = i;
                 foreach (object c in colors.GetStandardValues())
                 {
                     Color color = (Color)c;
-                    arrCombo[i].Items.Add(new ComboBoxItem(color.Name, color, color));
+                    if (!color.IsSystemColor)
+                    {
+                        arrCombo[i].Items.Add(new ComboBoxItem(color.Name, color, color));
+                    }
                 }
                 arrCombo[i].SelectedIndexChanged += new EventHandler(this.cboColor_SelectedIndexChanged);
 
                 arrSwatch[i] = new Label();
                 arrSwatch[i].BorderStyle = BorderStyle.FixedSingle;
                 arrSwatch[i].Cursor = Cursors.Hand;
-                arrSwatch[i].Location = new Point(x + 255, y + 3);
+                arrSwatch[i].Location = new Point(x + 260, y + 3);
                 arrSwatch[i].Size = new Size(16, 16);
                 arrSwatch[i].Tag = i;
                 arrSwatch[i].Click += new EventHandler(this.lblSwatch_Click);

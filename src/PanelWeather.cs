@@ -225,7 +225,7 @@ namespace DesktopCalendar
             // 
             this.lblCountry.Location = new System.Drawing.Point(12, 30);
             this.lblCountry.Name = "lblCountry";
-            this.lblCountry.Size = new System.Drawing.Size(120, 13);
+            this.lblCountry.Size = new System.Drawing.Size(120, 18);
             this.lblCountry.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // cboCountry
@@ -240,7 +240,7 @@ namespace DesktopCalendar
             // 
             this.lblProvince.Location = new System.Drawing.Point(12, 64);
             this.lblProvince.Name = "lblProvince";
-            this.lblProvince.Size = new System.Drawing.Size(120, 13);
+            this.lblProvince.Size = new System.Drawing.Size(120, 18);
             this.lblProvince.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // cboProvince
@@ -254,7 +254,7 @@ namespace DesktopCalendar
             // 
             this.lblUnit.Location = new System.Drawing.Point(12, 98);
             this.lblUnit.Name = "lblUnit";
-            this.lblUnit.Size = new System.Drawing.Size(120, 13);
+            this.lblUnit.Size = new System.Drawing.Size(120, 18);
             this.lblUnit.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // cboUnit

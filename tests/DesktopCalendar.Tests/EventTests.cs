@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using DesktopCalendar;
 using DesktopCalendar.bean;
@@ -17,29 +19,65 @@ namespace DesktopCalendar.Tests
 {
     public class EventTests : IDisposable
     {
-        private readonly string mstrDir;
+        private readonly System.Collections.Generic.List<string> mDirs = new System.Collections.Generic.List<string>();
+        private Process mServer;
+        private int mintPort;
 
         public EventTests()
         {
-            // A fresh per-user folder: config.ini and a database made from the schema beside the tests.
+            newUserFolder();
+        }
+
+        /// <summary>
+        /// A fresh per-user folder (a second computer, when called again): config.ini and a
+        /// database made from the schema beside the tests.
+        /// </summary>
+        private void newUserFolder()
+        {
             string strBase = AppDomain.CurrentDomain.BaseDirectory;
-            mstrDir = Path.Combine(Path.GetTempPath(), "dc-events-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(mstrDir, "database"));
-            File.Copy(Path.Combine(strBase, "config.ini"), Path.Combine(mstrDir, "config.ini"));
-            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(mstrDir, "database", "dcevent.db") + ";Version=3;"))
+            string strDir = Path.Combine(Path.GetTempPath(), "dc-events-" + Guid.NewGuid().ToString("N"));
+            mDirs.Add(strDir);
+            Directory.CreateDirectory(Path.Combine(strDir, "database"));
+            File.Copy(Path.Combine(strBase, "config.ini"), Path.Combine(strDir, "config.ini"));
+            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(strDir, "database", "dcevent.db") + ";Version=3;"))
             {
                 con.Open();
                 new SQLiteCommand(File.ReadAllText(Path.Combine(strBase, "database", "dcevent.sql")), con).ExecuteNonQuery();
             }
-            AppUtil.strUserAppPath = mstrDir;
-            MainApp.IniObj = new IniFile(Path.Combine(mstrDir, "config.ini"));
+            AppUtil.strUserAppPath = strDir;
+            MainApp.IniObj = new IniFile(Path.Combine(strDir, "config.ini"));
             MainApp.gEventList = new ArrayList();
+            MainApp.IniObj.IniWriteValue("Server", "Event", "http://127.0.0.1:" + mintPort);
         }
 
         public void Dispose()
         {
+            if (mServer != null)
+            {
+                mServer.Kill();
+            }
             SQLiteConnection.ClearAllPools();
-            Directory.Delete(mstrDir, true);
+            mDirs.ForEach(d => Directory.Delete(d, true));
+        }
+
+        /// <summary>
+        /// Starts stubs/eventserver on a free-looking port and points [Server] Event at it.
+        /// </summary>
+        private void startServer()
+        {
+            string strRoot = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strRoot, "stubs", "eventserver", "eventserver.py")))
+            {
+                strRoot = Path.GetDirectoryName(strRoot.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            mintPort = 18000 + new Random().Next(1000);
+            mServer = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(strRoot, "stubs", "eventserver", "eventserver.py") + "\" " + mintPort) { UseShellExecute = false, RedirectStandardError = true });
+            for (int i = 0; i < 50; i++)
+            {
+                try { new TcpClient("127.0.0.1", mintPort).Close(); break; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            MainApp.IniObj.IniWriteValue("Server", "Event", "http://127.0.0.1:" + mintPort);
         }
 
         private static DateTime day(string s)
@@ -106,32 +144,42 @@ namespace DesktopCalendar.Tests
         [Fact]
         public void SyncOfANewEventKeepsTheServerId()
         {
-            string strScript = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(strScript, "stubs", "eventserver", "eventserver.py")))
-            {
-                strScript = Path.GetDirectoryName(strScript.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            int intPort = 18000 + new Random().Next(1000);
-            Process server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(strScript, "stubs", "eventserver", "eventserver.py") + "\" " + intPort) { UseShellExecute = false, RedirectStandardError = true });
-            try
-            {
-                for (int i = 0; i < 50; i++)
-                {
-                    try { new TcpClient("127.0.0.1", intPort).Close(); break; }
-                    catch (SocketException) { Thread.Sleep(100); }
-                }
-                MainApp.IniObj.IniWriteValue("Server", "Event", "http://127.0.0.1:" + intPort);
-                DateEvent evt = makeEvent(0, 0, "01/03/2024", "01/03/2024");
+            startServer();
+            DateEvent evt = makeEvent(0, 0, "01/03/2024", "01/03/2024");
 
-                FormEventUpdate.syncEvent(evt, "1", new License { Email = "user@example.com" });
+            FormEventUpdate.syncEvent(evt, "1", new License { Email = "user@example.com" });
 
-                Assert.NotEqual(-1, evt.intEventId);
-                Assert.Equal(evt.intEventId, ((DateEvent)Event.loadAllDateEvent()[0]).intEventId);
-            }
-            finally
-            {
-                server.Kill();
-            }
+            Assert.NotEqual(-1, evt.intEventId);
+            Assert.Equal(evt.intEventId, ((DateEvent)Event.loadAllDateEvent()[0]).intEventId);
+        }
+
+        // The panel's download on a second computer: new events arrive once, changed ones are
+        // rewritten in place (not added again).
+        [Fact]
+        public void DownloadBringsNewAndChangedEvents()
+        {
+            startServer();
+            License lic = new License { Email = "user@example.com" };
+            DateEvent evt1 = makeEvent(0, 0, "01/03/2024", "01/03/2024");
+            DateEvent evt2 = makeEvent(1, 5, "10/02/2024", "31/12/2030");
+            FormEventUpdate.syncEvent(evt1, "1", lic);
+            FormEventUpdate.syncEvent(evt2, "1", lic);
+            newUserFolder();
+            object frm = FormatterServices.GetUninitializedObject(typeof(FormScreenEvent));
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+
+            typeof(FormScreenEvent).GetMethod("downloadEvent", flags).Invoke(frm, new object[] { "", lic.Email, "", "" });
+            Assert.Single(Event.getDateEvent(day("29/01/2025")));
+
+            evt1.strContent = "changed 1";
+            evt2.strContent = "changed 2";
+            FormEventUpdate.syncEvent(evt1, "2", lic);
+            FormEventUpdate.syncEvent(evt2, "2", lic);
+            typeof(FormScreenEvent).GetMethod("downloadChangedEvent", flags).Invoke(frm, new object[] { evt1.intEventId + "," + evt2.intEventId, lic.Email, "", "" });
+
+            ArrayList stored = Event.loadAllDateEvent();
+            Assert.Equal(new[] { "changed 1", "changed 2" }, new[] { ((DateEvent)stored[0]).strContent, ((DateEvent)stored[1]).strContent });
+            Assert.Equal(2, stored.Count);
         }
     }
 }
