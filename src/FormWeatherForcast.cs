@@ -256,7 +256,7 @@ namespace DesktopCalendar
                 {
                     if (frmProcessing != null)
                     {
-                        frmProcessing.Hide();
+                        frmProcessing.Invoke((MethodInvoker)frmProcessing.Hide);
                     }
                 }
                 catch
