@@ -19,7 +19,9 @@ python3 stubs/regserver/regserver.py 8712 >/dev/null 2>&1 & pids+=($!)
 python3 stubs/weather/weather.py 8713 "$(sed -n 's/.*Version *= *"\(.*\)".*/\1/p' src/MainApp.cs | head -1)" >/dev/null 2>&1 & pids+=($!)
 # The per-user settings (as the program's first start makes them), pointed at the stand-ins.
 user="${XDG_CONFIG_HOME:-$HOME/.config}/CalendarDC"
+# Mono's file registry lacks the Run key that Windows always has (as root Mono reads LocalMachine).
 mkdir -p "$user" "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"
+[ "$(id -u)" != 0 ] || mkdir -p /etc/mono/registry/LocalMachine/software/microsoft/windows/currentversion/run
 [ -f "$user/config.ini" ] || cp $out/config.ini "$user/config.ini"
 python3 - "$user/config.ini" <<'PY'
 import sys, re

@@ -10,7 +10,8 @@ namespace DesktopCalendar
     /// A painted label: not a control, never added to Controls. The owning window calls
     /// OnPaint(Graphics) to draw it at its own Left/Top, mostly into the bitmap of a per-pixel
     /// alpha form. The text wraps to Width like StringUtil.getLines and is not clipped to Height.
-    /// Without a Font of its own it uses the owner's Font (read when drawn), or Tahoma 12 px.
+    /// Without a Font of its own it uses the owner's Font (read when drawn), or Tahoma 12 px;
+    /// the text is white, with a dark glow, for the desktop behind it, until ForeColor is set.
     /// </summary>
     public class GlowLabel
     {
@@ -20,7 +21,7 @@ namespace DesktopCalendar
         private string mstrText = "";
         private object mobjValue;
         private Font mfntFont;
-        private Color mclrForeColor = Color.Empty;
+        private Color mclrForeColor = Color.White;
         private Color mclrOutLineColor = Color.Black;
         private ContentAlignment mAlignment = ContentAlignment.TopLeft;
         private Rectangle mrecBounds = new Rectangle(0, 0, 100, 20);
@@ -62,12 +63,7 @@ namespace DesktopCalendar
 
         public Color ForeColor
         {
-            get
-            {
-                if (!mclrForeColor.IsEmpty) return mclrForeColor;
-                if (mfrmOwner != null) return mfrmOwner.ForeColor;
-                return Color.Black;
-            }
+            get { return mclrForeColor; }
             set { mclrForeColor = value; }
         }
 

@@ -138,8 +138,8 @@ int InternetGetConnectedState(int *flags, int reserved) {
 typedef struct { unsigned w, h; int stride, fmt; unsigned char *p; void *pad[16]; } BD; /* GDI+ BitmapData + slack */
 int GdipBitmapLockBits(void*, const int*, unsigned, int, BD*), GdipBitmapUnlockBits(void*, BD*), GdipDisposeImage(void*);
 int GdipCreatePath(int, void**), GdipAddPathArcI(void*, int, int, int, int, float, float), GdipClosePathFigure(void*);
-int GdipCreateRegionPath(void*, void**), GdipDeletePath(void*), GdipDeleteRegion(void*);
-static Display *d; static XContext ctx; static void *rgn[64];
+int GdipCreateRegionPath(void*, void**), GdipDeletePath(void*);
+static Display *d; static XContext ctx;
 static pthread_mutex_t mu = PTHREAD_MUTEX_INITIALIZER;
 static int dpy(void) { if (!d) d = XOpenDisplay(0), ctx = XUniqueContext(); return d != 0; }
 
@@ -149,19 +149,17 @@ int DeleteDC(void **dc) { free(dc); return 1; }
 int ReleaseDC(void *w, void *dc) { return 1; }
 int ReleaseCapture(void) { return 1; }
 void *SelectObject(void **dc, void *o) { void *old = *dc; *dc = o; return old; }
-int DeleteObject(void *o) {     /* our regions -> GdipDeleteRegion; anything else is taken to be a GetHbitmap() clone */
-  for (int i = 0; i < 64; i++) if (o && rgn[i] == o) return rgn[i] = 0, !GdipDeleteRegion(o);
+int DeleteObject(void *o) {     /* the program deletes only GetHbitmap() clones (regions go to Region.FromHrgn, which owns them) */
   return o && !GdipDisposeImage(o);
 }
 void *CreateRoundRectRgn(int x1, int y1, int x2, int y2, int w, int h) {   /* GpRegion*, as Region.FromHrgn expects */
-  void *p, *r = 0; int i = 0;
+  void *p, *r = 0;
   w = w < 2 ? 2 : w; h = h < 2 ? 2 : h;
   GdipCreatePath(0, &p);
   GdipAddPathArcI(p, x1, y1, w, h, 180, 90); GdipAddPathArcI(p, x2 - w, y1, w, h, 270, 90);
   GdipAddPathArcI(p, x2 - w, y2 - h, w, h, 0, 90); GdipAddPathArcI(p, x1, y2 - h, w, h, 90, 90);
   GdipClosePathFigure(p); GdipCreateRegionPath(p, &r); GdipDeletePath(p);
-  while (i < 63 && rgn[i]) i++;
-  return rgn[i] = r;
+  return r;
 }
 /* Puts the bitmap selected into hsrc into the background pixmap of our own child window of hwnd (Mono never paints
    it, the X server repaints it on expose) and shapes hwnd's top-level to the pixels with alpha >= 128. */
