@@ -157,7 +157,15 @@ namespace DesktopCalendar
 
         private string[] getLines(Graphics g)
         {
-            return StringUtil.getLines(mstrText, g, Font, Width > 0 ? Width : float.MaxValue);
+            // StringUtil puts a first word wider than Width after an empty line; it stays on the first.
+            string[] lines = StringUtil.getLines(mstrText, g, Font, Width > 0 ? Width : float.MaxValue);
+            if (lines.Length > 1 && lines[0].Length == 0 && !mstrText.StartsWith("\n") && !mstrText.StartsWith("\r"))
+            {
+                string[] rest = new string[lines.Length - 1];
+                Array.Copy(lines, 1, rest, 0, rest.Length);
+                lines = rest;
+            }
+            return lines;
         }
 
         /// <summary>

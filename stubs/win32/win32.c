@@ -162,7 +162,7 @@ void *CreateRoundRectRgn(int x1, int y1, int x2, int y2, int w, int h) {   /* Gp
   return r;
 }
 /* Puts the bitmap selected into hsrc into the background pixmap of our own child window of hwnd (Mono never paints
-   it, the X server repaints it on expose) and shapes hwnd's top-level to the pixels with alpha >= 128. */
+   it, the X server repaints it on expose) and shapes hwnd's top-level to the pixels with alpha > 0. */
 int UpdateLayeredWindow(void *hwnd, void *hdst, int *pdst, int *psz, void **hsrc, int *psrc, unsigned key, void *bl, unsigned fl) {
   Window w = (Window)hwnd, c, r, top, *k; unsigned n; int ox, oy, ok = 0; XWindowAttributes wa; XPointer cp; BD b;
   if (!hsrc || !*hsrc || !psz) return 0;
@@ -180,7 +180,7 @@ int UpdateLayeredWindow(void *hwnd, void *hdst, int *pdst, int *psz, void **hsrc
     im->data = 0; XDestroyImage(im); XFreeGC(d, gc);
     int bpl = (b.w + 7) / 8; char *m = calloc(bpl, b.h);
     for (unsigned y = 0; y < b.h; y++) for (unsigned x = 0; x < b.w; x++)
-      if (b.p[y * b.stride + x * 4 + 3] >= 128) m[y * bpl + x / 8] |= 1 << (x & 7);
+      if (b.p[y * b.stride + x * 4 + 3] > 0) m[y * bpl + x / 8] |= 1 << (x & 7);   /* as Windows hit-tests layered windows */
     GdipBitmapUnlockBits(*hsrc, &b);
     Pixmap mp = XCreateBitmapFromData(d, w, m, b.w, b.h); free(m);
     if (XQueryTree(d, w, &r, &top, &k, &n)) {
