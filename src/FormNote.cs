@@ -1141,6 +1141,9 @@ namespace DesktopCalendar
                 // The preview form exists only as an invisible owner for the shadows. It is
                 // created once and disposed when the last note closes.
                 frmNotePreview.Opacity = 0;
+                // Opacity has no effect without a compositor (X11), so the form is also kept off screen.
+                frmNotePreview.StartPosition = FormStartPosition.Manual;
+                frmNotePreview.Location = new Point(-10000, -10000);
                 frmNotePreview.Show(Program.frmSystem);
             }
             frmNoteShadow.Show(frmNotePreview);

@@ -82,6 +82,8 @@ namespace DesktopCalendar
                     return;
                 }
             }
+            // Read again: a closed note's colour, font and bounds are written without a reload.
+            loadNote();
             foreach (Note note in marlNote)
             {
                 if (note.ID == noteId)

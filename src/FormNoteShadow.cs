@@ -15,7 +15,8 @@ namespace DesktopCalendar
         {
             this.SuspendLayout();
             this.AutoScaleMode = AutoScaleMode.None;
-            this.ClientSize = new Size(235, 180);
+            // Size, not ClientSize: set before the border style, Mono would keep a border's worth less.
+            this.Size = new Size(235, 180);
             this.ControlBox = false;
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "FormNoteShadow";

@@ -201,9 +201,9 @@ namespace DesktopCalendar
                 mdtCurDate = dt;
                 showDate(dt);
             }
-            // The grid and the description are drawn only in Paint handlers, so a full Refresh is
-            // needed for new values to appear.
-            this.Refresh();
+            // The grid and the description are drawn only in Paint handlers, so their group box is
+            // refreshed (Mono's Refresh repaints only the direct children) for new values to appear.
+            bgTool.Refresh();
         }
         /// <summary>
         /// Fills the whole 42-cell grid for the month of dtDate and updates the description panel.
@@ -595,14 +595,14 @@ namespace DesktopCalendar
             // selected one.
             mdtCurDate = mdtCurDate.AddMonths(1);
             showDate(mdtCurDate);
-            this.Refresh();
+            bgTool.Refresh();
         }
 
         private void lblPreMonth_Click(object sender, EventArgs e)
         {
             mdtCurDate = mdtCurDate.AddMonths(-1);
             showDate(mdtCurDate);
-            this.Refresh();
+            bgTool.Refresh();
         }
 
         private void pnlDateDesc_Paint(object sender, PaintEventArgs e)

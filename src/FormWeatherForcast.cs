@@ -249,21 +249,32 @@ namespace DesktopCalendar
                }
 
            }));
-            // Hiding the dialog is what lets ShowDialog in showProcess return.
+            // Closing the dialog is what lets ShowDialog in showProcess return.
             this.Invoke((MethodInvoker)(delegate
             {//kill thread
                 try
                 {
                     if (frmProcessing != null)
                     {
-                        frmProcessing.Invoke((MethodInvoker)frmProcessing.Hide);
+                        frmProcessing.Invoke((MethodInvoker)frmProcessing.Close);
                     }
                 }
                 catch
                 {
                 }
             }));
-            t.Abort();
+            // Under Mono an aborted or hidden dialog leaves every window disabled and the dialog
+            // marked modal, so the thread is waited for, closing a dialog shown after the above.
+            while (!t.Join(100))
+            {
+                try
+                {
+                    frmProcessing.Invoke((MethodInvoker)frmProcessing.Close);
+                }
+                catch
+                {
+                }
+            }
             this.Activate();
             Cursor.Current = Cursors.Default;
         }

@@ -57,6 +57,8 @@ namespace DesktopCalendar.Tests
                 }
 
                 Assert.Equal("Hồ Chí Minh", labels[0].Text);
+                // A processing dialog cut off by Abort left the window disabled under Mono.
+                Assert.True(frm.Enabled);
                 for (int i = 1; i < labels.Length; i++)
                 {
                     Assert.Matches(@"^\d+°F$", labels[i].Text);
