@@ -15,8 +15,7 @@ namespace DesktopCalendar
         {
             this.SuspendLayout();
             this.AutoScaleMode = AutoScaleMode.None;
-            // Size, not ClientSize: set before the border style, Mono would keep a border's worth less.
-            this.Size = new Size(235, 180);
+            this.ClientSize = new Size(235, 180);
             this.ControlBox = false;
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "FormNoteShadow";
