@@ -182,7 +182,7 @@ namespace DesktopCalendar
                 dtpToDate.Value = DateTime.Today;
                 cboCalType.SelectedIndex = 0;
                 cboRepeat.SelectedIndex = 0;
-                applyRepeat();
+                applyRepeat(mEvent);
             }
             else
             {
@@ -191,8 +191,7 @@ namespace DesktopCalendar
                 dtpFromDate.Value = toDate(mEvent.dtFromDate);
                 dtpToDate.Value = toDate(mEvent.dtToDate);
                 cboCalType.SelectedIndex = mEvent.intType;
-                int intRepeatType = Event.getRepeatingType(mEvent);
-                cboRepeat.SelectedIndex = intRepeatType < 0 ? 6 : intRepeatType;
+                showRepeat();
                 // Server events may be read-only.
                 btnOK.Enabled = mEvent.editable == 1;
             }
@@ -218,7 +217,7 @@ namespace DesktopCalendar
         /// yearly take their day from the from-date (its lunar day and month for a lunar event);
         /// custom keeps the lists the advanced dialog set.
         /// </summary>
-        private void applyRepeat()
+        private void applyRepeat(DateEvent evt)
         {
             DateTime dtFrom = dtpFromDate.Value.Date;
             int intDay = dtFrom.Day;
@@ -241,19 +240,34 @@ namespace DesktopCalendar
             {
                 return;
             }
-            mEvent.strDays = arrDays[intPreset];
-            mEvent.strDates = arrDates[intPreset];
-            mEvent.strMonths = intPreset == 5 ? "," + intMonth + "," : ALL_MONTHS;
+            evt.strDays = arrDays[intPreset];
+            evt.strDates = arrDates[intPreset];
+            evt.strMonths = intPreset == 5 ? "," + intMonth + "," : ALL_MONTHS;
         }
 
         private void btnAdvance_Click(object sender, EventArgs e)
         {
-            applyRepeat();
+            applyRepeat(mEvent);
             mEvent.intType = cboCalType.SelectedIndex;
             mEvent.strContent = txtContent.Text;
             FormEventAdvanceParam.showEventParam(this, mEvent);
+            showRepeat();
+        }
+
+        /// <summary>
+        /// Selects the preset the lists follow; lists that only look like one (say, one weekday
+        /// other than the from-date's) stay custom, so saving doesn't rewrite them.
+        /// </summary>
+        private void showRepeat()
+        {
             int intRepeatType = Event.getRepeatingType(mEvent);
             cboRepeat.SelectedIndex = intRepeatType < 0 ? 6 : intRepeatType;
+            DateEvent evt = mEvent.clone();
+            applyRepeat(evt);
+            if (evt.strDays != mEvent.strDays || evt.strDates != mEvent.strDates || evt.strMonths != mEvent.strMonths)
+            {
+                cboRepeat.SelectedIndex = 6;
+            }
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -274,14 +288,14 @@ namespace DesktopCalendar
         /// </summary>
         internal void saveEvent()
         {
-            applyRepeat();
+            applyRepeat(mEvent);
             mEvent.strContent = txtContent.Text;
             mEvent.strTime = dtpTime.Value.ToString("HH:mm");
             mEvent.intType = cboCalType.SelectedIndex;
             mEvent.dtFromDate = new VietDate(dtpFromDate.Value);
             mEvent.dtToDate = new VietDate(dtpToDate.Value);
-            mEvent.intRepeat = (int)nudRepeat.Value;
-            mEvent.intDelayTime = (int)nudDelay.Value;
+            mEvent.intRepeat = valueOf(nudRepeat);
+            mEvent.intDelayTime = valueOf(nudDelay);
             mEvent.intIcon = Math.Max(cboIcon.SelectedIndex, 0);
             mEvent.blnEmail = chkEmail.Checked;
             mEvent.strEmail = txtEmail.Text;
@@ -299,6 +313,21 @@ namespace DesktopCalendar
                 Event.updateEvent(mEvent);
                 Event.reloadEvent(mEventOld);
             }
+        }
+
+        /// <summary>
+        /// The number shown in the field: Mono's NumericUpDown leaves typed digits out of Value
+        /// when OK is clicked straight after typing.
+        /// </summary>
+        internal static int valueOf(NumericUpDown nud)
+        {
+            decimal d;
+            if (!decimal.TryParse(nud.Text, out d))
+            {
+                d = nud.Value;
+            }
+            nud.Value = Math.Min(Math.Max(d, nud.Minimum), nud.Maximum);
+            return (int)nud.Value;
         }
 
         private void cboIcon_DrawItem(object sender, DrawItemEventArgs e)

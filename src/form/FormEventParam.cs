@@ -160,7 +160,8 @@ namespace DesktopCalendar.form
         /// </summary>
         internal bool saveEventHis()
         {
-            string strDate = nudDay.Value + "/" + nudMonth.Value;
+            int intMonth = FormEventUpdate.valueOf(nudMonth);
+            string strDate = FormEventUpdate.valueOf(nudDay) + "/" + intMonth;
             string strType = Convert.ToString(cboType.SelectedIndex);
             string strKey = strDate + "," + strType;
             if (!strKey.Equals(mstrOldKey) && mhasHisEvent.ContainsKey(strKey))

@@ -119,6 +119,26 @@ namespace DesktopCalendar.Tests
             Assert.Empty(Event.getDateEvent(day("01/03/2024")));
         }
 
+        // An edit keeps a custom weekday other than the from-date's (it only looks weekly) and
+        // counts the delay typed into the field (Mono leaves typed text out of Value).
+        [Fact]
+        public void EditKeepsCustomDaysAndTypedDelay()
+        {
+            DateEvent evt = makeEvent(0, 1, "03/03/2024", "31/12/2024");
+            evt.strDays = ",2,";
+            Event.updateEvent(evt);
+
+            FormEventUpdate frm = new FormEventUpdate(evt);
+            foreach (System.Windows.Forms.Control c in frm.nudDelay.Controls)
+            {
+                if (c is System.Windows.Forms.TextBox) c.Text = "5";
+            }
+            frm.saveEvent();
+
+            Assert.Equal(",2,", evt.strDays);
+            Assert.Equal(5, evt.intDelayTime);
+        }
+
         [Fact]
         public void AnniversaryEditReKeysTheTable()
         {
