@@ -286,6 +286,8 @@ namespace DesktopCalendar.form
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // Ends the modal loop first: Mono leaves the owner disabled when a dialog is only disposed.
+            DialogResult = DialogResult.OK;
             if(chkPreview.Checked)
             {
                 this.Dispose();

@@ -375,7 +375,9 @@ namespace DesktopCalendar.form {
         }
 
         private void TimeSpanColor_MouseLeave(object sender, EventArgs e) {
-            TimeSpanColor.BorderStyle = BorderStyle.None;
+            // Mono remakes the label's window on a border change and reports a leave while the mouse
+            // is still over it; reverting then would loop and the click would never arrive.
+            if (!TimeSpanColor.ClientRectangle.Contains(TimeSpanColor.PointToClient(Cursor.Position))) TimeSpanColor.BorderStyle = BorderStyle.None;
         }
 
         private void HMS_MouseEnter(object sender, EventArgs e) {
@@ -383,7 +385,7 @@ namespace DesktopCalendar.form {
         }
 
         private void HMS_MouseLeave(object sender, EventArgs e) {
-            HMS.BorderStyle = BorderStyle.None;
+            if (!HMS.ClientRectangle.Contains(HMS.PointToClient(Cursor.Position))) HMS.BorderStyle = BorderStyle.None;
         }
 
         private void TimeColor_MouseEnter(object sender, EventArgs e) {
@@ -391,7 +393,7 @@ namespace DesktopCalendar.form {
         }
 
         private void TimeColor_MouseLeave(object sender, EventArgs e) {
-            TimeColor.BorderStyle = BorderStyle.None;
+            if (!TimeColor.ClientRectangle.Contains(TimeColor.PointToClient(Cursor.Position))) TimeColor.BorderStyle = BorderStyle.None;
         }
 
         private void EventColor_MouseEnter(object sender, EventArgs e) {
@@ -399,7 +401,7 @@ namespace DesktopCalendar.form {
         }
 
         private void EventColor_MouseLeave(object sender, EventArgs e) {
-            EventColor.BorderStyle = BorderStyle.None;
+            if (!EventColor.ClientRectangle.Contains(EventColor.PointToClient(Cursor.Position))) EventColor.BorderStyle = BorderStyle.None;
         }
 
 

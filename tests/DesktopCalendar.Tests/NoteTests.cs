@@ -1,5 +1,6 @@
 using System;
 using System.Data.SQLite;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -35,6 +36,33 @@ namespace DesktopCalendar.Tests
                 WindowMain.Program.frmNoteList.reloadNote();
                 Assert.DoesNotContain(WindowMain.Program.frmNoteList.getNoteList().Cast<Note>(), n => n.ID == id);
                 frm.Dispose();
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void NoteReopenedFromTheListHasTheColourSavedSinceTheLastReload()
+        {
+            string dir = PropertiesTests.makeDataFolder();
+            try
+            {
+                WindowMain.Program.frmNoteList = new FormNoteList();
+                Note note = new Note { Content = "Call Anna", Font = new Font("Tahoma", 12f), ForeColor = Color.Black.ToArgb(),
+                    BackColor = Color.Yellow.ToArgb(), Status = "1", Sync = "0", Width = 225, Height = 170, Position = 1 };
+                new NoteDao().insert(note);
+                WindowMain.Program.frmNoteList.reloadNote();
+                // The note's colour menu writes the record only; the list is not reloaded.
+                note.BackColor = Color.LightGreen.ToArgb();
+                new NoteDao().update(note);
+
+                WindowMain.Program.frmNoteList.clickNote(note.ID);
+                FormNote frm = (FormNote)FormNote.garlNoteForm[FormNote.garlNoteForm.Count - 1];
+                Assert.Equal(Color.LightGreen.ToArgb(), frm.Note.BackColor);
+                FormNote.CloseAllNoteForm();
             }
             finally
             {
