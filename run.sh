@@ -13,7 +13,7 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 pids=()
 trap 'kill ${pids[@]} 2>/dev/null' EXIT
-trayer --edge bottom --align right --widthtype request --height 28 --SetDockType true >/dev/null 2>&1 & pids+=($!)
+trayer --edge bottom --align right --widthtype pixel --width 120 --height 28 --SetDockType true >/dev/null 2>&1 & pids+=($!)
 python3 stubs/eventserver/eventserver.py 8711 >/dev/null 2>&1 & pids+=($!)
 python3 stubs/regserver/regserver.py 8712 >/dev/null 2>&1 & pids+=($!)
 python3 stubs/weather/weather.py 8713 "$(sed -n 's/.*Version *= *"\(.*\)".*/\1/p' src/MainApp.cs | head -1)" >/dev/null 2>&1 & pids+=($!)

@@ -262,10 +262,11 @@ namespace DesktopCalendar
 
             //说明面板
             panelGeneral.Location = new Point(193, 8);
-            // With the designer sizes the width is 788 - 185 - 3 - 10 = 590 and the height is
-            // fixed at 420. Every other page copies this location and size, so all pages overlap
-            // exactly.
-            panelGeneral.Size = new Size(this.ClientSize.Width - lstProperties.Width - lstProperties.Left - 10, 420);
+            // With the designer sizes the width is 788 - 185 - 3 - 10 = 590 and the height reaches
+            // down to the buttons, which sit at the bottom of the window. Every other page copies
+            // this location and size, so all pages overlap exactly.
+            panelButton.Top = this.ClientSize.Height - panelButton.Height;
+            panelGeneral.Size = new Size(this.ClientSize.Width - lstProperties.Width - lstProperties.Left - 10, panelButton.Top - panelGeneral.Top);
             panelGeneral.BorderStyle = BorderStyle.FixedSingle;
 
             panelCalType.Location = panelGeneral.Location;

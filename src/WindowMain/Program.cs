@@ -67,6 +67,9 @@ namespace WindowMain
             frmWeather.setLoaded(true);
 
             frmSystem = new FormSystemTray();
+            // Opacity 0 and Minimized hide it on Windows; without a compositor (X11) it is kept off screen too.
+            frmSystem.StartPosition = FormStartPosition.Manual;
+            frmSystem.Location = new System.Drawing.Point(-10000, -10000);
             frmSystem.Show();
             switch (AppUtil.getIniValue("CalendarType", "Type"))
             {

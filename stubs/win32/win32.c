@@ -8,7 +8,8 @@
      DeleteObject, CreateRoundRectRgn (a GDI+ region, as Mono's Region.FromHrgn expects) and the
      caption drag of SendMessage(WM_NCLBUTTONDOWN, HTCAPTION).
    - The taskbar: the panel of the tray host `trayer` (WM_CLASS "panel", "trayer") answers for
-     Shell_TrayWnd, its notify area TrayNotifyWnd and its clock TrayClockWClass.
+     Shell_TrayWnd, its notify area TrayNotifyWnd and its clock TrayClockWClass (the panel's
+     room beside the docked icons).
    - SystemParametersInfo(SPI_SETDESKWALLPAPER) prints the picture's path; SetParent, SetWindowPos
      (HWND_BOTTOM lowers the window) and ReleaseCapture give plain answers.
    Build: gcc -shared -fPIC -O2 -o libwin32host.so win32.c -lX11 -lXext -lgdiplus -lpthread */
@@ -293,7 +294,10 @@ void *WindowFromPoint(POINT pt) {
   tray = find_tray(root, 1);
   while (XTranslateCoordinates(d, root, w, pt.x, pt.y, &x, &y, &c) && c) {
     w = c;
-    if (tray && w == tray) { res = TAG_CLOCK | tray; break; }
+    if (tray && w == tray) {   /* over a docked icon: that icon; elsewhere on the panel: the clock */
+      res = XTranslateCoordinates(d, root, w, pt.x, pt.y, &x, &y, &c) && c ? c : TAG_CLOCK | tray;
+      break;
+    }
   }
   if (!res && w != root) res = w;
   xend();
