@@ -17,7 +17,6 @@ from urllib.parse import parse_qs, unquote, urlsplit
 
 PORT = int(sys.argv[1]) if len(sys.argv) > 1 else 8713
 VERSION = sys.argv[2] if len(sys.argv) > 2 else "2.0.4"
-NS = 'xmlns:yweather="http://xml.weather.yahoo.com/ns/rss/1.0"'
 
 # Province ids and names as the program's own table has them (Weather.getProvinceList).
 VN = """91888417 Hà Nội|2347728 Hồ Chí Minh|2347719 An Giang|2347729 Bà Rịa-Vũng Tàu|20070084 Bắc Cạn|
@@ -59,7 +58,7 @@ def day_values(woeid, d):
 
 def forecast(woeid):
     if woeid not in CITY:
-        return '<?xml version="1.0" encoding="UTF-8"?>\n<query yahoo:count="0"><results/></query>\n'
+        return '<?xml version="1.0" encoding="UTF-8"?>\n<query><results/></query>\n'
     city, country = CITY[woeid]
     today = date.today()
     now = datetime.now()
@@ -68,7 +67,7 @@ def forecast(woeid):
     dist = min(abs(now.hour - 14), 24 - abs(now.hour - 14))
     temp = high - (high - low) * dist // 12
     rows = ['<?xml version="1.0" encoding="UTF-8"?>',
-            '<query xmlns:yahoo="http://www.yahooapis.com/v1/base.rng" %s yahoo:count="1"><results><channel>' % NS,
+            '<query><results><channel>',
             '<yweather:location city="%s" country="%s" region=""/>' % (city, country),
             '<yweather:atmosphere humidity="%d" pressure="1010.0" rising="0" visibility="16.1"/>'
             % (45 + (h >> 24) % 50),

@@ -34,18 +34,7 @@ namespace DesktopCalendar.Tests
         /// </summary>
         private void newUserFolder()
         {
-            string strBase = AppDomain.CurrentDomain.BaseDirectory;
-            string strDir = Path.Combine(Path.GetTempPath(), "dc-events-" + Guid.NewGuid().ToString("N"));
-            mDirs.Add(strDir);
-            Directory.CreateDirectory(Path.Combine(strDir, "database"));
-            File.Copy(Path.Combine(strBase, "config.ini"), Path.Combine(strDir, "config.ini"));
-            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(strDir, "database", "dcevent.db") + ";Version=3;"))
-            {
-                con.Open();
-                new SQLiteCommand(File.ReadAllText(Path.Combine(strBase, "database", "dcevent.sql")), con).ExecuteNonQuery();
-            }
-            AppUtil.strUserAppPath = strDir;
-            MainApp.IniObj = new IniFile(Path.Combine(strDir, "config.ini"));
+            mDirs.Add(PropertiesTests.makeDataFolder());
             MainApp.gEventList = new ArrayList();
             MainApp.IniObj.IniWriteValue("Server", "Event", "http://127.0.0.1:" + mintPort);
         }
@@ -101,22 +90,17 @@ namespace DesktopCalendar.Tests
         [Theory]
         [InlineData(0, 1, "01/01/2024", "31/12/2024", "08/01/2024", "09/01/2024")]
         [InlineData(1, 5, "10/02/2024", "31/12/2030", "29/01/2025", "10/02/2025")]
-        public void SavedEventIsFoundOnItsDaysOnly(int intCalType, int intPreset, string strFrom, string strTo, string strOn, string strOff)
+        public void SavedEventIsFoundOnItsDaysOnlyUntilDeleted(int intCalType, int intPreset, string strFrom, string strTo, string strOn, string strOff)
         {
-            makeEvent(intCalType, intPreset, strFrom, strTo);
+            DateEvent evt = makeEvent(intCalType, intPreset, strFrom, strTo);
             MainApp.gEventList = Event.loadAllDateEvent();
 
             Assert.Single(Event.getDateEvent(day(strOn)));
             Assert.Empty(Event.getDateEvent(day(strOff)));
-        }
 
-        [Fact]
-        public void DeletedEventIsGone()
-        {
-            Event.deleteEvent(makeEvent(0, 0, "01/03/2024", "01/03/2024"));
+            Event.deleteEvent(evt);
             MainApp.gEventList = Event.loadAllDateEvent();
-
-            Assert.Empty(Event.getDateEvent(day("01/03/2024")));
+            Assert.Empty(Event.getDateEvent(day(strOn)));
         }
 
         // An edit keeps a custom weekday other than the from-date's (it only looks weekly) and
@@ -161,22 +145,10 @@ namespace DesktopCalendar.Tests
             Assert.Equal(new[] { "3/1,0" }, new ArrayList(hasStored.Keys).ToArray());
         }
 
+        // A new event synced keeps the server's id; the panel's download on a second computer:
+        // new events arrive once, changed ones are rewritten in place (not added again).
         [Fact]
-        public void SyncOfANewEventKeepsTheServerId()
-        {
-            startServer();
-            DateEvent evt = makeEvent(0, 0, "01/03/2024", "01/03/2024");
-
-            FormEventUpdate.syncEvent(evt, "1", new License { Email = "user@example.com" });
-
-            Assert.NotEqual(-1, evt.intEventId);
-            Assert.Equal(evt.intEventId, ((DateEvent)Event.loadAllDateEvent()[0]).intEventId);
-        }
-
-        // The panel's download on a second computer: new events arrive once, changed ones are
-        // rewritten in place (not added again).
-        [Fact]
-        public void DownloadBringsNewAndChangedEvents()
+        public void SyncKeepsTheServerIdAndDownloadBringsNewAndChangedEvents()
         {
             startServer();
             License lic = new License { Email = "user@example.com" };
@@ -184,6 +156,8 @@ namespace DesktopCalendar.Tests
             DateEvent evt2 = makeEvent(1, 5, "10/02/2024", "31/12/2030");
             FormEventUpdate.syncEvent(evt1, "1", lic);
             FormEventUpdate.syncEvent(evt2, "1", lic);
+            Assert.NotEqual(-1, evt1.intEventId);
+            Assert.Equal(evt1.intEventId, ((DateEvent)Event.loadAllDateEvent()[0]).intEventId);
             newUserFolder();
             object frm = FormatterServices.GetUninitializedObject(typeof(FormScreenEvent));
             BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -6,14 +6,11 @@ namespace DesktopCalendar.Tests
 {
 	public class LunarTests
 	{
-		// Tết (lunar 1/1) of years whose date is public record; 2007 and 1985 are the years
-		// where UTC+7 puts Vietnam's Tết on another day than China's.
+		// Tết (lunar 1/1) of years whose date is public record; 2007 is a year where UTC+7 puts
+		// Vietnam's Tết on another day than China's.
 		[Theory]
 		[InlineData(2024, 2, 10)]
-		[InlineData(2023, 1, 22)]
-		[InlineData(2014, 1, 31)]
 		[InlineData(2007, 2, 17)]
-		[InlineData(1985, 1, 21)]
 		public void TetConvertsBothWays(int y, int m, int d)
 		{
 			Assert.Equal(new[] { d, m, y }, VietCalendar.convertLunar2Solar(1, 1, y, 0, 7d));

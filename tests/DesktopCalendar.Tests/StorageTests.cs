@@ -18,18 +18,7 @@ namespace DesktopCalendar.Tests
 
         public StorageTests()
         {
-            // A fresh per-user folder whose database is made from the schema beside the tests.
-            string strBase = AppDomain.CurrentDomain.BaseDirectory;
-            mstrDir = Path.Combine(Path.GetTempPath(), "dc-storage-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(mstrDir, "database"));
-            File.Copy(Path.Combine(strBase, "config.ini"), Path.Combine(mstrDir, "config.ini"));
-            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(mstrDir, "database", "dcevent.db") + ";Version=3;"))
-            {
-                con.Open();
-                new SQLiteCommand(File.ReadAllText(Path.Combine(strBase, "database", "dcevent.sql")), con).ExecuteNonQuery();
-            }
-            AppUtil.strUserAppPath = mstrDir;
-            MainApp.IniObj = new IniFile(Path.Combine(mstrDir, "config.ini"));
+            mstrDir = PropertiesTests.makeDataFolder();
         }
 
         public void Dispose()
