@@ -148,7 +148,7 @@ namespace DesktopCalendar
             }
             ListViewItem item = lvEvent.SelectedItems[0];
             DateEvent evt = (DateEvent)item.Tag;
-            DialogResult rs = MessageBox.Show(AppDictionary.getValue("FormEventUpdate.msg0008").Replace("%content%", evt.strContent), "CalendarDC®", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult rs = MessageBox.Show(AppDictionary.getValue("FormEventUpdate.msg0008").Replace("%content%", evt.strContent), MainApp.AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (rs != DialogResult.Yes)
             {
                 return;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using DesktopCalendar.bean;
 using DesktopCalendar.util;
@@ -78,52 +77,52 @@ namespace DesktopCalendar
             chkMobile = new CheckBox(); txtMobile = new TextBox();
             btnOK = new Button(); btnCancel = new Button();
             SuspendLayout();
-            place(lblContent, 10, 12, 100);
+            place(this, lblContent, 10, 12, 100);
             txtContent.Multiline = true;
             txtContent.ScrollBars = ScrollBars.Vertical;
             txtContent.Location = new Point(115, 10);
             txtContent.Size = new Size(300, 60);
-            place(lblTime, 10, 82, 100);
+            place(this, lblTime, 10, 82, 100);
             dtpTime.Format = DateTimePickerFormat.Custom;
             dtpTime.CustomFormat = "HH:mm";
             dtpTime.ShowUpDown = true;
-            place(dtpTime, 115, 80, 80);
-            place(lblCalType, 205, 82, 90);
+            place(this, dtpTime, 115, 80, 80);
+            place(this, lblCalType, 205, 82, 90);
             cboCalType.DropDownStyle = ComboBoxStyle.DropDownList;
-            place(cboCalType, 300, 80, 115);
-            place(lblFromDate, 10, 112, 100);
+            place(this, cboCalType, 300, 80, 115);
+            place(this, lblFromDate, 10, 112, 100);
             dtpFromDate.Format = DateTimePickerFormat.Custom;
             dtpFromDate.CustomFormat = MainApp.DATE_FORMAT;
-            place(dtpFromDate, 115, 110, 100);
-            place(lblToDate, 225, 112, 70);
+            place(this, dtpFromDate, 115, 110, 100);
+            place(this, lblToDate, 225, 112, 70);
             dtpToDate.Format = DateTimePickerFormat.Custom;
             dtpToDate.CustomFormat = MainApp.DATE_FORMAT;
-            place(dtpToDate, 300, 110, 115);
-            place(lblRepeat, 10, 142, 100);
+            place(this, dtpToDate, 300, 110, 115);
+            place(this, lblRepeat, 10, 142, 100);
             cboRepeat.DropDownStyle = ComboBoxStyle.DropDownList;
-            place(cboRepeat, 115, 140, 180);
-            place(btnAdvance, 300, 139, 115);
+            place(this, cboRepeat, 115, 140, 180);
+            place(this, btnAdvance, 300, 139, 115);
             btnAdvance.Click += new EventHandler(btnAdvance_Click);
-            place(lblRepeatTimes, 10, 172, 100);
+            place(this, lblRepeatTimes, 10, 172, 100);
             nudRepeat.Minimum = 1;
             nudRepeat.Maximum = 99;
-            place(nudRepeat, 115, 170, 60);
-            place(lblDelay, 205, 172, 90);
+            place(this, nudRepeat, 115, 170, 60);
+            place(this, lblDelay, 205, 172, 90);
             nudDelay.Maximum = 1440;
-            place(nudDelay, 300, 170, 60);
-            place(lblIcon, 10, 202, 100);
+            place(this, nudDelay, 300, 170, 60);
+            place(this, lblIcon, 10, 202, 100);
             cboIcon.DropDownStyle = ComboBoxStyle.DropDownList;
             cboIcon.DrawMode = DrawMode.OwnerDrawFixed;
             cboIcon.ItemHeight = 18;
             cboIcon.DrawItem += new DrawItemEventHandler(cboIcon_DrawItem);
-            place(cboIcon, 115, 200, 60);
-            place(chkEmail, 10, 232, 100);
-            place(txtEmail, 115, 230, 300);
-            place(chkMobile, 10, 262, 100);
-            place(txtMobile, 115, 260, 300);
-            place(btnOK, 235, 300, 85);
+            place(this, cboIcon, 115, 200, 60);
+            place(this, chkEmail, 10, 232, 100);
+            place(this, txtEmail, 115, 230, 300);
+            place(this, chkMobile, 10, 262, 100);
+            place(this, txtMobile, 115, 260, 300);
+            place(this, btnOK, 235, 300, 85);
             btnOK.Click += new EventHandler(btnOK_Click);
-            place(btnCancel, 330, 300, 85);
+            place(this, btnCancel, 330, 300, 85);
             btnCancel.DialogResult = DialogResult.Cancel;
             AcceptButton = btnOK;
             CancelButton = btnCancel;
@@ -139,11 +138,14 @@ namespace DesktopCalendar
             ResumeLayout(false);
         }
 
-        private void place(Control c, int x, int y, int w)
+        /// <summary>
+        /// Puts c at (x, y) with width w on parent (the event dialogs lay out in code).
+        /// </summary>
+        internal static void place(Control parent, Control c, int x, int y, int w)
         {
             c.Location = new Point(x, y);
             c.Width = w;
-            Controls.Add(c);
+            parent.Controls.Add(c);
         }
 
         private void loadEvent()
@@ -188,8 +190,8 @@ namespace DesktopCalendar
             {
                 txtContent.Text = mEvent.strContent;
                 dtpTime.Value = DateTime.Today.Add(TimeSpan.Parse(mEvent.strTime));
-                dtpFromDate.Value = toDate(mEvent.dtFromDate);
-                dtpToDate.Value = toDate(mEvent.dtToDate);
+                dtpFromDate.Value = DateUtil.ToDate(mEvent.dtFromDate.ToString(), MainApp.DATE_FORMAT);
+                dtpToDate.Value = DateUtil.ToDate(mEvent.dtToDate.ToString(), MainApp.DATE_FORMAT);
                 cboCalType.SelectedIndex = mEvent.intType;
                 showRepeat();
                 // Server events may be read-only.
@@ -205,11 +207,6 @@ namespace DesktopCalendar
             txtEmail.Text = mEvent.strEmail;
             chkMobile.Checked = mEvent.blnMobile;
             txtMobile.Text = mEvent.strMobile;
-        }
-
-        private static DateTime toDate(VietDate vd)
-        {
-            return DateTime.ParseExact(vd.ToString(), MainApp.DATE_FORMAT, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -279,7 +276,7 @@ namespace DesktopCalendar
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, ex.Message, "CalendarDC®", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, ex.Message, MainApp.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

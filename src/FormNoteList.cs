@@ -150,12 +150,7 @@ namespace DesktopCalendar
                 {
                     continue;
                 }
-                GlowLabel ctlLabel = new GlowLabel(this);
-                ctlLabel.Font = fntNote;
-                ctlLabel.ForeColor = clrNote;
-                ctlLabel.Location = new Point(15, iy);
-                ctlLabel.Size = new Size(this.Width - 30, 15);
-                ctlLabel.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                GlowLabel ctlLabel = newNoteLabel(clrNote, iy);
                 // First line only, cut to the width with "..." when it is longer or more follows.
                 string strFirst = note.Content.Trim().Split('\n')[0].TrimEnd('\r');
                 string[] arrLine = StringUtil.getLines(strFirst, g, fntNote, ctlLabel.Width - f - 10);
@@ -175,12 +170,7 @@ namespace DesktopCalendar
             }
             if (lstLabelControl.Count == 0)
             {
-                GlowLabel ctlLabel = new GlowLabel(this);
-                ctlLabel.Font = fntNote;
-                ctlLabel.ForeColor = clrNote;
-                ctlLabel.Location = new Point(15, iy);
-                ctlLabel.Size = new Size(this.Width - 30, 15);
-                ctlLabel.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                GlowLabel ctlLabel = newNoteLabel(clrNote, iy);
                 ctlLabel.Text = AppDictionary.getValue("FormNoteList.NoNote");
                 ctlLabel.OnPaint(g);
                 iy += (int)ctlLabel.getNeededHeight();
@@ -198,6 +188,17 @@ namespace DesktopCalendar
                 }
             }
             SetBitmap(faceBitmap, (byte)(255 * Opacity));
+        }
+
+        private GlowLabel newNoteLabel(Color clrNote, int iy)
+        {
+            GlowLabel ctlLabel = new GlowLabel(this);
+            ctlLabel.Font = fntNote;
+            ctlLabel.ForeColor = clrNote;
+            ctlLabel.Location = new Point(15, iy);
+            ctlLabel.Size = new Size(this.Width - 30, 15);
+            ctlLabel.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+            return ctlLabel;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Net;
@@ -16,7 +15,6 @@ namespace DesktopCalendar
     /// </summary>
     public class FormReg : Form
     {
-        private IContainer components = null;
         private Label lblName;
         private Label lblEmail;
         private Label lblPhone;
@@ -93,15 +91,6 @@ namespace DesktopCalendar
             }
             File.WriteAllText(AppUtil.strUserAppPath + "\\license.cer", AppUtil.getParam(strReply, "License="), Encoding.GetEncoding(1252));
             return AppDictionary.getValue("FormReg.msg0001");
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -9,13 +9,11 @@ namespace DesktopCalendar
     /// One month of the year view (FormYearCal lays out twelve): the month title, the week-day
     /// header and six rows of seven days. Days of the months around are grey, and are left out
     /// when they fall in another year unless ShowOtherYear. Sundays are red, today is framed, and
-    /// with MainApp.gblnDisplayLunar each cell also shows the lunar day. With AllowSelectedDate a
-    /// click selects a day of the month.
+    /// with MainApp.gblnDisplayLunar each cell also shows the lunar day.
     /// </summary>
     public class MonthControl : UserControl
     {
         private DateTime mdtMonth;
-        private DateTime mdtSelected = DateTime.MinValue;
         private bool mblnAllowSelectedDate = true;
         private bool mblnShowOtherYear = false;
         // The 42 cells, row by row; cell 0 is the first column of the first row.
@@ -96,10 +94,6 @@ namespace DesktopCalendar
                     if (!blnInMonth && dt.Year != mdtMonth.Year && !mblnShowOtherYear) continue;
 
                     RectangleF rect = new RectangleF((i % 7) * fCellWidth, fTitle + fHeader + (i / 7) * fCellHeight, fCellWidth, fCellHeight);
-                    if (blnInMonth && dt == mdtSelected)
-                    {
-                        g.FillRectangle(Brushes.LightSteelBlue, rect.X + 1, rect.Y + 1, rect.Width - 2, rect.Height - 2);
-                    }
                     if (dt == DateTime.Today)
                     {
                         g.DrawRectangle(Pens.OrangeRed, rect.X + 1, rect.Y + 1, rect.Width - 3, rect.Height - 3);
@@ -120,22 +114,6 @@ namespace DesktopCalendar
                 }
             }
             sfCenter.Dispose();
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            if (!mblnAllowSelectedDate) return;
-            float fTop = 44;
-            float fCellWidth = ClientSize.Width / 7f;
-            float fCellHeight = (ClientSize.Height - fTop) / 6f;
-            if (e.Y < fTop) return;
-            int i = (int)((e.Y - fTop) / fCellHeight) * 7 + (int)(e.X / fCellWidth);
-            if (i >= 0 && i < mdtCells.Length && mdtCells[i].Month == mdtMonth.Month)
-            {
-                mdtSelected = mdtCells[i];
-                Invalidate();
-            }
         }
     }
 }

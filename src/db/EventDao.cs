@@ -13,9 +13,7 @@ namespace DesktopCalendar.db
         private const string COLUMNS = "user_event_id, type, time, from_date, to_date, months, days, dates, repeating_times, "
             + "delay_time, content, icon_type, sending_type, status, key_event, email_list, change_id, repeat_id, "
             + "sending_sms, mobile_list, time_zone, editable";
-        private const string VALUES = "@user_event_id, @type, @time, @from_date, @to_date, @months, @days, @dates, @repeating_times, "
-            + "@delay_time, @content, @icon_type, @sending_type, @status, @key_event, @email_list, @change_id, @repeat_id, "
-            + "@sending_sms, @mobile_list, @time_zone, @editable";
+        private static readonly string VALUES = "@" + COLUMNS.Replace(", ", ", @");
 
         public EventDao()
         {

@@ -46,31 +46,31 @@ namespace DesktopCalendar.form
             lblColor = new Label(); lblColorValue = new Label(); chkFestival = new CheckBox();
             btnOK = new Button(); btnCancel = new Button();
             SuspendLayout();
-            place(lblDate, 10, 12, 90);
+            FormEventUpdate.place(this, lblDate, 10, 12, 90);
             nudDay.Minimum = 1;
             nudDay.Maximum = 31;
-            place(nudDay, 105, 10, 50);
+            FormEventUpdate.place(this, nudDay, 105, 10, 50);
             nudMonth.Minimum = 1;
             nudMonth.Maximum = 12;
             nudMonth.ValueChanged += new EventHandler(dateType_Changed);
-            place(nudMonth, 160, 10, 50);
+            FormEventUpdate.place(this, nudMonth, 160, 10, 50);
             cboType.DropDownStyle = ComboBoxStyle.DropDownList;
             cboType.SelectedIndexChanged += new EventHandler(dateType_Changed);
-            place(cboType, 220, 10, 130);
-            place(lblEvent, 10, 42, 90);
+            FormEventUpdate.place(this, cboType, 220, 10, 130);
+            FormEventUpdate.place(this, lblEvent, 10, 42, 90);
             txtEvent.Multiline = true;
             txtEvent.ScrollBars = ScrollBars.Vertical;
             txtEvent.Height = 70;
-            place(txtEvent, 105, 40, 245);
-            place(lblColor, 10, 122, 90);
+            FormEventUpdate.place(this, txtEvent, 105, 40, 245);
+            FormEventUpdate.place(this, lblColor, 10, 122, 90);
             lblColorValue.BorderStyle = BorderStyle.FixedSingle;
             lblColorValue.Height = 20;
             lblColorValue.Click += new EventHandler(lblColorValue_Click);
-            place(lblColorValue, 105, 120, 50);
-            place(chkFestival, 170, 120, 180);
-            place(btnOK, 180, 155, 80);
+            FormEventUpdate.place(this, lblColorValue, 105, 120, 50);
+            FormEventUpdate.place(this, chkFestival, 170, 120, 180);
+            FormEventUpdate.place(this, btnOK, 180, 155, 80);
             btnOK.Click += new EventHandler(btnOK_Click);
-            place(btnCancel, 270, 155, 80);
+            FormEventUpdate.place(this, btnCancel, 270, 155, 80);
             btnCancel.DialogResult = DialogResult.Cancel;
             AcceptButton = btnOK;
             CancelButton = btnCancel;
@@ -83,13 +83,6 @@ namespace DesktopCalendar.form
             StartPosition = FormStartPosition.CenterParent;
             Name = "FormEventParam";
             ResumeLayout(false);
-        }
-
-        private void place(Control c, int x, int y, int w)
-        {
-            c.Location = new Point(x, y);
-            c.Width = w;
-            Controls.Add(c);
         }
 
         private void loadEventHis()
@@ -146,12 +139,12 @@ namespace DesktopCalendar.form
                 }
                 else
                 {
-                    MessageBox.Show(this, AppDictionary.getValue("FormEventParam.msg0001"), "CalendarDC®", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(this, AppDictionary.getValue("FormEventParam.msg0001"), MainApp.AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, ex.Message, "CalendarDC®", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, ex.Message, MainApp.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

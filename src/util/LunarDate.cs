@@ -9,12 +9,12 @@ namespace DesktopCalendar.util
 	/// </summary>
 	class LunarDate
 	{
-		private static string[] CAN = { "Giáp", "Ất", "Bính", "Đinh", "Mậu", "Kỷ", "Canh", "Tân", "Nhâm", "Quý" };
+		internal static string[] CAN = { "Giáp", "Ất", "Bính", "Đinh", "Mậu", "Kỷ", "Canh", "Tân", "Nhâm", "Quý" };
 		private static string[] CAN_HAN = { "甲", "乙", "丙", "丁", "戊", "己", "庚", "辛", "壬", "癸" };
 		public static string[] CHI = { "Tý", "Sửu", "Dần", "Mão", "Thìn", "Tỵ", "Ngọ", "Mùi", "Thân", "Dậu", "Tuất", "Hợi" };
 		public static string[] CHI_HAN = { "子", "丑", "寅", "卯", "辰", "巳", "午", "未", "申", "酉", "戌", "亥" };
 		// Solar terms from the spring equinox on, in 15-degree steps of the sun's longitude.
-		private static string[] TIET_KHI = { "Xuân phân", "Thanh minh", "Cốc vũ", "Lập hạ", "Tiểu mãn", "Mang chủng",
+		internal static string[] TIET_KHI = { "Xuân phân", "Thanh minh", "Cốc vũ", "Lập hạ", "Tiểu mãn", "Mang chủng",
 			"Hạ chí", "Tiểu thử", "Đại thử", "Lập thu", "Xử thử", "Bạch lộ",
 			"Thu phân", "Hàn lộ", "Sương giáng", "Lập đông", "Tiểu tuyết", "Đại tuyết",
 			"Đông chí", "Tiểu hàn", "Đại hàn", "Lập xuân", "Vũ thủy", "Kinh trập" };
@@ -31,8 +31,8 @@ namespace DesktopCalendar.util
 			"Đại Khê Thủy", "Sa Trung Thổ", "Thiên Thượng Hỏa", "Thạch Lựu Mộc", "Đại Hải Thủy" };
 		// Steps after Thanh Long that are hoàng đạo: Thanh Long, Minh Đường, Kim Quỹ, Bảo Quang,
 		// Ngọc Đường, Tư Mệnh.
-		private static int[] HOANG_DAO_STEP = { 0, 1, 4, 5, 7, 10 };
-		private static string[] HOUR_RANGE = { "23-1", "1-3", "3-5", "5-7", "7-9", "9-11", "11-13", "13-15", "15-17", "17-19", "19-21", "21-23" };
+		internal static int[] HOANG_DAO_STEP = { 0, 1, 4, 5, 7, 10 };
+		internal static string[] HOUR_RANGE = { "23-1", "1-3", "3-5", "5-7", "7-9", "9-11", "11-13", "13-15", "15-17", "17-19", "19-21", "21-23" };
 
 		public static string getCanChiYear(int year)
 		{

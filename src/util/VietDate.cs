@@ -4,8 +4,8 @@ using System.Globalization;
 namespace DesktopCalendar.util
 {
     /// <summary>
-    /// A calendar day of an event's date range, kept as the "dd/MM/yyyy" text it was set from;
-    /// compareTo compares day, month and year of that text.
+    /// A calendar day of an event's date range (no time of day), written and read as
+    /// "dd/MM/yyyy"; compareTo compares the days.
     /// </summary>
     public class VietDate
     {

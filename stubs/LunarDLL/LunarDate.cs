@@ -5,6 +5,7 @@
 // pass them through FontConverter.VNI2UNI. The astronomy is done by DesktopCalendar.util.VietCalendar.
 using System;
 using DesktopCalendar.util;
+using Tables = DesktopCalendar.util.LunarDate;
 
 namespace LunarDLL
 {
@@ -43,15 +44,6 @@ namespace LunarDLL
 	public class LunarDateClass : LunarDate
 	{
 		private const double TIME_ZONE = 7;
-		private static string[] CAN = { "Giáp", "Ất", "Bính", "Đinh", "Mậu", "Kỷ", "Canh", "Tân", "Nhâm", "Quý" };
-		private static string[] CHI = { "Tý", "Sửu", "Dần", "Mão", "Thìn", "Tỵ", "Ngọ", "Mùi", "Thân", "Dậu", "Tuất", "Hợi" };
-		private static string[] HOUR_RANGE = { "23-1", "1-3", "3-5", "5-7", "7-9", "9-11", "11-13", "13-15", "15-17", "17-19", "19-21", "21-23" };
-		// From the spring equinox on, one every 15 degrees of the sun's longitude.
-		private static string[] TIET_KHI = { "Xuân phân", "Thanh minh", "Cốc vũ", "Lập hạ", "Tiểu mãn", "Mang chủng",
-			"Hạ chí", "Tiểu thử", "Đại thử", "Lập thu", "Xử thử", "Bạch lộ",
-			"Thu phân", "Hàn lộ", "Sương giáng", "Lập đông", "Tiểu tuyết", "Đại tuyết",
-			"Đông chí", "Tiểu hàn", "Đại hàn", "Lập xuân", "Vũ thủy", "Kinh trập" };
-
 		private static FakeDate toFakeDate(int[] dmy)
 		{
 			FakeDate fd;
@@ -63,7 +55,7 @@ namespace LunarDLL
 
 		private static string canChi(int can, int chi)
 		{
-			return FontConverterClass.UNI2VNI(CAN[can % 10] + " " + CHI[chi % 12]);
+			return FontConverterClass.UNI2VNI(Tables.CAN[can % 10] + " " + Tables.CHI[chi % 12]);
 		}
 
 		public FakeDate getLunarDate(ref DateTime solarDate)
@@ -96,7 +88,7 @@ namespace LunarDLL
 			info.sDayCanChi = canChi(jd + 9, jd + 1);
 			info.sMonthCanChi = canChi(lYear * 12 + lMonth + 3, lMonth + 1);
 			info.sYearCanChi = canChi(lYear + 6, lYear + 8);
-			info.sTietKhi = FontConverterClass.UNI2VNI(TIET_KHI[VietCalendar.getSolarTerm(jd, timeZone)]);
+			info.sTietKhi = FontConverterClass.UNI2VNI(Tables.TIET_KHI[VietCalendar.getSolarTerm(jd, timeZone)]);
 			// The month has 30 days when its day 30 is still in it.
 			int[] day30 = VietCalendar.jdToDate(jd - lunar[0] + 30);
 			info.dMonthLenght = VietCalendar.convertSolar2Lunar(day30[0], day30[1], day30[2], timeZone)[0] == 30 ? 30 : 29;
@@ -117,15 +109,14 @@ namespace LunarDLL
 		{
 			int dayChi = (VietCalendar.jdFromDate(solarDate.Day, solarDate.Month, solarDate.Year) + 1) % 12;
 			int start = 8 + (dayChi % 6) * 2;
-			int[] steps = { 0, 1, 4, 5, 7, 10 };
 			bool[] good = new bool[12];
-			foreach (int s in steps)
+			foreach (int s in Tables.HOANG_DAO_STEP)
 				good[(start + s) % 12] = true;
 			string res = "";
 			for (int h = 0; h < 12; h++)
 			{
 				if (good[h])
-					res += CHI[h] + " (" + HOUR_RANGE[h] + "), ";
+					res += Tables.CHI[h] + " (" + Tables.HOUR_RANGE[h] + "), ";
 			}
 			return FontConverterClass.UNI2VNI(res);
 		}
