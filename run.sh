@@ -36,4 +36,4 @@ for k, v in keys.items():
     else: body = body.rstrip('\n') + '\n%s=%s\n' % (k, v)
 open(p, 'w', encoding='utf-8').write(head + '[Server]' + body + sep + rest)
 PY
-MONO_IOMAP=all mono $out/DesktopCalendar.exe
+MONO_IOMAP=all FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf" mono $out/DesktopCalendar.exe

@@ -321,6 +321,7 @@ namespace DesktopCalendar
 
                     frmVersionUpdate.setVersionInfor(strNewVersion, strFeatures);
                     frmVersionUpdate.ShowDialog();
+                    frmVersionUpdate.Dispose();
                 }
             }
             catch
@@ -404,6 +405,7 @@ namespace DesktopCalendar
             {
                 FormReg frmReg = new FormReg();
                 frmReg.ShowDialog();
+                frmReg.Dispose();
 
                 // Returns true only when the user chose Yes and activation holds after the form
                 // closes.

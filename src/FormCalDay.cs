@@ -192,6 +192,7 @@ namespace DesktopCalendar
 		/// </summary>
 		public void initCalendar(DateTime dtNow)
 		{
+			mdtDisplayDate = dtNow;
 			EventHis eventHis = null;
 			string idiom = "";
 			
@@ -291,8 +292,7 @@ namespace DesktopCalendar
 			LunarDLL.FontConverter ltcc = new LunarDLL.FontConverterClass();//to chuc lunar object
 			
 			string lang = AppUtil.getIniValue("Language", "application");
-			// Only "vi" and "cn" set the cycle-name labels. With any other language they keep
-			// their earlier text.
+			// "vi" takes the cycle names from the library; every other language takes the Han names.
 			if (lang.Equals("vi"))//viet=vi
 			{
 				lblLunarHour.Text = AppDictionary.getValue("Hour") + ": " + ltcc.VNI2UNI(ref lunaInfo.sHourCanChi);
@@ -300,7 +300,7 @@ namespace DesktopCalendar
 				lblLunarMonthDesc.Text = AppDictionary.getValue("Month") + ": " + ltcc.VNI2UNI(ref lunaInfo.sMonthCanChi);
 				lblLunarYear.Text = AppDictionary.getValue("Year") + ": " + ltcc.VNI2UNI(ref lunaInfo.sYearCanChi);
 			}
-			else if (lang.Equals("cn"))//chinese
+			else
 			{
 				int jd = VietCalendar.jdFromDate((int)dd, (int)mm, (int)yy);
 				lblLunarHour.Text = AppDictionary.getValue("Hour") + ": " + DesktopCalendar.util.LunarDate.getHour0CANCHIHan(jd);

@@ -268,8 +268,8 @@ namespace DesktopCalendar
 		public static void showEventParam(FormEventUpdate parent, DesktopCalendar.bean.DateEvent evt)
 		{
 			FormEventAdvanceParam.mEvent = evt;
-			FormEventAdvanceParam dialog = new FormEventAdvanceParam();
-			dialog.ShowDialog(parent);
+			using (FormEventAdvanceParam dialog = new FormEventAdvanceParam())
+				dialog.ShowDialog(parent);
 		}
 
 		/// <summary>

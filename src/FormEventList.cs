@@ -111,14 +111,16 @@ namespace DesktopCalendar
 
         public void btnAdd_Click(object sender, EventArgs e)
         {
-            FormEventUpdate frm = new FormEventUpdate(null);
-            if (frm.ShowDialog(this) != DialogResult.OK)
+            using (FormEventUpdate frm = new FormEventUpdate(null))
             {
-                return;
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                ListViewItem item = lvEvent.Items.Add(newItem(frm.getEvent()));
+                item.Selected = true;
+                item.EnsureVisible();
             }
-            ListViewItem item = lvEvent.Items.Add(newItem(frm.getEvent()));
-            item.Selected = true;
-            item.EnsureVisible();
         }
 
         private void btnUpdate_Click(object sender, EventArgs e)
@@ -128,10 +130,12 @@ namespace DesktopCalendar
                 return;
             }
             ListViewItem item = lvEvent.SelectedItems[0];
-            FormEventUpdate frm = new FormEventUpdate((DateEvent)item.Tag);
-            if (frm.ShowDialog(this) == DialogResult.OK)
+            using (FormEventUpdate frm = new FormEventUpdate((DateEvent)item.Tag))
             {
-                lvEvent.Items[item.Index] = newItem(frm.getEvent());
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                {
+                    lvEvent.Items[item.Index] = newItem(frm.getEvent());
+                }
             }
         }
 

@@ -578,6 +578,7 @@ namespace DesktopCalendar
                 {
                     MethodInvoker mi = delegate
                     {
+                        assignNoteSize();
                         updateNote();
                     };
                     Invoke(mi);
@@ -846,6 +847,7 @@ namespace DesktopCalendar
                 }
                 updateNote();
             }
+            dlgFont.Dispose();
         }
 
         private void setLineFormat(byte rule, int space)
@@ -888,6 +890,7 @@ namespace DesktopCalendar
                     updateNote();
                 }
             }
+            dlgColor.Dispose();
         }
         
         private void panelHeader_MouseEnter(object sender, System.EventArgs e)

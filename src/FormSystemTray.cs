@@ -63,6 +63,7 @@ namespace DesktopCalendar
         private void mnuClose_Click(object sender, System.EventArgs e)
         {
             this.Close();
+            notifyIcon.Dispose();
             Environment.Exit(1);
         }                
 

@@ -226,8 +226,8 @@ namespace DesktopCalendar
                 ci = new CultureInfo("fr-FR");
             System.Globalization.Calendar calendar = ci.Calendar;
             // Week numbering follows the culture: en-US uses FirstDay with Sunday, and fr-FR uses
-            // FirstFourDayWeek with Monday. The six row labels then count up by one from the week
-            // that holds day 1.
+            // FirstFourDayWeek with Monday. Each of the six row labels is the week of that row's
+            // date, seven days on from the row above.
             int weekNumber = calendar.GetWeekOfYear(dtWeek,
                 ci.DateTimeFormat.CalendarWeekRule,
                 ci.DateTimeFormat.FirstDayOfWeek);
@@ -235,7 +235,7 @@ namespace DesktopCalendar
             {
                 WeekIdxCtl[j].Text = Convert.ToString(weekNumber);
                 WeekIdxCtl[j].ForeColor = Color.Blue;
-                weekNumber++;
+                weekNumber = calendar.GetWeekOfYear(dtWeek.AddDays(7 * (j + 1)), ci.DateTimeFormat.CalendarWeekRule, ci.DateTimeFormat.FirstDayOfWeek);
             }
             // DayOfWeek counts Sunday as 0. In a Monday-first layout every index moves down one
             // and Sunday wraps to 6. Example: a month starting on Sunday gets index 6, so the

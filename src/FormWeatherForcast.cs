@@ -22,6 +22,10 @@ namespace DesktopCalendar
         /// Vị trí mặc định.
         /// </summary>
         private int miDefaultProId = 0;
+        /// <summary>
+        /// Index of the saved country in cboCountry.
+        /// </summary>
+        private int miDefaultCountryId = 0;
 
         public FormWeatherForcast()
         {
@@ -155,8 +159,10 @@ namespace DesktopCalendar
             AppUtil.setIniValue("Location", "Processing.X", iX.ToString());
             AppUtil.setIniValue("Location", "Processing.Y", iY.ToString());
             frmProcessing.Location = new Point(iX, iY);
-            // Blocks this worker thread until the dialog is hidden.
+            // Blocks this worker thread until the dialog is closed.
             frmProcessing.ShowDialog();
+            frmProcessing.Dispose();
+            frmProcessing = null;
         }
         /// <summary>
         /// Hiển thị thông tin thời khí.
@@ -565,6 +571,7 @@ namespace DesktopCalendar
                     // Setting the index raises cboCountry_SelectedIndexChanged, which clears the
                     // provinces and starts timerProvince. That is how the province list for the
                     // default country gets loaded.
+                    miDefaultCountryId = iDefault;
                     cboCountry.SelectedIndex = iDefault;
                 }
                 catch (Exception)
@@ -627,12 +634,12 @@ namespace DesktopCalendar
 
         private void cboCountry_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.cboCountry.SelectedIndex != miDefaultProId
+            if (this.cboCountry.SelectedIndex != miDefaultCountryId
                 && !Security.isActivated()
                 && !mstrLocation.Equals("")
                 && mblnLoaded)
             {
-                cboProvince.SelectedIndex = miDefaultProId;
+                cboCountry.SelectedIndex = miDefaultCountryId;
                 MessageBox.Show(AppDictionary.getValue("notactivated2"));
                 return;
             }

@@ -405,6 +405,7 @@ namespace DesktopCalendar
                 return;
             }
             string sImageName = openFileDialog.FileName;
+            openFileDialog.Dispose();
             // The dialog picks a file, but only its folder is kept. For example, C:\Pics\a.jpg
             // becomes C:\Pics.
             sImageName = sImageName.Substring(0, sImageName.LastIndexOf("\\"));

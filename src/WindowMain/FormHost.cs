@@ -208,7 +208,7 @@ namespace WindowMain
 			}
 			int lintPos = -1;
 			// At or past the end, the search restarts from the first picture in the folder.
-			if(nintPos >= lstrFiles.Length - 1)
+			if(nintPos >= lstrFiles.Length)
 			{
 				for (int i = 0; i < lstrFiles.Length; i++)
 				{

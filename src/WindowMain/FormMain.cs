@@ -246,6 +246,7 @@ namespace WindowMain
 
 		public void initCalendar(DateTime dtNow)
 		{
+			mdtDisplayDate = dtNow;
 			initControlText();
 			EventHis eventHis = null;
 			arlSpecialIcon = new ArrayList();
@@ -348,13 +349,12 @@ namespace WindowMain
 			int iCurWeek = calendarWeek.GetWeekOfYear(dtDateOfMonth, cultureInfo.DateTimeFormat.CalendarWeekRule, cultureInfo.DateTimeFormat.FirstDayOfWeek);
 
 			Color acolorWeek = AppUtil.stringToColor2(AppUtil.getIniValue("Color","Cal_Month.Week"));
-			// Row numbers simply add one per row from the week of the 1st and do not wrap at year
-			// end.
+			// Each row's number is the week of that row's date, seven days on from the row above.
 			for (int i = 0; i < WeekIdxCtl.Length; i++)
 			{
 				WeekIdxCtl[i].Text = Convert.ToString(iCurWeek);
 				WeekIdxCtl[i].ForeColor = acolorWeek;
-				iCurWeek ++;
+				iCurWeek = calendarWeek.GetWeekOfYear(dtDateOfMonth.AddDays(7 * (i + 1)), cultureInfo.DateTimeFormat.CalendarWeekRule, cultureInfo.DateTimeFormat.FirstDayOfWeek);
 			}
 
 			// Index of the cell holding the 1st, which is also the count of leading days from the

@@ -32,7 +32,8 @@ namespace WindowMain
             AppUtil.createApplicationData();
             if (AppUtil.getIniValue("Language", "application").Equals(""))
             {
-                new DesktopCalendar.form.FormLanguage().ShowDialog();
+                using (DesktopCalendar.form.FormLanguage frmLanguage = new DesktopCalendar.form.FormLanguage())
+                    frmLanguage.ShowDialog();
             }
             string strLanguage = AppUtil.getIniValue("Language", "application");
             AppDictionary.init(strLanguage);

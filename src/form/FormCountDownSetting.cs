@@ -230,6 +230,7 @@ namespace DesktopCalendar.form {
                 return;
             }
             string myFile = fileDialog.FileName;
+            fileDialog.Dispose();
             txtImagePath.Text = myFile;
         }
 
@@ -343,19 +344,19 @@ namespace DesktopCalendar.form {
         private void TimeSpanColor_Click(object sender, EventArgs e) {
             // The dialog edits countDown.TimeSpanParam in place. chkPreview is hidden and starts
             // checked.
-            new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboTimeSpanColor.Tag), CountDownItem = this.countDown.TimeSpanParam }.ShowDialog(this);
+            using (FormCountDownItemParam frm = new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboTimeSpanColor.Tag), CountDownItem = this.countDown.TimeSpanParam }) frm.ShowDialog(this);
         }
 
         private void HMS_Click(object sender, EventArgs e) {
-            new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboHMS.Tag), CountDownItem = this.countDown.HMSParam }.ShowDialog(this);
+            using (FormCountDownItemParam frm = new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboHMS.Tag), CountDownItem = this.countDown.HMSParam }) frm.ShowDialog(this);
         }
 
         private void TimeColor_Click(object sender, EventArgs e) {
-            new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboTimeColor.Tag), CountDownItem = this.countDown.EventTimeParam }.ShowDialog(this);
+            using (FormCountDownItemParam frm = new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboTimeColor.Tag), CountDownItem = this.countDown.EventTimeParam }) frm.ShowDialog(this);
         }
 
         private void EventColor_Click(object sender, EventArgs e) {
-            new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboEventColor.Tag), CountDownItem = this.countDown.EventParam }.ShowDialog(this);
+            using (FormCountDownItemParam frm = new FormCountDownItemParam() { Previewable = this.chkPreview.Checked, ParamName = Convert.ToString(this.cboEventColor.Tag), CountDownItem = this.countDown.EventParam }) frm.ShowDialog(this);
         }
 
         private void txtContent_TextChanged(object sender, EventArgs e) {

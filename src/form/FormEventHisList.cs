@@ -188,6 +188,7 @@ namespace DesktopCalendar.form{
 				
 				FormEventParam f = new FormEventParam(eventHis, hasHisEvent);
 				DialogResult result = f.ShowDialog(this);
+				f.Dispose();
 				
 				if(result != DialogResult.OK){
 					return;
@@ -229,6 +230,7 @@ namespace DesktopCalendar.form{
 					
 					FormEventParam f = new FormEventParam(eventHis, hasHisEvent);
 					DialogResult result = f.ShowDialog(this);
+					f.Dispose();
 					
 					if(result != DialogResult.OK){
 						return;
@@ -264,8 +266,8 @@ namespace DesktopCalendar.form{
 				}else{
 					DialogResult rs = MessageBox.Show(AppDictionary.getValue("FormEventHisList.infor01"), "CalendarDC®", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if(rs.Equals(DialogResult.Yes)){
-						FormReg f = new FormReg();
-						f.ShowDialog();
+						using (FormReg f = new FormReg())
+							f.ShowDialog();
 					}
 				}
 				

@@ -121,11 +121,13 @@ namespace DesktopCalendar.form
 
         private void lblColorValue_Click(object sender, EventArgs e)
         {
-            ColorDialog dlgColor = new ColorDialog();
-            dlgColor.Color = lblColorValue.BackColor;
-            if (dlgColor.ShowDialog(this) == DialogResult.OK)
+            using (ColorDialog dlgColor = new ColorDialog())
             {
-                lblColorValue.BackColor = dlgColor.Color;
+                dlgColor.Color = lblColorValue.BackColor;
+                if (dlgColor.ShowDialog(this) == DialogResult.OK)
+                {
+                    lblColorValue.BackColor = dlgColor.Color;
+                }
             }
         }
 

@@ -119,6 +119,7 @@ namespace DesktopCalendar.panel
                     item.SubItems[1].Text = fontConverter.ConvertToInvariantString(font);
                     this.mblnChanged = true;
                 }
+                dialog.Dispose();
             }
         }
         public void update()

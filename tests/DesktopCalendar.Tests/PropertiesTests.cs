@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DesktopCalendar.bean;
+using DesktopCalendar.db;
 using Xunit;
 
 namespace DesktopCalendar.Tests
@@ -64,6 +65,53 @@ namespace DesktopCalendar.Tests
             }
             finally
             {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// General page's "Next image" steps through every picture of the folder; the month
+        /// calendar steps on from the month shown (also after "Current month") and numbers each row
+        /// with its own week.
+        /// </summary>
+        [Fact]
+        public void NextImageReachesTheLastPictureAndTheMonthCalendarStepsFromWhatItShows()
+        {
+            string dir = makeDataFolder();
+            bool blnOld = MainApp.gblnFirstDayIsSun;
+            try
+            {
+                string pics = Directory.CreateDirectory(Path.Combine(dir, "pics")).FullName;
+                foreach (string name in new[] { "a.jpg", "b.jpg", "c.jpg" }) File.WriteAllText(Path.Combine(pics, name), "");
+                AppUtil.setIniValue("Advance", "ChangeScreen", "1");
+                ApParamDao dao = new ApParamDao();
+                dao.updateParam("Advance", "ImagePath", pics);
+                string[] shown = new string[4];
+                for (int i = 0; i < shown.Length; i++)
+                {
+                    WindowMain.FormHost.changeDesktopWallpaper();
+                    shown[i] = dao.getParam("Advance", "ImageFile");
+                }
+                Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg" }, shown.Take(3).OrderBy(s => s));
+                Assert.Equal(shown[0], shown[3]);
+
+                MainApp.gblnFirstDayIsSun = false;
+                MainApp.gHisEventList = new EventHisDao().getList("en");
+                AppUtil.setIniValue("Language", "quotation", "en");
+                using (WindowMain.FormMain frm = new WindowMain.FormMain())
+                {
+                    frm.lblNext_Click(null, null);
+                    frm.initCalendar(DateTime.Today);
+                    frm.lblNext_Click(null, null);
+                    Assert.Equal(DateTime.Today.AddMonths(1).ToString("yyyyMM"), field<DateTime>(frm, "mdtDisplayDate").ToString("yyyyMM"));
+
+                    frm.initCalendar(new DateTime(2026, 12, 1));
+                    Assert.Equal(new[] { "49", "50", "51", "52", "53", "1" }, field<GlowLabel[]>(frm, "WeekIdxCtl").Select(l => l.Text));
+                }
+            }
+            finally
+            {
+                MainApp.gblnFirstDayIsSun = blnOld;
                 Directory.Delete(dir, true);
             }
         }
