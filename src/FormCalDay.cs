@@ -170,9 +170,8 @@ namespace DesktopCalendar
 				}
 
 				mstrCurDate = now.ToString("dd/MM/yyyy");
-				// Resetting the display date means a day picked with the arrows is dropped at the
-				// next day change.
-				mdtDisplayDate = now;
+				// initCalendar resets the display date, so a day picked with the arrows is dropped at
+				// the next day change.
 				if (method == null)
 				{
 					method = delegate

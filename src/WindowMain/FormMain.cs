@@ -530,7 +530,6 @@ namespace WindowMain
 					continue;
 				}
 				mstrCurDate = curTime.ToString("dd/MM/yyyy");
-				mdtDisplayDate = curTime;
 				// Invoke runs initCalendar on the UI thread and blocks this thread until it
 				// finishes.
 				this.Invoke((MethodInvoker)delegate	{ initCalendar(curTime);});
