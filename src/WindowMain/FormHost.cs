@@ -51,8 +51,9 @@ namespace WindowMain
 			}
 			base.Dispose(disposing);
 			// The wallpaper thread is a foreground thread that never ends, so only
-			// Environment.Exit lets the process stop once this form goes away.
-			Environment.Exit(1);
+			// Environment.Exit lets the process stop once this form goes away. A finalizer runs
+			// while the process is already ending, and an Exit there waits for that end.
+			if (disposing) { Environment.Exit(1); }
 		}
 		#endregion
 

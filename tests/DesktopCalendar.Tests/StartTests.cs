@@ -10,7 +10,8 @@ namespace DesktopCalendar.Tests
 {
     /// <summary>
     /// The program's own start, as a user runs it: first start asks for the language, then the
-    /// desktop windows show and the tray icon docks in the tray (trayer), under the test's X display.
+    /// desktop windows show and the tray icon docks in the tray (trayer), under the test's X display;
+    /// the tray menu's Exit then ends the program at once.
     /// </summary>
     public class StartTests
     {
@@ -33,7 +34,7 @@ namespace DesktopCalendar.Tests
         }
 
         [Fact]
-        public void FirstStartAsksLanguageThenShowsWindowsAndTrayIcon()
+        public void FirstStartAsksLanguageThenShowsWindowsAndTrayIconWhoseExitEndsIt()
         {
             string home = Path.Combine(Path.GetTempPath(), "dcstart" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
@@ -43,7 +44,9 @@ namespace DesktopCalendar.Tests
             psi.EnvironmentVariables["HOME"] = home;
             psi.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.RedirectStandardError = true;
             var app = Process.Start(psi);
+            var errors = app.StandardError.ReadToEndAsync();
             try
             {
                 string ok = waitFor(() => run("xdotool", "search --name ^OK$"), s => s.Trim() != "");
@@ -62,6 +65,13 @@ namespace DesktopCalendar.Tests
                 string docked = waitFor(() => run("xwininfo", "-tree -id " + panel), s => Regex.IsMatch(s, @"24x24\+0\+0"));
                 Assert.Matches(@"24x24\+0\+0", docked);
                 Assert.False(app.HasExited);
+
+                // Right click on the icon, the last item (Exit), Enter.
+                string icon = Regex.Match(docked, @"(0x[0-9a-f]+) .*24x24\+0\+0").Groups[1].Value;
+                run("xdotool", "mousemove --window " + icon + " 12 12 click 3 sleep 1.5 key Up sleep 0.5 key Return");
+                Assert.True(app.WaitForExit(10000));
+                Assert.Equal(1, app.ExitCode);
+                Assert.DoesNotContain("Exception", errors.Result);
             }
             finally
             {
