@@ -223,13 +223,14 @@ namespace WindowMain
 			}
 			else
 			{
-				// Only .bmp, .gif and .jpg files count. Other files in the folder are skipped.
-				for (int i = nintPos; i < lstrFiles.Length; i++)
+				// Only .bmp, .gif and .jpg files count. Other files in the folder are skipped; past
+				// the end, the search goes on from the first file.
+				for (int i = nintPos; i < nintPos + lstrFiles.Length; i++)
 				{
-					string strFileName = System.IO.Path.GetFileName(lstrFiles[i]).ToLower();
+					string strFileName = System.IO.Path.GetFileName(lstrFiles[i % lstrFiles.Length]).ToLower();
 					if (strFileName.EndsWith(".bmp") || strFileName.EndsWith(".gif") || strFileName.EndsWith(".jpg"))
 					{
-						lintPos = i;
+						lintPos = i % lstrFiles.Length;
 						break;
 					}
 				}
@@ -324,6 +325,8 @@ namespace WindowMain
 									if (Program.frmPopup == null)
 									{
 										Program.frmPopup = new FormPopup();
+										// The window is made first, so that Load (whose thread Invokes on it) comes after the form knows its thread.
+										IntPtr handle = Program.frmPopup.Handle;
 									}
 									Program.frmPopup.setTaskBarHeight(notifyRect.Bottom - notifyRect.Top);
 									if (Program.frmPopup.getPopupState() == 2)

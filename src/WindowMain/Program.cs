@@ -116,6 +116,8 @@ namespace WindowMain
             }
             if (AppUtil.getIniValue("Display", display).Equals("1"))
             {
+                // The window is made first, so that Load (whose threads Invoke on it) comes after the form knows its thread.
+                IntPtr handle = frm.Handle;
                 frm.Show(frmHost);
             }
         }

@@ -13,6 +13,8 @@
    - SystemParametersInfo(SPI_SETDESKWALLPAPER) prints the picture's path; SetParent, SetWindowPos
      (HWND_BOTTOM lowers the window) and ReleaseCapture give plain answers.
    Build: gcc -shared -fPIC -O2 -o libwin32host.so win32.c -lX11 -lXext -lgdiplus -lpthread */
+#define _GNU_SOURCE
+#include <dlfcn.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/extensions/shape.h>
@@ -197,7 +199,28 @@ int UpdateLayeredWindow(void *hwnd, void *hdst, int *pdst, int *psz, void **hsrc
   pthread_mutex_unlock(&mu);
   return ok;
 }
-/* WM_NCLBUTTONDOWN + HTCAPTION: move hwnd's top-level with the pointer until button 1 is up (like Win32's modal move). */
+/* Win32's modal move loop moves the window with SetWindowPos, which hands the window its move (WM_MOVE) at once:
+   here the program's own Control.Location of the form behind hwnd is set, through the running Mono's embedding API.
+   Reading Control.MousePosition then asks the X server, which sends Mono's queued moves first. */
+static void move_form(void *hwnd, int x, int y) {
+  static void *(*invoke)(void *, void *, void **, void **), *from, *set, *ask;
+  if (!ask) {
+    void *(*image)(const char *) = dlsym(RTLD_DEFAULT, "mono_image_loaded");
+    void *(*desc)(const char *, int) = dlsym(RTLD_DEFAULT, "mono_method_desc_new");
+    void *(*find)(void *, void *) = dlsym(RTLD_DEFAULT, "mono_method_desc_search_in_image");
+    void *img = image ? image("System.Windows.Forms") : 0;
+    if (!img || !desc || !find || !(invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke"))) return;
+    from = find(desc("System.Windows.Forms.Control:FromHandle", 1), img);
+    set = find(desc("System.Windows.Forms.Control:set_Location", 1), img);
+    if (!from || !set || !(ask = find(desc("System.Windows.Forms.Control:get_MousePosition", 1), img))) return;
+  }
+  int pt[2] = { x, y };
+  void *exc = 0, *args[1] = { &hwnd }, *frm = invoke(from, 0, args, &exc);
+  args[0] = pt;
+  if (frm && !exc) invoke(set, frm, args, &exc), invoke(ask, 0, 0, &exc);
+}
+/* WM_NCLBUTTONDOWN + HTCAPTION: move hwnd's top-level with the pointer until button 1 is up (like Win32's modal move,
+   the program handles each move while the drag runs; the button's release reaches it afterwards). */
 long SendMessage(void *hwnd, unsigned msg, long wp, long lp) {
   Window r, top, c, *k; unsigned n, m; int x0, y0, px, py, x, y, wx, wy, ok;
   if (msg != 0xA1 || (int)wp != 2) return 0;
@@ -207,12 +230,12 @@ long SendMessage(void *hwnd, unsigned msg, long wp, long lp) {
     XTranslateCoordinates(d, top, r, 0, 0, &x0, &y0, &c); XQueryPointer(d, r, &r, &c, &px, &py, &wx, &wy, &m);
   }
   pthread_mutex_unlock(&mu);
-  while (ok) {
+  for (int lx = px, ly = py; ok; usleep(10000)) {
     pthread_mutex_lock(&mu);
-    if ((ok = XQueryPointer(d, r, &r, &c, &x, &y, &wx, &wy, &m) && (m & Button1Mask)))
-      XMoveWindow(d, top, x0 + x - px, y0 + y - py), XFlush(d);
+    ok = XQueryPointer(d, r, &r, &c, &x, &y, &wx, &wy, &m);
     pthread_mutex_unlock(&mu);
-    usleep(10000);
+    if (ok && (x != lx || y != ly)) move_form(hwnd, x0 + (lx = x) - px, y0 + (ly = y) - py);
+    ok = ok && (m & Button1Mask);
   }
   return 0;
 }

@@ -70,9 +70,9 @@ namespace DesktopCalendar.Tests
         }
 
         /// <summary>
-        /// General page's "Next image" steps through every picture of the folder; the month
-        /// calendar steps on from the month shown (also after "Current month") and numbers each row
-        /// with its own week.
+        /// General page's "Next image" steps through every picture of the folder and wraps past the
+        /// other files at its end; the month calendar steps on from the month shown (also after
+        /// "Current month") and numbers each row with its own week.
         /// </summary>
         [Fact]
         public void NextImageReachesTheLastPictureAndTheMonthCalendarStepsFromWhatItShows()
@@ -82,7 +82,10 @@ namespace DesktopCalendar.Tests
             try
             {
                 string pics = Directory.CreateDirectory(Path.Combine(dir, "pics")).FullName;
+                File.WriteAllText(Path.Combine(pics, "notes.txt"), "");
                 foreach (string name in new[] { "a.jpg", "b.jpg", "c.jpg" }) File.WriteAllText(Path.Combine(pics, name), "");
+                // The listing (in the file system's order) must end with a non-picture: more are added until it does.
+                for (int n = 0; !Directory.GetFiles(pics).Last().EndsWith(".txt"); n++) File.WriteAllText(Path.Combine(pics, n + ".txt"), "");
                 AppUtil.setIniValue("Advance", "ChangeScreen", "1");
                 ApParamDao dao = new ApParamDao();
                 dao.updateParam("Advance", "ImagePath", pics);

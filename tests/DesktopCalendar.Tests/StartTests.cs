@@ -33,19 +33,28 @@ namespace DesktopCalendar.Tests
             return s;
         }
 
-        [Fact]
-        public void FirstStartAsksLanguageThenShowsWindowsAndTrayIconWhoseExitEndsIt()
+        static readonly string[] places = { "+20+20", "+360+20", "+20+380", "+360+380", "+700+20" };
+
+        /// <summary>The tray host, then the program with a new per-user folder (home).</summary>
+        static Process start(out string home, out Process tray)
         {
-            string home = Path.Combine(Path.GetTempPath(), "dcstart" + Guid.NewGuid().ToString("N"));
+            home = Path.Combine(Path.GetTempPath(), "dcstart" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             string exe = Path.Combine(Path.GetDirectoryName(typeof(AppUtil).Assembly.Location), "DesktopCalendar.exe");
-            var tray = Process.Start(new ProcessStartInfo("trayer", "--edge bottom --align right --widthtype request --height 28") { UseShellExecute = false });
+            tray = Process.Start(new ProcessStartInfo("trayer", "--edge bottom --align right --widthtype request --height 28") { UseShellExecute = false });
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
             psi.EnvironmentVariables["HOME"] = home;
             psi.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             psi.RedirectStandardError = true;
-            var app = Process.Start(psi);
+            return Process.Start(psi);
+        }
+
+        [Fact]
+        public void FirstStartAsksLanguageThenShowsWindowsAndTrayIconWhoseExitEndsIt()
+        {
+            string home;
+            Process tray, app = start(out home, out tray);
             var errors = app.StandardError.ReadToEndAsync();
             try
             {
@@ -54,7 +63,6 @@ namespace DesktopCalendar.Tests
                 run("xdotool", "mousemove --window " + ok.Trim().Split('\n')[0] + " 10 10 click 1");
 
                 // The five desktop windows (month, day, events, note list, weather) at their places.
-                string[] places = { "+20+20", "+360+20", "+20+380", "+360+380", "+700+20" };
                 string tree = waitFor(() => run("xwininfo", "-root -children"), s => places.All(s.Contains));
                 Assert.All(places, place => Assert.Contains(place, tree));
                 Assert.Contains("\"DesktopCalendar\"", tree);
@@ -72,6 +80,40 @@ namespace DesktopCalendar.Tests
                 Assert.True(app.WaitForExit(10000));
                 Assert.Equal(1, app.ExitCode);
                 Assert.DoesNotContain("Exception", errors.Result);
+            }
+            finally
+            {
+                if (!app.HasExited) app.Kill();
+                if (!tray.HasExited) tray.Kill();
+            }
+        }
+
+        /// <summary>
+        /// A new note (the note list's "+") shows its pin above it; dragging the pin by its
+        /// handed-on caption drag moves the note with it while the drag runs.
+        /// </summary>
+        [Fact]
+        public void DraggingANotesPinMovesTheNote()
+        {
+            string home;
+            Process tray, app = start(out home, out tray);
+            app.StandardError.ReadToEndAsync();
+            try
+            {
+                string ok = waitFor(() => run("xdotool", "search --name ^OK$"), s => s.Trim() != "");
+                run("xdotool", "mousemove --window " + ok.Trim().Split('\n')[0] + " 10 10 click 1");
+                string tree = waitFor(() => run("xwininfo", "-root -children"), s => places.All(s.Contains));
+                Match list = Regex.Match(tree, @"(\d+)x\d+\+360\+380");
+                run("xdotool", "mousemove " + (360 + int.Parse(list.Groups[1].Value) - 15) + " 400 click 1");
+
+                Match note = Regex.Match(waitFor(() => run("xwininfo", "-root -children"), s => s.Contains("225x170+")), @"225x170\+(\d+)\+(\d+)");
+                int left = int.Parse(note.Groups[1].Value), top = int.Parse(note.Groups[2].Value);
+                int x = left + 225 / 2 + 8, y = top - 17 + 8;
+                Thread.Sleep(1000);
+                run("xdotool", string.Format("mousemove {0} {1} mousedown 1 sleep 0.5 mousemove {2} {3} sleep 0.3 mousemove {4} {5} sleep 0.5 mouseup 1",
+                    x, y, x - 50, y + 75, x - 100, y + 150));
+                string moved = "225x170+" + (left - 100) + "+" + (top + 150);
+                Assert.Contains(moved, waitFor(() => run("xwininfo", "-root -children"), s => s.Contains(moved)));
             }
             finally
             {
