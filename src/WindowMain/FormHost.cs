@@ -208,31 +208,15 @@ namespace WindowMain
 				nintPos++;
 			}
 			int lintPos = -1;
-			// At or past the end, the search restarts from the first picture in the folder.
-			if(nintPos >= lstrFiles.Length)
+			// Only .bmp, .gif and .jpg files count. Other files in the folder are skipped; at or past
+			// the end, the search goes on from the first file.
+			for (int i = nintPos; i < nintPos + lstrFiles.Length; i++)
 			{
-				for (int i = 0; i < lstrFiles.Length; i++)
+				string strFileName = System.IO.Path.GetFileName(lstrFiles[i % lstrFiles.Length]).ToLower();
+				if (strFileName.EndsWith(".bmp") || strFileName.EndsWith(".gif") || strFileName.EndsWith(".jpg"))
 				{
-					string strFileName = System.IO.Path.GetFileName(lstrFiles[i]).ToLower();
-					if (strFileName.EndsWith(".bmp") || strFileName.EndsWith(".gif") || strFileName.EndsWith(".jpg"))
-					{
-						lintPos = i;
-						break;
-					}
-				}
-			}
-			else
-			{
-				// Only .bmp, .gif and .jpg files count. Other files in the folder are skipped; past
-				// the end, the search goes on from the first file.
-				for (int i = nintPos; i < nintPos + lstrFiles.Length; i++)
-				{
-					string strFileName = System.IO.Path.GetFileName(lstrFiles[i % lstrFiles.Length]).ToLower();
-					if (strFileName.EndsWith(".bmp") || strFileName.EndsWith(".gif") || strFileName.EndsWith(".jpg"))
-					{
-						lintPos = i % lstrFiles.Length;
-						break;
-					}
+					lintPos = i % lstrFiles.Length;
+					break;
 				}
 			}
 

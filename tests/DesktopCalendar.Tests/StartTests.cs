@@ -50,6 +50,15 @@ namespace DesktopCalendar.Tests
             return Process.Start(psi);
         }
 
+        /// <summary>OK on the first start's language dialog; the windows' tree once all five are shown.</summary>
+        static string chooseLanguage()
+        {
+            string ok = waitFor(() => run("xdotool", "search --name ^OK$"), s => s.Trim() != "");
+            Assert.NotEqual("", ok.Trim());
+            run("xdotool", "mousemove --window " + ok.Trim().Split('\n')[0] + " 10 10 click 1");
+            return waitFor(() => run("xwininfo", "-root -children"), s => places.All(s.Contains));
+        }
+
         [Fact]
         public void FirstStartAsksLanguageThenShowsWindowsAndTrayIconWhoseExitEndsIt()
         {
@@ -58,12 +67,8 @@ namespace DesktopCalendar.Tests
             var errors = app.StandardError.ReadToEndAsync();
             try
             {
-                string ok = waitFor(() => run("xdotool", "search --name ^OK$"), s => s.Trim() != "");
-                Assert.NotEqual("", ok.Trim());
-                run("xdotool", "mousemove --window " + ok.Trim().Split('\n')[0] + " 10 10 click 1");
-
                 // The five desktop windows (month, day, events, note list, weather) at their places.
-                string tree = waitFor(() => run("xwininfo", "-root -children"), s => places.All(s.Contains));
+                string tree = chooseLanguage();
                 Assert.All(places, place => Assert.Contains(place, tree));
                 Assert.Contains("\"DesktopCalendar\"", tree);
                 Assert.Contains("application=en", File.ReadAllText(Path.Combine(home, ".config", "CalendarDC", "config.ini")));
@@ -100,9 +105,7 @@ namespace DesktopCalendar.Tests
             app.StandardError.ReadToEndAsync();
             try
             {
-                string ok = waitFor(() => run("xdotool", "search --name ^OK$"), s => s.Trim() != "");
-                run("xdotool", "mousemove --window " + ok.Trim().Split('\n')[0] + " 10 10 click 1");
-                string tree = waitFor(() => run("xwininfo", "-root -children"), s => places.All(s.Contains));
+                string tree = chooseLanguage();
                 Match list = Regex.Match(tree, @"(\d+)x\d+\+360\+380");
                 run("xdotool", "mousemove " + (360 + int.Parse(list.Groups[1].Value) - 15) + " 400 click 1");
 
