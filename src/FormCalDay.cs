@@ -86,6 +86,7 @@ namespace DesktopCalendar
 	        this.MouseLeave += new System.EventHandler(OnMouseLeave);
 	        
 			timer = new Thread(new ThreadStart(timeRun));
+			timer.IsBackground = true;
 			// The first pass of timeRun draws at once because mstrCurDate starts empty and so
 			// never matches today.
 			timer.Start();
@@ -244,15 +245,17 @@ namespace DesktopCalendar
 				
 				Graphics g = this.CreateGraphics();
 				string[] arr = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
-				// A quotation shown on its own is redrawn until it fits in 4 lines.
-				while(arr.Length > 4)
+				// A quotation shown on its own is redrawn until it fits in 4 lines; after 100
+				// draws with none fitting, no quotation is shown.
+				int intDraws = 1;
+				while(arr.Length > 4 && intDraws++ < 100)
 				{
 					str = AppUtil.getIdiom();
 					arr = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
 				}
 				
 				g.Dispose();
-				lblIdiom.Text = str;
+				lblIdiom.Text = arr.Length > 4 ? "" : str;
 			}
 			
 			if (!MainApp.gblnShowEvent && !MainApp.gblnShowQuotation)
@@ -265,6 +268,8 @@ namespace DesktopCalendar
 			{
 				lblCurDay.Font = new Font("Segoe UI", 62F, FontStyle.Bold, GraphicsUnit.Pixel, 0);
 			}
+			// Fonts chosen on the Font page (when not the default ones) take the place of these.
+			updateFont();
 			
 			UInt16 year = Convert.ToUInt16(dtNow.ToString("yyyy"));
 			string month = dtNow.ToString("MM");
@@ -413,19 +418,22 @@ namespace DesktopCalendar
 				alpha = 200;
 			color = Color.FromArgb(alpha, (int)color.R, (int)color.G, (int)color.B);
 			Color colorDrawBorder = color;
+			Pen penBorder = new Pen(colorDrawBorder, 2), penFill = new Pen(color);
 			if (MainApp.gblnDisplayLunar)
-				FormUtil.DrawRoundedFillRect(gpc, new Pen(colorDrawBorder, 2), new Pen(color), 0, 0, this.Width -5, this.Height - 5, 5);
+				FormUtil.DrawRoundedFillRect(gpc, penBorder, penFill, 0, 0, this.Width -5, this.Height - 5, 5);
 			else if (MainApp.gblnShowEvent || MainApp.gblnShowQuotation)
 			{
 				// Without the lunar section, the bottom 95 pixels are left out of the frame, e.g.
 				// a height of 261 gives a frame height of 166.
-				FormUtil.DrawRoundedFillRect(gpc, new Pen(colorDrawBorder, 2), new Pen(color), 0, 0, this.Width -5, this.Height - 95, 5);
+				FormUtil.DrawRoundedFillRect(gpc, penBorder, penFill, 0, 0, this.Width -5, this.Height - 95, 5);
 			}
 			else
 			{
 				// With nothing below the day, the frame is also inset 20 pixels from the left.
-				FormUtil.DrawRoundedFillRect(gpc, new Pen(colorDrawBorder, 2), new Pen(color), 20, 0, this.Width - 25, this.Height - 95, 5);
+				FormUtil.DrawRoundedFillRect(gpc, penBorder, penFill, 20, 0, this.Width - 25, this.Height - 95, 5);
 			}
+			penBorder.Dispose();
+			penFill.Dispose();
 		}
 		
 		public void setLoaded(bool value) {

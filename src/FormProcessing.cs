@@ -25,7 +25,9 @@ namespace DesktopCalendar{
 		private void FormProcessing_Load(object sender, EventArgs e){
 			// Clips the window to a rectangle with 35-pixel rounded corners at its size when
 			// loaded; the region is not recomputed if the form is resized later.
-			Region= Region.FromHrgn(Win32.CreateRoundRectRgn(0, 0, Width, Height, 35, 35));
+			IntPtr hRgn = Win32.CreateRoundRectRgn(0, 0, Width, Height, 35, 35);
+			Region= Region.FromHrgn(hRgn);
+			WindowMain.APIWin.DeleteObject(hRgn);
 			if (!bgwProcessing.IsBusy)
         	{
 				bgwProcessing.RunWorkerAsync();
@@ -102,6 +104,10 @@ namespace DesktopCalendar{
 		protected override void Dispose(bool disposing){
 			if (disposing && components != null){
 				components.Dispose();
+			}
+			if (disposing){
+				ImageAnimator.StopAnimate(animatedImage, new EventHandler(this.OnFrameChanged));
+				animatedImage.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -12,6 +12,8 @@ namespace DesktopCalendar
         /// </summary>
         Graphics gpc;
         int intShowingTime = 300;
+        /// <summary>The wait that may hide the form: a wait from an earlier show no longer does.</summary>
+        Thread mthrdHide;
         public FormTooltip()
         {
             InitializeComponent();
@@ -26,12 +28,14 @@ namespace DesktopCalendar
 
         /// <summary>
         /// Runs on a worker thread. It waits the showing time, then hides the form through Invoke
-        /// because the form may only be touched on its UI thread. Opacity goes back to 0.2 so the
-        /// next show fades in again. Any exception, such as Invoke on a closed form, is ignored.
+        /// because the form may only be touched on its UI thread; a wait that a newer show has
+        /// replaced hides nothing. Opacity goes back to 0.2 so the next show fades in again. Any
+        /// exception, such as Invoke on a closed form, is ignored.
         /// </summary>
         private void timeRun()
         {
             MethodInvoker escribirAlGridInvoker = null;
+            Thread thrdSelf = Thread.CurrentThread;
             try
             {
                 Thread.Sleep(intShowingTime);
@@ -39,6 +43,7 @@ namespace DesktopCalendar
                 {
                     escribirAlGridInvoker = delegate()
                     {
+                        if (mthrdHide != thrdSelf) return;
                         Visible = false;
                         Opacity = .2;
                     };
@@ -82,6 +87,7 @@ namespace DesktopCalendar
             lblContent.TextAlign = align;
 
             this.intShowingTime = iShowingTime;
+            mthrdHide = null;
 
             Rectangle rc = Screen.PrimaryScreen.Bounds;
             // Only the right edge is kept on the primary screen. Y is left unchanged.
@@ -92,7 +98,9 @@ namespace DesktopCalendar
             this.Location = p;
             timerUp.Enabled = true;
             // Built after Size is set so the rounded corners match the new size.
-            Region = System.Drawing.Region.FromHrgn(Win32.CreateRoundRectRgn(0, 0, Width, Height, 3, 3));
+            IntPtr hRgn = Win32.CreateRoundRectRgn(0, 0, Width, Height, 3, 3);
+            Region = System.Drawing.Region.FromHrgn(hRgn);
+            WindowMain.APIWin.DeleteObject(hRgn);
             base.Show();
         }
 
@@ -112,7 +120,7 @@ namespace DesktopCalendar
             {
                 timerUp.Enabled = false;
                 // The wait runs on its own thread so Sleep does not block the UI thread.
-                Thread t = new Thread(timeRun);
+                Thread t = mthrdHide = new Thread(timeRun);
                 t.Start();
             }
         }

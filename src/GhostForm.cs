@@ -85,7 +85,9 @@ namespace DesktopCalendar
 
 			// Rounded outline with corner size 7, inset by 1 pixel. GhostForm_Resize rebuilds it
 			// because a region does not follow size changes.
-			this.Region = System.Drawing.Region.FromHrgn(Win32.CreateRoundRectRgn(1, 1, this.Width - 1, this.Height - 1, 7, 7));
+			IntPtr hRgn = Win32.CreateRoundRectRgn(1, 1, this.Width - 1, this.Height - 1, 7, 7);
+			this.Region = System.Drawing.Region.FromHrgn(hRgn);
+			APIWin.DeleteObject(hRgn);
 		}
 
 		#region #元件初始化，本段程式由系統自動產生 
@@ -143,7 +145,7 @@ namespace DesktopCalendar
 					int y = Convert.ToInt16(AppUtil.getIniValue("Location", "Main.Top"));
 					this.Location = new System.Drawing.Point(x, y);
 				}
-				else if (mstrFormType.Equals("month_cal"))
+				else if (mstrFormType.Equals("day_cal"))
 				{
 					int x = Convert.ToInt16(AppUtil.getIniValue("Location", "MainBlock.Left"));
 					int y = Convert.ToInt16(AppUtil.getIniValue("Location", "MainBlock.Top"));
@@ -297,7 +299,9 @@ namespace DesktopCalendar
 
 		private void GhostForm_Resize(object sender, System.EventArgs e)
 		{
-			this.Region = System.Drawing.Region.FromHrgn(Win32.CreateRoundRectRgn(1, 1, this.Width - 1, this.Height - 1, 7, 7));
+			IntPtr hRgn = Win32.CreateRoundRectRgn(1, 1, this.Width - 1, this.Height - 1, 7, 7);
+			this.Region = System.Drawing.Region.FromHrgn(hRgn);
+			APIWin.DeleteObject(hRgn);
 		}
 	}
 

@@ -57,7 +57,7 @@ namespace DesktopCalendar
                     Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
                     Color c = this.Parent.BackColor;
                     Brush brush = null;
-                    alpha = m_opacity * 255 / 100;
+                    alpha = Opacity * 255 / 100;
 
 
                     if (drag)
@@ -95,8 +95,6 @@ namespace DesktopCalendar
                     }
 
                     brush.Dispose();
-
-                    graph.Dispose();
                 }
                 base.OnPaint(e);
             }

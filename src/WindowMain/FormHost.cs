@@ -50,9 +50,9 @@ namespace WindowMain
 				}
 			}
 			base.Dispose(disposing);
-			// The wallpaper thread is a foreground thread that never ends, so only
-			// Environment.Exit lets the process stop once this form goes away. A finalizer runs
-			// while the process is already ending, and an Exit there waits for that end.
+			// Environment.Exit ends the process (with every thread still running) once this form
+			// goes away. A finalizer runs while the process is already ending, and an Exit there
+			// waits for that end.
 			if (disposing) { Environment.Exit(1); }
 		}
 		#endregion
@@ -116,14 +116,15 @@ namespace WindowMain
 			mdtNextChangeDTPImage = DateTime.Now;
 			string naStr = AppUtil.getIniValue("Advance","Time");
 			int nint = 0;
-			// If the Time setting is not an integer, the method returns here, so neither the
-			// wallpaper thread nor the event loading runs.
-			if (!Int32.TryParse(naStr, out nint)) { return; }
+			// A Time setting that is not an integer reads as 0 here (changeDesktopWallpaper then
+			// changes nothing until it is one).
+			Int32.TryParse(naStr, out nint);
 			// The interval is at least 5 minutes. For example, a stored 2 gives the first change 5
 			// minutes after load.
 			if (nint < 5) { nint = 5; }
 			mdtNextChangeDTPImage = mdtNextChangeDTPImage.AddMinutes(nint);
 			Thread thr = new Thread(new ThreadStart(this.timeEventRun));
+			thr.IsBackground = true;
 			thr.Start();
 
 			#endregion
@@ -239,6 +240,7 @@ namespace WindowMain
 					str = AppUtil.strAppPath + @"images\bg.bmp";
 					// Xp設計為使用bmp,故需轉換
 					img.Save(str, ImageFormat.Bmp);
+					img.Dispose();
 					// Set Wallpaper
 					DesktopCalendar.Win32.SetWallpaper(str);
 				}

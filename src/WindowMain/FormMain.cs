@@ -118,6 +118,7 @@ namespace WindowMain
 			MouseMove +=	OnMouseMove;
 			MouseLeave +=	OnMouseLeave;
 			Thread thrdTime = new Thread(new ThreadStart(this.timeRun));
+			thrdTime.IsBackground = true;
 			thrdTime.Start();
 		}
 
@@ -285,21 +286,22 @@ namespace WindowMain
 				lblIdiom.Text = tmpIdiom;
 				Graphics g = this.CreateGraphics();
 				// The event text and the quotation together are kept to at most 4 wrapped lines.
-				// An event of 5 or more lines gets no quotation.
+				// An event of 4 or more lines gets no quotation.
 				string[] lines = StringUtil.getLines(tmpIdiom, g, lblIdiom.Font, lblIdiom.Width);
-				if (lines.Length < 5 && MainApp.gblnShowQuotation)
+				if (lines.Length < 4 && MainApp.gblnShowQuotation)
 				{
 					if (tmpIdiom.Length > 0) lblIdiom.Text += Environment.NewLine;
 					string strGetIdiom = AppUtil.getIdiom();
 					string[] linesIdiom = StringUtil.getLines(strGetIdiom, g, lblIdiom.Font, lblIdiom.Width);
 					// Keeps drawing random quotations until one fits in the lines the event
-					// leaves.
-					while (linesIdiom.Length + lines.Length > 4)
+					// leaves; after 100 draws with none fitting, no quotation is shown.
+					int intDraws = 1;
+					while (linesIdiom.Length + lines.Length > 4 && intDraws++ < 100)
 					{
 						strGetIdiom = AppUtil.getIdiom();
 						linesIdiom = StringUtil.getLines(strGetIdiom, g, lblIdiom.Font, lblIdiom.Width);
 					}
-					lblIdiom.Text += strGetIdiom;
+					if (linesIdiom.Length + lines.Length <= 4) lblIdiom.Text += strGetIdiom;
 				}
 				g.Dispose();
 				if (eventHis != null)

@@ -167,12 +167,14 @@ namespace WindowMain
         #region Các hàm dùng chung
        
         /// <summary>
-        /// Each call replaces faceBitmap with a blank image the size of the form.
+        /// Each call replaces faceBitmap (disposing the previous one) with a blank image the size of the form.
         /// </summary>
         public Graphics initGraphics()
         {
-            faceBitmap = Resources.blank;
-            faceBitmap = new Bitmap(faceBitmap, this.Width, this.Height);
+            Bitmap bmpBlank = Resources.blank;
+            if (faceBitmap != null) faceBitmap.Dispose();
+            faceBitmap = new Bitmap(bmpBlank, this.Width, this.Height);
+            bmpBlank.Dispose();
             Graphics g = Graphics.FromImage(faceBitmap);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             return g;
@@ -192,7 +194,8 @@ namespace WindowMain
             clrBG = Color.FromArgb(intdev, clrBG.R, clrBG.G, clrBG.B);
             Color clrBorder = clrBG;
             // The 5 px inset keeps the 2 px pen inside the bitmap.
-            FormUtil.DrawRoundedFillRect(gpc, new Pen(clrBorder, 2), new Pen(clrBG), 0, 0, this.Width - 5, this.Height - 5, 5f);
+            using (Pen penBorder = new Pen(clrBorder, 2), penFill = new Pen(clrBG))
+                FormUtil.DrawRoundedFillRect(gpc, penBorder, penFill, 0, 0, this.Width - 5, this.Height - 5, 5f);
         }
 
         public void drawHeader(Graphics gpc)
@@ -208,9 +211,11 @@ namespace WindowMain
             if (intdev > 255) intdev = 200;
             clrBG = Color.FromArgb(intdev, clrBG.R, clrBG.G, clrBG.B);
             clrBorder = Color.FromArgb(70, clrBG.R, clrBG.G, clrBG.B);
-			FormUtil.DrawRoundedFillRect(gpc, new Pen(clrBG, 2), new Pen(clrBG), 0, 0, this.Width - 5, this.Height - 5, 5f);
+			using (Pen penBorder = new Pen(clrBG, 2), penFill = new Pen(clrBG))
+				FormUtil.DrawRoundedFillRect(gpc, penBorder, penFill, 0, 0, this.Width - 5, this.Height - 5, 5f);
             // This is a 30 px header band in the same colour at alpha 70, drawn over the body.
-            FormUtil.DrawTopRoundedFillRect(gpc, new Pen(clrBorder, 2), new Pen(clrBorder), 0, 0, this.Width - 5, 30, 5f);
+            using (Pen penBorder = new Pen(clrBorder, 2), penFill = new Pen(clrBorder))
+                FormUtil.DrawTopRoundedFillRect(gpc, penBorder, penFill, 0, 0, this.Width - 5, 30, 5f);
         }
         #endregion API
 

@@ -141,7 +141,7 @@ int InternetGetConnectedState(int *flags, int reserved) {
 typedef struct { unsigned w, h; int stride, fmt; unsigned char *p; void *pad[16]; } BD; /* GDI+ BitmapData + slack */
 int GdipBitmapLockBits(void*, const int*, unsigned, int, BD*), GdipBitmapUnlockBits(void*, BD*), GdipDisposeImage(void*);
 int GdipCreatePath(int, void**), GdipAddPathArcI(void*, int, int, int, int, float, float), GdipClosePathFigure(void*);
-int GdipCreateRegionPath(void*, void**), GdipDeletePath(void*);
+int GdipCreateRegionPath(void*, void**), GdipDeletePath(void*), GdipDeleteRegion(void*);
 static Display *d; static XContext ctx;
 static pthread_mutex_t mu = PTHREAD_MUTEX_INITIALIZER;
 static int dpy(void) { if (!d) d = XOpenDisplay(0), ctx = XUniqueContext(); return d != 0; }
@@ -152,16 +152,24 @@ int DeleteDC(void **dc) { free(dc); return 1; }
 int ReleaseDC(void *w, void *dc) { return 1; }
 int ReleaseCapture(void) { return 1; }
 void *SelectObject(void **dc, void *o) { void *old = *dc; *dc = o; return old; }
-int DeleteObject(void *o) {     /* the program deletes only GetHbitmap() clones (regions go to Region.FromHrgn, which owns them) */
-  return o && !GdipDisposeImage(o);
+static void *rgns[16];          /* regions handed out and not yet deleted (Region.FromHrgn copies them) */
+int DeleteObject(void *o) {     /* a region from CreateRoundRectRgn, else a GetHbitmap() clone */
+  int i, rgn = 0;
+  pthread_mutex_lock(&mu);
+  for (i = 0; i < 16 && !rgn; i++) if (o && rgns[i] == o) rgns[i] = 0, rgn = 1;
+  pthread_mutex_unlock(&mu);
+  return o && !(rgn ? GdipDeleteRegion(o) : GdipDisposeImage(o));
 }
 void *CreateRoundRectRgn(int x1, int y1, int x2, int y2, int w, int h) {   /* GpRegion*, as Region.FromHrgn expects */
-  void *p, *r = 0;
+  void *p, *r = 0; int i;
   w = w < 2 ? 2 : w; h = h < 2 ? 2 : h;
   GdipCreatePath(0, &p);
   GdipAddPathArcI(p, x1, y1, w, h, 180, 90); GdipAddPathArcI(p, x2 - w, y1, w, h, 270, 90);
   GdipAddPathArcI(p, x2 - w, y2 - h, w, h, 0, 90); GdipAddPathArcI(p, x1, y2 - h, w, h, 90, 90);
   GdipClosePathFigure(p); GdipCreateRegionPath(p, &r); GdipDeletePath(p);
+  pthread_mutex_lock(&mu);
+  for (i = 0; i < 16; i++) if (!rgns[i]) { rgns[i] = r; break; }
+  pthread_mutex_unlock(&mu);
   return r;
 }
 /* Puts the bitmap selected into hsrc into the background pixmap of our own child window of hwnd (Mono never paints

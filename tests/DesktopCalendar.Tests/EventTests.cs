@@ -175,5 +175,39 @@ namespace DesktopCalendar.Tests
             Assert.Equal(new[] { "changed 1", "changed 2" }, new[] { ((DateEvent)stored[0]).strContent, ((DateEvent)stored[1]).strContent });
             Assert.Equal(2, stored.Count);
         }
+
+        // The host's load reads the saved events also when the wallpaper interval is not a number.
+        [Fact]
+        public void HostLoadReadsTheSavedEventsWhateverTheWallpaperInterval()
+        {
+            makeEvent(0, 1, "01/01/2024", "31/12/2024");
+            AppUtil.setIniValue("Advance", "Time", "");
+            MainApp.gEventList = null;
+            WindowMain.FormHost frm = new WindowMain.FormHost();
+            frm.getTimerPopup().Enabled = false;
+            typeof(WindowMain.FormHost).GetMethod("frmHost_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+            Assert.Single(Event.getDateEvent(day("08/01/2024")));
+        }
+
+        // An event's tooltip shown again while the earlier one waits to hide stays for its own time.
+        [Fact]
+        public void TooltipShownAgainStaysForItsOwnShowingTime()
+        {
+            using (FormTooltip tip = new FormTooltip())
+            {
+                Action<Func<bool>> pump = done =>
+                {
+                    for (DateTime end = DateTime.Now.AddSeconds(5); !done() && DateTime.Now < end; Thread.Sleep(10)) System.Windows.Forms.Application.DoEvents();
+                };
+                tip.showTooltip("first", new Point(10, 10), 100, 300);
+                pump(() => tip.Opacity >= 1);
+                DateTime dtSecond = DateTime.Now.AddMilliseconds(100);
+                pump(() => DateTime.Now > dtSecond);
+                tip.showTooltip("second", new Point(10, 10), 100, 3000);
+                DateTime dtLater = DateTime.Now.AddMilliseconds(600);
+                pump(() => DateTime.Now > dtLater || !tip.Visible);
+                Assert.True(tip.Visible);
+            }
+        }
     }
 }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DesktopCalendar.bean;
 using DesktopCalendar.db;
@@ -110,11 +111,19 @@ namespace DesktopCalendar.Tests
 
                     frm.initCalendar(new DateTime(2026, 12, 1));
                     Assert.Equal(new[] { "49", "50", "51", "52", "53", "1" }, field<GlowLabel[]>(frm, "WeekIdxCtl").Select(l => l.Text));
+
+                    // Today's event of four lines leaves no room for a quotation: the calendar is drawn without one.
+                    MainApp.gblnShowEvent = MainApp.gblnShowQuotation = true;
+                    MainApp.gHisEventList = new System.Collections.Hashtable { { DateTime.Today.Day + "/" + DateTime.Today.Month + ",1", new EventHis { Event = "1\n2\n3\n4" } } };
+                    Thread thrdDraw = new Thread(() => frm.initCalendar(DateTime.Today)) { IsBackground = true };
+                    thrdDraw.Start();
+                    Assert.True(thrdDraw.Join(20000));
                 }
             }
             finally
             {
                 MainApp.gblnFirstDayIsSun = blnOld;
+                MainApp.gblnShowEvent = MainApp.gblnShowQuotation = false;
                 Directory.Delete(dir, true);
             }
         }
