@@ -93,10 +93,8 @@ namespace DesktopCalendar
             try
             {
                 string strLastTime = AppUtil.getIniValue("Weather", "LastTime");
-                string[] arrParts = strLastTime.Split(new string[] { " " }, System.StringSplitOptions.None);
-                arrParts = arrParts[1].Split(new string[] { ":" }, System.StringSplitOptions.None);
                 string strCode = AppUtil.getIniValue("Weather", "Code");
-                Image img = Weather.getWeatherIcon(strCode, arrParts[0]);
+                Image img = Weather.getWeatherIcon(strCode, DateTime.Parse(strLastTime).Hour.ToString());
 
                 Bitmap objBitmap = new Bitmap(img, 52, 52);
                 this.lblWeatherIcon.Image = objBitmap;

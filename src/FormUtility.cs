@@ -16,7 +16,7 @@ namespace DesktopCalendar
         private GlowLabel[] WeekIdxCtl;
         /// <summary>
         /// This is the index in DateCtl of the cell framed as selected. It stays 0 until showDate
-        /// matches a cell.
+        /// matches a cell or a cell is clicked.
         /// </summary>
         private int miDate; 
         private DateTime mdtCurDate;
@@ -556,12 +556,12 @@ namespace DesktopCalendar
             // covers x 156..212, y 64..97.
             if (mdlLastDate != null)
             {
-                g.FillRectangle(new System.Drawing.SolidBrush(Color.White), new Rectangle(mdlLastDate.getLeft() - 2, 
+                g.FillRectangle(Brushes.White, new Rectangle(mdlLastDate.getLeft() - 2, 
                     mdlLastDate.getTop() - 7, mdlLastDate.getWidth() + 11, mdlLastDate.getHeight() + 8));
                 mdlLastDate.OnPaint(g);
             }
 
-            g.FillRectangle(new System.Drawing.SolidBrush(Color.White), new Rectangle(date.getLeft()-1,
+            g.FillRectangle(Brushes.White, new Rectangle(date.getLeft()-1,
                      date.getTop() -1, date.getWidth() + 9, date.getHeight() + 4));
             DrawRoundRect(g, Pens.Red, date.getLeft(), date.getTop() - 5,
                     date.getWidth() + 7, date.getHeight() + 5, 5);
@@ -632,12 +632,13 @@ namespace DesktopCalendar
                         // that month.
                         this.mdtCurDate = new DateTime(dl.SolarYear, dl.SolarMonth, (int)Convert.ToInt16(dl.getSolarDateText()));
 
-                        // This frame is drawn straight onto the panel and is not kept. The next
-                        // repaint of pnlDates frames the cell at miDate, and this handler does not
-                        // change miDate.
+                        // This frame is drawn straight onto the panel; miDate keeps the cell so
+                        // that the next repaint of pnlDates frames it again.
                         Graphics g = pnlDates.CreateGraphics();
                         this.drawSelectedDate(g, dl);
+                        g.Dispose();
                         this.mdlLastDate = dl;
+                        this.miDate = Array.IndexOf(DateCtl, dl);
 
                         // Only the description panel is refreshed here. The grid stays on its
                         // month even when the clicked cell belongs to the previous or next month.

@@ -372,7 +372,7 @@ namespace DesktopCalendar
             // 
             // btnClose
             // 
-            this.btnClose.Location = new System.Drawing.Point(709, 411);
+            this.btnClose.Location = new System.Drawing.Point(709, 355);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(55, 33);
             this.btnClose.TabIndex = 33;

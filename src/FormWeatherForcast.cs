@@ -745,9 +745,9 @@ namespace DesktopCalendar
                         // This raises cboProvince_SelectedIndexChanged. mstrLocation is still
                         // empty here, so the activation check lets this selection through.
                         cboProvince.SelectedIndex = iDefault;
-                        // Weather loads by itself only when the saved location matched an entry
-                        // after the first one; otherwise it waits for btnView.
-                        if (miDefaultProId > 0)
+                        // Weather loads by itself only when the saved location matched an entry;
+                        // otherwise it waits for btnView.
+                        if (miDefaultProId >= 0)
                         {
                             viewWeather();
                         }

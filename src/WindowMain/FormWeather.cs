@@ -95,16 +95,12 @@ namespace WindowMain
             {
                 glbWeather.Text = Weather.translateWeather(AppUtil.getIniValue("Weather", "Code"));
 
-                // The icon depends on the hour taken from the saved LastTime: the second
-                // space-separated field, before the first colon. "14/03/2015 09:30:00" gives 9.
-                // Any other shape throws and is swallowed, leaving the icon empty, so none is
-                // drawn.
+                // The icon depends on the hour of the saved LastTime, read back in the current
+                // culture that wrote it, so "3/14/2015 2:30:00 PM" gives 14. A time that does not
+                // parse throws and is swallowed, leaving the icon empty, so none is drawn.
                 try
                 {
-                    string[] arr = strLastTime.Split(' ');
-                    arr = arr[1].Split(':');
-
-                    mstrWeatherIcon = Weather.translateIcon(AppUtil.getIniValue("Weather", "Code"), Convert.ToInt16(arr[0]));
+                    mstrWeatherIcon = Weather.translateIcon(AppUtil.getIniValue("Weather", "Code"), DateTime.Parse(strLastTime).Hour);
                 }
                 catch
                 {
@@ -364,40 +360,45 @@ namespace WindowMain
             string myUrl = AppUtil.getServerUrl("Weather", "https://query.yahooapis.com") + "/v1/public/yql?q=select%20*%20from%20weather.forecast%20where%20woeid%3D"
                     + strWoeid;
 
-            WebRequest request = WebRequest.Create(myUrl);
-            // The 10000 ms timeout applies to GetResponse.
-            request.Timeout = 10000;
-
-            IWebProxy proxy = WebRequest.GetSystemWebProxy();
-            if (proxy != null)
+            try
             {
-                request.Proxy = proxy;
-            }
-            Stream objStream = request.GetResponse().GetResponseStream();
-            StreamReader objReader = new StreamReader(objStream);
-            StringBuilder sb = new StringBuilder();
+                WebRequest request = WebRequest.Create(myUrl);
+                // The 10000 ms timeout applies to GetResponse.
+                request.Timeout = 10000;
 
-            string sLine = "";
-
-            while (sLine != null)
-            {
-                sLine = objReader.ReadLine();
-                if (sLine != null)
+                IWebProxy proxy = WebRequest.GetSystemWebProxy();
+                if (proxy != null)
                 {
-                    sb.Append(sLine);
+                    request.Proxy = proxy;
                 }
+                Stream objStream = request.GetResponse().GetResponseStream();
+                StreamReader objReader = new StreamReader(objStream);
+                StringBuilder sb = new StringBuilder();
+
+                string sLine = "";
+
+                while (sLine != null)
+                {
+                    sLine = objReader.ReadLine();
+                    if (sLine != null)
+                    {
+                        sb.Append(sLine);
+                    }
+                }
+                objReader.Close();
+
+                string strWeather = sb.ToString();
+
+                // Parsing and label updates run on the UI thread. Invoke blocks, so the flag clears
+                // only after the panel is redrawn.
+                this.Invoke((MethodInvoker)delegate{
+                    getWeather(strWeather);
+                });
             }
-            objReader.Close();
-
-            string strWeather = sb.ToString();
-
-            // Parsing and label updates run on the UI thread. Invoke blocks, so the flag clears
-            // only after the panel is redrawn.
-            this.Invoke((MethodInvoker)delegate{
-                getWeather(strWeather);
-            });
-            
-            mblnProcessingWeather = false;
+            finally
+            {
+                mblnProcessingWeather = false;
+            }
         }
 
         private string getValue(string strContent, int fromIndex, string strStart, string strEnd)
@@ -499,17 +500,15 @@ namespace WindowMain
 
             AppUtil.setIniValue("Weather", "Temp", glbTemperature.Text);
 
-            // The current-culture time format feeds the hour split below, e.g. "14/03/2015
-            // 09:30:00" gives 9. An unexpected format leaves the previous icon.
+            // The time is saved in the current culture's format, and the icon takes the hour of
+            // that time, e.g. 9 for "14/03/2015 09:30:00" and 14 for "3/14/2015 2:30:00 PM".
             string strLastTime = DateTime.Now.ToString();
             AppUtil.setIniValue("Weather", "LastTime", strLastTime);
             glbLastTime.Text = AppDictionary.getValue("FormWeather.LastTime").Replace("%time%", strLastTime);
 
             try
             {
-                string[] arr = strLastTime.Split(' ');
-                arr = arr[1].Split(':');
-                mstrWeatherIcon = Weather.translateIcon(AppUtil.getIniValue("Weather", "Code"), Convert.ToInt16(arr[0]));
+                mstrWeatherIcon = Weather.translateIcon(AppUtil.getIniValue("Weather", "Code"), DateTime.Parse(strLastTime).Hour);
             }
             catch (Exception)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -36,6 +37,41 @@ namespace DesktopCalendar.Tests
                 Assert.Matches(@"^\d+$", AppUtil.getIniValue("Weather", "Code"));
                 Assert.EndsWith(": " + AppUtil.getIniValue("Weather", "Humidity") + "%", glowText(frm, "glbWeather"));
                 Assert.NotEqual("", AppUtil.getIniValue("Weather", "LastTime"));
+            }
+        }
+
+        [Fact]
+        public void RefreshClickStartsAfterAFailedFetch()
+        {
+            // Nothing listens on port 9, so the fetch fails.
+            using (new ServiceStandIn("weather/weather.py", "Weather=http://127.0.0.1:9\n" + INI))
+            using (FormWeather frm = new FormWeather())
+            {
+                IntPtr handle = frm.Handle;
+                Assert.ThrowsAny<Exception>(() => frm.viewWeather());
+                frm.processMouseClick(new MouseEventArgs(MouseButtons.Left, 1, frm.Width - 20, 70, 0));
+
+                Assert.True(((System.Windows.Forms.Timer)typeof(FormWeather).GetField("timerProcessing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).Enabled);
+            }
+        }
+
+        [Fact]
+        public void WidgetIconTakesTheHourOfA12HourClock()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                // Code 47 has a day icon from 8 to 17 o'clock.
+                using (new ServiceStandIn("weather/weather.py", "[Weather]\nCode=47\nLastTime=3/14/2015 2:30:00 PM\n"))
+                using (FormWeather frm = new FormWeather())
+                {
+                    Assert.Equal("storm_day_icon", typeof(FormWeather).GetField("mstrWeatherIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
