@@ -158,6 +158,7 @@ namespace WindowMain
             drawForm();
 
             threadProcessing = new Thread(timeRun);
+            threadProcessing.IsBackground = true;
             threadProcessing.Start();            
         }
 
@@ -570,6 +571,7 @@ namespace WindowMain
                 threadProcessing.Abort();
                 threadProcessing = null;
                 threadProcessing = new Thread(timeRun);
+                threadProcessing.IsBackground = true;
                 threadProcessing.Start();
             }
             // The angle wraps after ten full turns.
