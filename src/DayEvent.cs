@@ -846,7 +846,7 @@ namespace DesktopCalendar
                             dayEvent.EventDesc += "Ngày vì nạn nhân chất độc màu da cam";
                             dayEvent.EventColor = Color.Blue;
                             break;
-                        case 11://Ngày sinh Đại tướng Võ Nguyên Giáp
+                        case 25://Ngày sinh Đại tướng Võ Nguyên Giáp
                             dayEvent.EventDesc += "Ngày sinh Đại tướng Võ Nguyên Giáp (25/08/1911)";
                             dayEvent.EventColor = Color.Blue;
                             break;

@@ -257,7 +257,7 @@ namespace DesktopCalendar
 					}
 				}
 			}
-			if (FormEventAdvanceParam.mEvent.intType == 0)
+			if (FormEventAdvanceParam.mEvent == null || FormEventAdvanceParam.mEvent.intType == 0)
 			{
 				this.lblCalType.Text = AppDictionary.getValue("FormEventAdvanceParam.lblCalType.Solar");
 				return;

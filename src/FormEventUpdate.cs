@@ -373,7 +373,7 @@ namespace DesktopCalendar
                 values["time_zone"] = evt.strTimeZone;
 
                 webClient.Encoding = System.Text.Encoding.UTF8;
-                byte[] response = webClient.UploadValues(AppUtil.getServerUrl("Event", "http://www.calendar-sync.example") + "/regapp/sync_event.php", "POST", values);
+                byte[] response = webClient.UploadValues(AppUtil.getServerUrl("Event", "https://www.calendar-sync.example") + "/regapp/sync_event.php", "POST", values);
                 string result = System.Text.Encoding.UTF8.GetString(response);
 
                 string strBegin = rid + ",1,DATA";

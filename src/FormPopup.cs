@@ -84,7 +84,7 @@ namespace DesktopCalendar
 
             this.toolTipWeather.SetToolTip(this.lblWeatherIcon, AppDictionary.getValue("FormPopup.WeatherTooltip"));
 
-            System.Threading.Thread threadMouseClick = new System.Threading.Thread(new ThreadStart(this.timeRun));
+            System.Threading.Thread threadMouseClick = new System.Threading.Thread(new ThreadStart(this.timeRun)) { IsBackground = true };
             threadMouseClick.Start();
         }
 
@@ -210,6 +210,7 @@ namespace DesktopCalendar
                 setDefaultPage();
                 if (!AppUtil.IsAvailableNetworkActive())
                 {
+                    this.mblnProcessViewingAdv = false;
                     return;
                 }
 
@@ -232,7 +233,7 @@ namespace DesktopCalendar
                             cWeb.Proxy = proxy;
                         }
 
-                        byte[] responseArray = cWeb.UploadValues("http://ads.example/qcrequest/qcao/adrequest.php", "POST", nvc);
+                        byte[] responseArray = cWeb.UploadValues("https://ads.example/qcrequest/qcao/adrequest.php", "POST", nvc);
                         string responseString = Encoding.Default.GetString(responseArray);
 
                         //read height
@@ -287,7 +288,7 @@ namespace DesktopCalendar
 
         private void timeRun()
         {
-            while (true)
+            while (!this.IsDisposed)
             {
                 try
                 {
@@ -433,7 +434,7 @@ namespace DesktopCalendar
                 string strDir = AppUtil.strAppPath;
                 if (System.IO.File.Exists(strDir + "images/local.htm"))
                 {
-                    wbAd.Navigate(strDir + "images/local.htm");
+                    this.Invoke((MethodInvoker)(() => wbAd.Navigate(strDir + "images/local.htm")));
                 }
             }
             catch

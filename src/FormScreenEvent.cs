@@ -37,7 +37,7 @@ namespace DesktopCalendar
 		private int iMaxTooltipHeight = 20;
 		private int iMaxTooltipWidth = 10;
 
-		private string mstrLastShowTime = "";
+		private string mstrLastShowTime = ""; // "HH:mm," then the ids of the events shown in that minute
 		private bool mblnShowEvent = true;
 		private bool mblnDisplayHintForEvent = true;
 		private System.Drawing.Font fntEvent = new Font("Tahoma", 11f, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(0)));
@@ -294,7 +294,7 @@ namespace DesktopCalendar
 
 			if(!AppUtil.IsAvailableNetworkActive()) { return; }
 
-			Invoke((MethodInvoker)delegate()
+			((MethodInvoker)delegate()
 			{
 				try 
 				{
@@ -311,9 +311,8 @@ namespace DesktopCalendar
 							strEventIds.Append(Convert.ToString(evtItem.intEventId));
 							strEventIds.Append(",");
 						}
-						else if(evtItem.intEventId != -1
-							&& evtItem.intChanged == 1 && evtItem.intStatus == 1
-							|| !evtItem.strTimeZone.Equals(strCurTimeZone))
+						else if(evtItem.intEventId != -1 && evtItem.intStatus == 1
+							&& (evtItem.intChanged == 1 || !strCurTimeZone.Equals(evtItem.strTimeZone)))
 						{
 							strEventIds.Append(Convert.ToString(evtItem.intEventId));
 							strEventIds.Append(",");
@@ -343,7 +342,7 @@ namespace DesktopCalendar
 					downloadChangedEvent(strEventIds2.ToString(), lic.Email, lic.Isdn, lic.Mac);
 				}
 				catch(Exception exp) { }
-			});
+			})();
 		}
 
 		private void downloadChangedEvent(string strEventIds, string email, string strIsdn, string strMac)
@@ -373,7 +372,7 @@ namespace DesktopCalendar
 				if (systemWebProxy != null)
 					webClient.Proxy = systemWebProxy;
 
-				string URI = AppUtil.getServerUrl("Event", "http://www.calendar-sync.example") + "/regapp/get_update_event.php";
+				string URI = AppUtil.getServerUrl("Event", "https://www.calendar-sync.example") + "/regapp/get_update_event.php";
 				string result = "";
 				try
 				{
@@ -516,7 +515,7 @@ namespace DesktopCalendar
 						else if(strEvtName == "eventid" && strEvtValue != "")
 						{
 							evtItem.blnSync = true;
-							evtItem.intEventId = Convert.ToInt16(strEvtValue);
+							evtItem.intEventId = Convert.ToInt32(strEvtValue);
 						}
 						else if(strEvtName == "icon") evtItem.intIcon = Convert.ToInt16(strEvtValue);
 						else if(strEvtName == "send_sms" && strEvtValue == "1") evtItem.blnMobile = true;
@@ -571,7 +570,7 @@ namespace DesktopCalendar
 				if (systemWebProxy != null)
 					webClient.Proxy = systemWebProxy;
 
-				string URI = AppUtil.getServerUrl("Event", "http://www.calendar-sync.example") + "/regapp/get_new_event.php";
+				string URI = AppUtil.getServerUrl("Event", "https://www.calendar-sync.example") + "/regapp/get_new_event.php";
 				string result = "";
 				try
 				{
@@ -713,7 +712,7 @@ namespace DesktopCalendar
 						else if(strEvtName == "eventid" && strEvtValue != "") 
 						{
 							evtItem.blnSync = true;
-							evtItem.intEventId = Convert.ToInt16(strEvtValue);
+							evtItem.intEventId = Convert.ToInt32(strEvtValue);
 						}
 						else if(strEvtName == "icon") evtItem.intIcon = Convert.ToInt16(strEvtValue);
 						else if(strEvtName == "send_sms" && strEvtValue == "1") evtItem.blnMobile = true;
@@ -900,6 +899,7 @@ namespace DesktopCalendar
 		private void checkViewEventPopup(DateEvent evt, GlowLabel lbl)
 		{
 				string strTimeNow = DateTime.Now.ToString("HH:mm");
+				if(!mstrLastShowTime.StartsWith(strTimeNow)) mstrLastShowTime = strTimeNow + ",";
 				
 				DateTime dtTime = DateTime.Today;
 				string[] arr = evt.strTime.Split(new char[]{':'});
@@ -908,10 +908,10 @@ namespace DesktopCalendar
 
 				for(int i=0; i<evt.intRepeat; i++)
 				{
-					if(mstrLastShowTime == strTimeNow) { return; }
-					if(dtTime.ToString("HH:mm") == strTimeNow && mstrLastShowTime != strTimeNow)
+					if(mstrLastShowTime.IndexOf("," + evt.ID + ",") > -1) { return; }
+					if(dtTime.ToString("HH:mm") == strTimeNow)
 					{
-						mstrLastShowTime = strTimeNow;
+						mstrLastShowTime += evt.ID + ",";
 
 						FormEventPopup frm = new FormEventPopup();
 						frm.setContent(evt.strContent);

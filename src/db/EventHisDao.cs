@@ -50,13 +50,13 @@ namespace DesktopCalendar.db
         }
 
         /// <summary>
-        /// Expects column order id, date, event, type, color, festival. Id is read as a 16-bit
+        /// Expects column order id, date, event, type, color, festival. Id is read as a 32-bit
         /// integer.
         /// </summary>
         private EventHis cursorToBean(SQLiteDataReader reader)
         {
             EventHis _event = new EventHis();
-            _event.Id = reader.GetInt16(0);
+            _event.Id = reader.GetInt32(0);
             _event.Date = reader.GetString(1);
             _event.Event = reader.GetString(2);
             _event.Type = reader.GetString(3);
@@ -198,6 +198,7 @@ namespace DesktopCalendar.db
                 cmd.CommandText = "delete from dc_event_his where id = @ID";
                 cmd.Parameters.AddWithValue("@ID", id);
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
             }
             finally
             {

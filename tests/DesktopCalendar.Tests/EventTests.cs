@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -143,6 +144,42 @@ namespace DesktopCalendar.Tests
             Assert.Equal(evt.Id, ((EventHis)hasHisEvent["3/1,0"]).Id);
             Hashtable hasStored = new EventHisDao().getList(AppUtil.getIniValue("Language", "application"));
             Assert.Equal(new[] { "3/1,0" }, new ArrayList(hasStored.Keys).ToArray());
+        }
+
+        // Ids past 32767 (a grown table) are read back whole.
+        [Fact]
+        public void AnniversaryPastTheShortIdRangeKeepsItsId()
+        {
+            using (var con = new SQLiteConnection("Data Source=" + Path.Combine(AppUtil.strUserAppPath, "database", "dcevent.db") + ";Version=3;"))
+            {
+                con.Open();
+                new SQLiteCommand("update sqlite_sequence set seq = 40000 where name = 'dc_event_his'", con).ExecuteNonQuery();
+            }
+            EventHis evt = new EventHis { Id = -1, Date = "2/9", Type = "1", Event = "a", Color = Color.White, Status = -1 };
+            Assert.True(new FormEventParam(evt, new Hashtable()).saveEventHis());
+
+            Hashtable hasStored = new EventHisDao().getList(AppUtil.getIniValue("Language", "application"));
+            Assert.Equal(40001, ((EventHis)hasStored["2/9,1"]).Id);
+        }
+
+        // Two of today's events at the same minute each pop up, once.
+        [Fact]
+        public void EventsAtTheSameMinuteEachPopUpOnce()
+        {
+            while (DateTime.Now.Second > 57) Thread.Sleep(500);
+            DateEvent evt1 = makeEvent(0, 0, DateTime.Today.ToString("dd/MM/yyyy"), DateTime.Today.ToString("dd/MM/yyyy"));
+            DateEvent evt2 = makeEvent(0, 0, DateTime.Today.ToString("dd/MM/yyyy"), DateTime.Today.ToString("dd/MM/yyyy"));
+            evt1.strTime = evt2.strTime = DateTime.Now.ToString("HH:mm");
+            FormScreenEvent frm = new FormScreenEvent();
+            MethodInfo check = typeof(FormScreenEvent).GetMethod("checkViewEventPopup", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (DateEvent evt in new[] { evt1, evt2, evt1, evt2 })
+            {
+                check.Invoke(frm, new object[] { evt, null });
+            }
+
+            var popups = System.Windows.Forms.Application.OpenForms.OfType<FormEventPopup>().ToList();
+            popups.ForEach(f => f.Close());
+            Assert.Equal(2, popups.Count);
         }
 
         // A new event synced keeps the server's id; the panel's download on a second computer:
