@@ -366,6 +366,7 @@ namespace DesktopCalendar
             lblEvent.Size = new System.Drawing.Size(this.ClientSize.Width, (int)textSizeF.Height);
 
             lblTitle.Size = new System.Drawing.Size(this.ClientSize.Width, lblTitle.Height);
+            g.Dispose();
 
             //==Init outline, shadow
             if (mCountDown.TimeSpanParam.OutLineSize > 0 && mCountDown.TimeSpanParam.OutLineOpacity > 0)
@@ -494,19 +495,26 @@ namespace DesktopCalendar
                     else//==Event countdown
                     {
                         // Ids 1 to 5 map to built-in pictures, and other ids return null.
-                        Image img = getBitmapEvent(mCountDown.SubjectId);
-                        img = ImageUtil.ChangeImageOpacity(img, mCountDown.Opacity);
+                        Image imgEvent = getBitmapEvent(mCountDown.SubjectId);
+                        Image img = ImageUtil.ChangeImageOpacity(imgEvent, mCountDown.Opacity);
                         Bitmap bitmapImg = new Bitmap(img, this.Width, this.Height);
                         g.DrawImage(bitmapImg, new Point(0, 0));
+                        imgEvent.Dispose();
+                        img.Dispose();
+                        bitmapImg.Dispose();
                     }
                 }
                 else
                 {
-                    Image img = Image.FromFile(mCountDown.ImagePath);
-                    img = ImageUtil.ChangeImageOpacity(img, mCountDown.Opacity);
+                    Image imgFile = Image.FromFile(mCountDown.ImagePath);
+                    Image img = ImageUtil.ChangeImageOpacity(imgFile, mCountDown.Opacity);
                     Bitmap bitmapImg = new Bitmap(img, this.Width, this.Height);
 
                     g.DrawImage(bitmapImg, new Point(0, 0));
+                    // Disposing the image read from the file releases the file.
+                    imgFile.Dispose();
+                    img.Dispose();
+                    bitmapImg.Dispose();
                 }
             }
 
@@ -555,11 +563,13 @@ namespace DesktopCalendar
                     // from the right edge on every draw.
                     lblClose.Location = new System.Drawing.Point(this.ClientSize.Width - 30, lblClose.Top);
                     lblClose.OnPaint(g);
-                    Bitmap bitmap = DesktopCalendar.Properties.Resources.setting;
-                    bitmap = new Bitmap(bitmap, lblClose.Height, lblClose.Height);
+                    Bitmap bmpSetting = DesktopCalendar.Properties.Resources.setting;
+                    Bitmap bitmap = new Bitmap(bmpSetting, lblClose.Height, lblClose.Height);
                     // The gear is a square the height of lblClose, drawn 15px to its left and 4px
                     // lower.
                     g.DrawImage(bitmap, new Point(lblClose.Left - 15, lblClose.Top + 4));
+                    bmpSetting.Dispose();
+                    bitmap.Dispose();
                 }
             }
 
@@ -574,6 +584,7 @@ namespace DesktopCalendar
             lblEvent.ForeColor = colorEvent;
             lblEvent.OnPaint(g);
 
+            g.Dispose();
             // The form's Opacity (0 to 1) is scaled to a byte for SetBitmap.
             SetBitmap(faceBitmap, (byte)(255 * Opacity));
         }
@@ -612,6 +623,8 @@ namespace DesktopCalendar
         /// </summary>
         private Graphics initGraphics()
         {
+            if (faceBitmap != null)
+                faceBitmap.Dispose();
             try
             {
                 faceBitmap = DesktopCalendar.Properties.Resources.blank;
@@ -620,7 +633,9 @@ namespace DesktopCalendar
             {
                 faceBitmap = DesktopCalendar.Properties.Resources.countdown_bg;
             }
-            faceBitmap = new Bitmap(faceBitmap, this.Width, this.Height);
+            Bitmap bmpResource = faceBitmap;
+            faceBitmap = new Bitmap(bmpResource, this.Width, this.Height);
+            bmpResource.Dispose();
             Graphics g = Graphics.FromImage(faceBitmap);
             g.SmoothingMode = SmoothingMode.HighQuality;
             return g;

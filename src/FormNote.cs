@@ -331,7 +331,7 @@ namespace DesktopCalendar
                 {
                     strSecondText = strSecondText.Substring(1);
                 }
-                if (strFirstText.EndsWith("\t"))
+                else if (strFirstText.EndsWith("\t"))
                 {
                     strFirstText = txtContent.Text.Substring(0, miSelectionStart - 1);
                 }
@@ -375,6 +375,11 @@ namespace DesktopCalendar
                                 
                 Program.frmNoteList.reloadNote();
             }            
+            else if (!txtContent.Text.Trim().Equals(""))
+            {
+                // An edit typed since the last timer tick is saved before the form goes.
+                update();
+            }
             closeForm();
         }
 
@@ -544,8 +549,8 @@ namespace DesktopCalendar
         }
 
         /// <summary>
-        /// This writes the fields already held in mNote, including bounds stored by assignNoteSize.
-        /// It does not read txtContent.
+        /// This writes the fields already held in mNote, including bounds stored by assignNoteSize,
+        /// with the current text, so a pending edit is saved before mblnChanged is cleared.
         /// </summary>
         public void updateNote()
         {
@@ -555,6 +560,7 @@ namespace DesktopCalendar
             }
             NoteDao dao = new NoteDao();
             mNote.Sync = "0";
+            mNote.Content = txtContent.Text;
             dao.update(mNote);
             mblnChanged = false;
         }
@@ -566,8 +572,8 @@ namespace DesktopCalendar
                 lblDelete.Visible = false;
                 lblClose.Visible = false;
             }
-            // Geometry is saved only while no text edit is pending. updateNote clears mblnChanged,
-            // so running it first could drop a pending edit before update() saves it.
+            // Geometry is saved only while no text edit is pending. The edit is saved by update()
+            // below, and the new bounds on a later tick.
             if(mblnChanged == false && mNote != null && mNote.ID != -1)
             {
                 if (mNote.Left == Left && mNote.Top == Top
@@ -1225,11 +1231,14 @@ namespace DesktopCalendar
                     string strOldTextEnd = tb.Text.Substring(tb.SelectionStart + tb.SelectionLength);
 
                     // The new text for the selection
-                    string[] arySplitText = strSelectedText.Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arySplitText = strSelectedText.Split(new string[] { "\n", "\r\n" }, StringSplitOptions.None);
 
                     System.Text.StringBuilder sb = new System.Text.StringBuilder(strOldTextStart);
                     for (int i = 0; i < arySplitText.Length; i++)
                     {
+                        // A selection ending in a line break leaves an empty last entry; the break
+                        // was added after the line before it.
+                        if (i == arySplitText.Length - 1 && arySplitText[i] == "") break;
                         // The first line gets no tab here. The Tab key is still passed on as an
                         // input key, and AcceptsTab makes the box type it at the caret set below,
                         // which is the start of the first line.
@@ -1279,10 +1288,11 @@ namespace DesktopCalendar
                     // The text after the selection
                     string strOldTextEnd = tb.Text.Substring(tb.SelectionStart + tb.SelectionLength);
 
-                    string[] arySplitText = strSelectedText.Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arySplitText = strSelectedText.Split(new string[] { "\n", "\r\n" }, StringSplitOptions.None);
                     System.Text.StringBuilder sb = new System.Text.StringBuilder(strOldTextStart);
                     for (int i = 0; i < arySplitText.Length; i++)
                     {
+                        if (i == arySplitText.Length - 1 && arySplitText[i] == "") break;
                         if (arySplitText[i].StartsWith("\t"))
                         {
                             sb.Append(arySplitText[i].Substring(1));

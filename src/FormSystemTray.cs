@@ -417,6 +417,11 @@ namespace DesktopCalendar
                         }
                         cnt++;
                     }
+                    // Skipped notes at the end leave a separator after the last item.
+                    if (this.mnuNoteList.DropDownItems.Count > 0 && this.mnuNoteList.DropDownItems[this.mnuNoteList.DropDownItems.Count - 1] is ToolStripSeparator)
+                    {
+                        this.mnuNoteList.DropDownItems.RemoveAt(this.mnuNoteList.DropDownItems.Count - 1);
+                    }
                 }
             }
             catch (Exception ee)

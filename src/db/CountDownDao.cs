@@ -216,8 +216,8 @@ namespace DesktopCalendar.db
                     else if (name.Equals(strItemName + ".Font"))
                     {
                         // The value is "name;size;style", for example "Tahoma;15;1" gives Tahoma,
-                        // 15 px, bold. The size must parse as a whole non-negative number, or this
-                        // item's loading stops here.
+                        // 15 px, bold. The size may be fractional, as updateItemParam writes it. A
+                        // size that does not parse stops this item's loading here.
                         string[] param = value.Split(';');
                         FontStyle style = System.Drawing.FontStyle.Regular;
                         // The codes equal the FontStyle flag values: Bold 1, Italic 2, both 3. Any
@@ -228,7 +228,7 @@ namespace DesktopCalendar.db
                             style = FontStyle.Italic;
                         else if (param[2].Equals("3"))
                             style = FontStyle.Bold | FontStyle.Italic;
-                        item.ItemFont = new Font(param[0], Convert.ToUInt16(param[1]), style, GraphicsUnit.Pixel, 0);
+                        item.ItemFont = new Font(param[0], (float)Convert.ToDouble(param[1]), style, GraphicsUnit.Pixel, 0);
                     }
                 }
             }

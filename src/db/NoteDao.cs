@@ -106,7 +106,7 @@ namespace DesktopCalendar.db
         private Note cursorToNote(SQLiteDataReader reader, NoteTable table)
         {
             Note note = new Note();
-            note.ID = reader.GetInt16(table.ID);
+            note.ID = reader.GetInt32(table.ID);
             // The flag must match the one passed to Encrypt in insert, update and updateContent.
             note.Content = CryptorEngine.Decrypt(reader.GetString(table.CONTENT), true);
             // Font is stored as "name,size,styleCode", e.g. "Arial,9.75,1" reads as Arial 9.75pt

@@ -90,6 +90,9 @@ namespace DesktopCalendar.form
             cboFontStyle.Items.Add("Bold & italic");
             cboFontStyle.EndUpdate();
 
+            // Taken before the controls are filled: with preview on, their change handlers write
+            // the whole font size and the opacity snapped to 5 into the item, which Cancel undoes.
+            mCountDownParamBackup = mCountDownParam.Clone();
             if (mCountDownParam != null)
             {
                 // Each assignment fires its ValueChanged handler. Values must fit the designer
@@ -109,10 +112,6 @@ namespace DesktopCalendar.form
                 tbOpacity.Value = mCountDownParam.OutLineOpacity;
                 lblOutLineColor.BackColor = mCountDownParam.OutLineColor;
             }
-
-            // Taken after the controls are filled, so it holds the item as it stands once the
-            // load-time change handlers have run.
-            mCountDownParamBackup = mCountDownParam.Clone();
         }
 
         /// <summary>

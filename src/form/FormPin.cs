@@ -75,6 +75,7 @@ namespace DesktopCalendar.form
             Graphics g = this.initGraphics();
             Bitmap MainImage = Resources.pin;
             g.DrawImage(MainImage, 0, 0);
+            g.Dispose();
             // Opacity from 0 to 1 becomes an alpha from 0 to 255, so 1.0 gives 255.
             SetBitmap(this.faceBitmap, (byte)(255 * Opacity));
         }

@@ -70,5 +70,37 @@ namespace DesktopCalendar.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void TextTypedJustBeforeAMouseReleaseOrACloseIsSaved()
+        {
+            string dir = PropertiesTests.makeDataFolder();
+            try
+            {
+                WindowMain.Program.frmNoteList = new FormNoteList();
+                Note note = new Note { Content = "Call Anna", Font = new Font("Tahoma", 12f), ForeColor = Color.Black.ToArgb(),
+                    BackColor = Color.Yellow.ToArgb(), Status = "1", Sync = "0", Width = 225, Height = 170, Position = 1 };
+                new NoteDao().insert(note);
+                WindowMain.Program.frmNoteList.clickNote(note.ID);
+                FormNote frm = (FormNote)FormNote.garlNoteForm[FormNote.garlNoteForm.Count - 1];
+                RichTextBox txt = (RichTextBox)typeof(FormNote).GetField("txtContent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                Func<string> stored = () => new NoteDao().getNotes().Cast<Note>().Single(n => n.ID == note.ID).Content;
+
+                // Released on the header within the second, then the timer's next tick.
+                txt.Text = "Call Anna at 5";
+                typeof(FormNote).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                typeof(FormNote).GetMethod("update", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null);
+                Assert.Equal("Call Anna at 5", stored());
+
+                txt.Text = "Call Anna at 6";
+                frm.lblClose_Click(null, null);
+                Assert.Equal("Call Anna at 6", stored());
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

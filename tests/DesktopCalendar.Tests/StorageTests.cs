@@ -4,9 +4,11 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using DesktopCalendar;
 using DesktopCalendar.bean;
 using DesktopCalendar.db;
+using DesktopCalendar.form;
 using DesktopCalendar.util;
 using Xunit;
 
@@ -100,12 +102,15 @@ namespace DesktopCalendar.Tests
             {
                 con.Open();
                 Assert.NotEqual(note.Content, new SQLiteCommand("select content from note", con).ExecuteScalar());
+                // An id past the 16-bit range, as after many inserts.
+                new SQLiteCommand("update note set id = 40000", con).ExecuteNonQuery();
                 new SQLiteCommand("insert into note(content,font,fore_color,back_color,status,top,left,width,height,position,sync) "
                     + "values('not ours','Arial,9,0',0,0,'1',0,0,0,0,1,'0')", con).ExecuteNonQuery();
             }
 
             ArrayList notes = dao.getNotes();
             Note stored = (Note)Assert.Single(notes);
+            Assert.Equal(40000, stored.ID);
             Assert.Equal(note.Content, stored.Content);
             Assert.Equal(FontStyle.Bold, stored.Font.Style);
             Assert.Equal(9.75f, stored.Font.Size);
@@ -127,16 +132,30 @@ namespace DesktopCalendar.Tests
             cd.SubjectId = 2;
             cd.BackColor = Color.Red.ToArgb();
             cd.HMSParam.Top = 99;
+            cd.HMSParam.ItemFont = new Font("Tahoma", 20.5f, FontStyle.Bold, GraphicsUnit.Pixel);
             Assert.False(cd.Equals(backup));
             dao.updateCountDown(cd);
 
             CountDown saved = dao.getCountDown();
-            Assert.Equal(new object[] { "Holiday", 2, Color.Red.ToArgb(), 99 },
-                new object[] { saved.Content, saved.SubjectId, saved.BackColor, saved.HMSParam.Top });
+            Assert.Equal(new object[] { "Holiday", 2, Color.Red.ToArgb(), 99, 20.5f },
+                new object[] { saved.Content, saved.SubjectId, saved.BackColor, saved.HMSParam.Top, saved.HMSParam.ItemFont.Size });
             Assert.NotEqual(-1, saved.ID);
 
             dao.RestoreParam();
             Assert.Equal(122, dao.getCountDown().HMSParam.Top);
+        }
+
+        [Fact]
+        public void CountDownItemDialogCancelKeepsAFractionalFontAndAnUnroundedOpacity()
+        {
+            CountDownItem item = new CountDownItem { ItemFont = new Font("Tahoma", 20.5f, FontStyle.Bold, GraphicsUnit.Pixel), OutLineOpacity = 127 };
+            using (FormCountDownItemParam frm = new FormCountDownItemParam { CountDownItem = item })
+            {
+                // Load fills the controls; Cancel then restores the item.
+                frm.Show();
+                typeof(FormCountDownItemParam).GetMethod("btnCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            }
+            Assert.Equal(new object[] { 20.5f, 127 }, new object[] { item.ItemFont.Size, item.OutLineOpacity });
         }
 
         [Theory]
