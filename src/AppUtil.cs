@@ -59,8 +59,10 @@ namespace DesktopCalendar
             QuotationsDao quotationDao = new QuotationsDao();
             ArrayList hashIdiom = quotationDao.loadAllQuotations(strLanguage);
             Random RandomNumber = new Random();
-            // An empty quotation list makes the index below throw. A new Random is seeded from the
+            // With no active quotation the text is empty. A new Random is seeded from the
             // clock on each call, so calls made very close together can return the same quotation.
+            if (hashIdiom.Count == 0)
+                return "";
             int RandomInt = RandomNumber.Next(0, hashIdiom.Count);
 
             return CryptorEngine.Decrypt((string)hashIdiom[RandomInt], true).Replace("\\n", Environment.NewLine);
@@ -197,7 +199,7 @@ namespace DesktopCalendar
         public static long getColorValue(Color clr)
         {
             long val = 1;
-            val = clr.R;
+            val = clr.R | clr.G << 8 | clr.B << 16;
             return val;
         }
 
@@ -586,10 +588,10 @@ namespace DesktopCalendar
                 {
                     res.Event = formatDateHisEvent(evSol.Event, dtDate, dtFakeDate);
                 }
-                // From here the ",0" entry stands in for the other one. When both entries exist
-                // and either is a festival, the colour always comes from the ",0" entry, even if
-                // only the ",1" entry is flagged.
-                evLun = evSol;
+                // From here the ",0" entry stands in for the other one, unless that one is a
+                // festival: the colour then stays with the ",1" entry.
+                if (evLun == null || !evLun.Festival)
+                    evLun = evSol;
             }
             if (isFestival)
             {

@@ -32,14 +32,17 @@ namespace DesktopCalendar
             // rows draw it in black.
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
+                brush.Dispose();
                 brush = new SolidBrush(item.ForeColor);
             }
 
             e.Graphics.DrawString(item.Text, this.Font, brush, e.Bounds.X + 15, e.Bounds.Y);
 
+            brush.Dispose();
             brush = new SolidBrush(item.ForeColor);
             // 14x14 swatch at x 0, so the text starts at X+15, one pixel after the swatch.
             e.Graphics.FillRectangle(brush, 0, e.Bounds.Y, 14, 14);
+            brush.Dispose();
         }
 
         /// <summary>

@@ -101,27 +101,27 @@ namespace DesktopCalendar
 				return;
 			
 			System.Drawing.FontConverter fc = new System.Drawing.FontConverter();
-			Font font = (Font)fc.ConvertFromString(dao.getParam("Cal_Day", "MonthYear"));
+			Font font = (Font)fc.ConvertFromInvariantString(dao.getParam("Cal_Day", "MonthYear"));
 			if (font != null)
 				this.lblYear.Font = font;
 			
-			font = (Font)fc.ConvertFromString(dao.getParam("Cal_Day", "SolarDay"));
+			font = (Font)fc.ConvertFromInvariantString(dao.getParam("Cal_Day", "SolarDay"));
 			if (font != null)
 				this.lblCurDay.Font = font;
-			font = (Font)fc.ConvertFromString(dao.getParam("Cal_Day", "DayInWeek"));
+			font = (Font)fc.ConvertFromInvariantString(dao.getParam("Cal_Day", "DayInWeek"));
 			if (font != null)
 				this.lblDay.Font = font;
-			font = (Font)fc.ConvertFromString(dao.getParam("Cal_Day", "Idiom"));
+			font = (Font)fc.ConvertFromInvariantString(dao.getParam("Cal_Day", "Idiom"));
 			if (font != null)
 				this.lblIdiom.Font = font;
-			font = (Font)fc.ConvertFromString(dao.getParam("Cal_Day", "LunarDay"));
+			font = (Font)fc.ConvertFromInvariantString(dao.getParam("Cal_Day", "LunarDay"));
 			if (font != null)
 				this.lblLunarDay.Font = font;
-			font = (Font)fc.ConvertFromString(dao.getParam("Cal_Day", "LunarMonth"));
+			font = (Font)fc.ConvertFromInvariantString(dao.getParam("Cal_Day", "LunarMonth"));
 			if (font != null)
 				this.lblLunarMonth.Font = font;
 			// A single stored font is shared by all four cycle-name labels.
-			font = (Font)fc.ConvertFromString(dao.getParam("Cal_Day", "HourDayMonthYear"));
+			font = (Font)fc.ConvertFromInvariantString(dao.getParam("Cal_Day", "HourDayMonthYear"));
 			if (font != null)
 			{
 				this.lblLunarHour.Font = font;

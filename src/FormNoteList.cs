@@ -107,9 +107,9 @@ namespace DesktopCalendar
                 if (strUseDefaultFont.Equals("") || strUseDefaultFont.Equals("1")) return;
 
                 FontConverter fc = new FontConverter();
-                Font fnt = (Font)fc.ConvertFromString(apParam.getParam("Event", "Title"));
+                Font fnt = (Font)fc.ConvertFromInvariantString(apParam.getParam("Event", "Title"));
                 if (fnt != null) lblTitle.Font = fnt;
-                fnt = (Font)fc.ConvertFromString(apParam.getParam("Event", "Content"));
+                fnt = (Font)fc.ConvertFromInvariantString(apParam.getParam("Event", "Content"));
                 if (fnt != null) fntNote = fnt;
             }
             catch (Exception)

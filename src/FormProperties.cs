@@ -283,7 +283,8 @@ namespace DesktopCalendar
             int iCalendarType = Convert.ToInt16(AppUtil.getIniValue("CalendarType", "Type"));
             panelCalType.setCalendarType(iCalendarType);
 
-            panelCalType.setBackGroundColor(WindowMain.Program.frmMain.BGColor);
+            if (WindowMain.Program.frmMain != null)
+                panelCalType.setBackGroundColor(WindowMain.Program.frmMain.BGColor);
             panelCalType.setCalViewType(MainApp.gblnDisplayLunar);
 
             //天气
@@ -363,8 +364,7 @@ namespace DesktopCalendar
         }
 
         /// <summary>
-        /// The shown page is arlPanel[FindString(selected text)]. FindString returns the first item
-        /// whose text starts with the selected text, so arlPanel must stay in the same order as the
+        /// The shown page is arlPanel[selected index], so arlPanel must stay in the same order as the
         /// list items. Every other page is hidden, and the weather page also gets initLocation()
         /// each time it is shown.
         /// </summary>
@@ -372,8 +372,7 @@ namespace DesktopCalendar
         {
             if (lstProperties.SelectedItem == null)
                 return;
-            string selectValue = lstProperties.SelectedItem.ToString();
-            int iIndex = lstProperties.FindString(selectValue);
+            int iIndex = lstProperties.SelectedIndex;
 
             for (int i = 0; i < arlPanel.Count; i++)
             {

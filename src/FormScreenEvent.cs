@@ -126,15 +126,15 @@ namespace DesktopCalendar
 
                 string fontItem = apParam.getParam("Event", "Title");
                 Font fnt;
-                fnt = (Font)fc.ConvertFromString(fontItem);
+                fnt = (Font)fc.ConvertFromInvariantString(fontItem);
                 if (fnt != null) lblTitle.Font = fnt;
 
                 string fontEvent = apParam.getParam("Event", "Content");
-                fnt = (Font)fc.ConvertFromString(fontEvent);
+                fnt = (Font)fc.ConvertFromInvariantString(fontEvent);
                 if (fnt != null) fntEvent = fnt;
 
                 string fontDayInWeek = apParam.getParam("Event", "DayInWeek");
-                fntDayInWeek = (Font)fc.ConvertFromString(fontDayInWeek);
+                fntDayInWeek = (Font)fc.ConvertFromInvariantString(fontDayInWeek);
                 if (fntDayInWeek != null)
                 {
                     lblToday.Font = fntDayInWeek;

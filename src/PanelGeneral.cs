@@ -70,6 +70,7 @@ namespace DesktopCalendar
                     chkStartUp.Checked = true;
                 }
             }
+            rk.Close();
 
             // These boxes start from each window's actual visibility, not from the Display INI
             // values that update compares against.

@@ -126,7 +126,7 @@ namespace DesktopCalendar
 
         public static string getStringEllipsis(string strValue, int length)
         {
-            if (strValue.Length < length || length < 3)
+            if (strValue.Length <= length || length < 3)
             {
                 return strValue;
             }
@@ -147,7 +147,7 @@ namespace DesktopCalendar
                 }
                 else
                 {
-                    strValue = strValue + " ...";
+                    strValue = strValue + "...";
                 }
             }
 

@@ -138,8 +138,8 @@ namespace WindowMain
 				}
 				//Initializes a new instance of the FontConverter class.
 				System.Drawing.FontConverter fontconvert = new System.Drawing.FontConverter();
-				mfntDateFont = (Font) fontconvert.ConvertFromString(dao.getParam("Cal_Month","NormalDayFont"));
-				Font fntLunarDate = (Font) fontconvert.ConvertFromString(dao.getParam("Cal_Month","LunarDayFont"));
+				mfntDateFont = (Font) fontconvert.ConvertFromInvariantString(dao.getParam("Cal_Month","NormalDayFont"));
+				Font fntLunarDate = (Font) fontconvert.ConvertFromInvariantString(dao.getParam("Cal_Month","LunarDayFont"));
 				for(int i = 0; i < DateCtl.Length; i++)
 				{
 					if (mfntDateFont != null) 
@@ -148,21 +148,21 @@ namespace WindowMain
 						DateCtl[i].setLunarFont(fntLunarDate);
 				}
 				
-				Font fntWeek = (Font) fontconvert.ConvertFromString(dao.getParam("Cal_Month","TitleDayFont"));
+				Font fntWeek = (Font) fontconvert.ConvertFromInvariantString(dao.getParam("Cal_Month","TitleDayFont"));
 				if (fntWeek != null)
 					foreach (DayLabel cl in DayInWeekCtl)
 						cl.setFont(fntWeek);
 				
-				fntWeek = (Font) fontconvert.ConvertFromString(dao.getParam("Cal_Month","TitleMonthFont"));
+				fntWeek = (Font) fontconvert.ConvertFromInvariantString(dao.getParam("Cal_Month","TitleMonthFont"));
 				if (fntWeek != null)
 					lblMonth.Font = fntWeek;
 				
-				fntWeek = (Font) fontconvert.ConvertFromString(dao.getParam("Cal_Month","Week"));
+				fntWeek = (Font) fontconvert.ConvertFromInvariantString(dao.getParam("Cal_Month","Week"));
 				if (fntWeek != null)
 					foreach (GlowLabel hi in WeekIdxCtl)
 						hi.Font = fntWeek;
 				
-				fntWeek = (Font) fontconvert.ConvertFromString(dao.getParam("Cal_Month","Idiom"));
+				fntWeek = (Font) fontconvert.ConvertFromInvariantString(dao.getParam("Cal_Month","Idiom"));
 				if (fntWeek != null)
 					lblIdiom.Font= fntWeek;
 			}

@@ -177,37 +177,37 @@ namespace WindowMain
 
             FontConverter conv = new FontConverter();
 
-            Font fnt = (Font)conv.ConvertFromString(dao.getParam("Weather", "Temparature"));
+            Font fnt = (Font)conv.ConvertFromInvariantString(dao.getParam("Weather", "Temparature"));
             if (fnt != null)
             {
                 glbTemperature.Font = fnt;
             }
 
-            fnt = (Font)conv.ConvertFromString(dao.getParam("Weather", "Unit"));
+            fnt = (Font)conv.ConvertFromInvariantString(dao.getParam("Weather", "Unit"));
             if (fnt != null)
             {
                 glbUnit.Font = fnt;
             }
 
-            fnt = (Font)conv.ConvertFromString(dao.getParam("Weather", "MaxMinValue"));
+            fnt = (Font)conv.ConvertFromInvariantString(dao.getParam("Weather", "MaxMinValue"));
             if (fnt != null)
             {
                 glbMaxMinTemp.Font = fnt;
             }
 
-            fnt = (Font)conv.ConvertFromString(dao.getParam("Weather", "Location"));
+            fnt = (Font)conv.ConvertFromInvariantString(dao.getParam("Weather", "Location"));
             if (fnt != null)
             {
                 glbLocation.Font = fnt;
             }
 
-            fnt = (Font)conv.ConvertFromString(dao.getParam("Weather", "WeatherDesc"));
+            fnt = (Font)conv.ConvertFromInvariantString(dao.getParam("Weather", "WeatherDesc"));
             if (fnt != null)
             {
                 glbWeather.Font = fnt;
             }
 
-            fnt = (Font)conv.ConvertFromString(dao.getParam("Weather", "UpdateTime"));
+            fnt = (Font)conv.ConvertFromInvariantString(dao.getParam("Weather", "UpdateTime"));
             if (fnt != null)
             {
                 glbLastTime.Font = fnt;

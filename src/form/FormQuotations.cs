@@ -245,10 +245,8 @@ namespace DesktopCalendar.form
 				// insertList appends to the end, so the last index is the new row.
 				lsQuotations.EnsureVisible(lsQuotations.Items.Count - 1);
 
-				// The cache is reloaded only while a filter is active. With no filter, the list
-				// view is changed in place.
-				if(!txtSearch.Text.Equals(""))
-					initQuotationList();
+				// The cache that txtSearch_TextChanged filters is reloaded to take in the new row.
+				initQuotationList();
 			}
 			catch (Exception ex)
 			{
@@ -286,8 +284,7 @@ namespace DesktopCalendar.form
 					{
 						item.SubItems[2].Text = AppDictionary.getValue("FormQuotations.inactive");
 					}
-					if (!txtSearch.Text.Equals(""))
-						initQuotationList();
+					initQuotationList();
 				}
 				else
 				{
@@ -319,8 +316,7 @@ namespace DesktopCalendar.form
 
 					lsQuotations.Items.Remove(item);
 
-					if (!txtSearch.Text.Equals(""))
-						initQuotationList();
+					initQuotationList();
 				}
 				else
 				{

@@ -44,7 +44,8 @@ namespace DesktopCalendar.panel
             int icol = 0;
             for (int i = 0; i < DateCtl.Length; i++)
             {
-                // A new row starts every 7 cells. Cell 15 is in row 2, at y = 10 + 28 * 2 = 66.
+                // A new row starts every 7 cells, and cells sit 50 px apart in a row. Cell 15 is
+                // in row 2, column 1, at (10 + 50 * 1, 10 + 28 * 2) = (60, 66).
                 if (i > 0 && i % 7 == 0)
                 {
                     icol++;
@@ -57,7 +58,7 @@ namespace DesktopCalendar.panel
                 date.setSolarFont(f);
                 date.setTextRenderingHint(TextRenderingHint.ClearTypeGridFit);
                 date.Glowable = false;
-                date.Location = new Point(10, 10 + h * icol);
+                date.Location = new Point(10 + 50 * (i % 7), 10 + h * icol);
             }
         }
 
@@ -264,6 +265,7 @@ namespace DesktopCalendar.panel
             g.FillRectangle(brush, new Rectangle(date.getLeft() - 1, date.getTop() - 1, date.getWidth() + 9, date.getHeight() + 4));
             FormUtility.DrawRoundRect(g, Pens.Red, date.getLeft(), date.getTop() - 5, date.getWidth() + 7, date.getHeight() + 5, (float)5);
             date.OnPaint(g);
+            brush.Dispose();
         }
     }
 }

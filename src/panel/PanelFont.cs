@@ -59,7 +59,7 @@ namespace DesktopCalendar.panel
                         string strKey1 = strTag.Substring(0, strTag.IndexOf("."));
                         string strKey2 = strTag.Substring(strTag.IndexOf(".") + 1);
                         item.SubItems[1].Text = paramDao.getParam(strKey1, strKey2);
-                        Font font = (Font)fontConverter.ConvertFromString(item.SubItems[1].Text);
+                        Font font = (Font)fontConverter.ConvertFromInvariantString(item.SubItems[1].Text);
                         // When the converter yields null, the row falls back to 13.5-point Tahoma.
                         if (font != null)
                             item.SubItems[1].Tag = font;
@@ -188,17 +188,19 @@ namespace DesktopCalendar.panel
                 {
                     SolidBrush brush = new SolidBrush(System.Drawing.Color.LightBlue);
                     e.Graphics.FillRectangle(brush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height - 1);// if don't do this, the border of the row will be erase
+                    brush.Dispose();
                 }
                 else
                 {
                     SolidBrush brush = new SolidBrush(System.Drawing.Color.White);
                     e.Graphics.FillRectangle(brush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height - 1);// if don't do this, the border of the row will be erase
+                    brush.Dispose();
                 }
                 ListViewItem item = lvwItem.Items[e.ItemIndex];
                 ListViewItem.ListViewSubItem subItem = item.SubItems[e.ColumnIndex];
                 // The text is drawn 7 pixels below the row top in the cell's own font. The font
                 // column therefore shows the font description, not a preview.
-                e.Graphics.DrawString(subItem.Text, subItem.Font, new System.Drawing.SolidBrush(System.Drawing.Color.Black), new System.Drawing.PointF(e.Bounds.X, e.Bounds.Y + 7));
+                e.Graphics.DrawString(subItem.Text, subItem.Font, System.Drawing.Brushes.Black, new System.Drawing.PointF(e.Bounds.X, e.Bounds.Y + 7));
             }
         }
 

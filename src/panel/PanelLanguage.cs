@@ -60,15 +60,15 @@ namespace DesktopCalendar.panel
             updateLanguage();
         }
         /// <summary>
-        /// Writes only the settings that differ from the ini file. It returns true if either
-        /// language changed.
+        /// Writes only the settings that differ from the ini file; a list with nothing selected
+        /// writes nothing. It returns true if either language changed.
         /// </summary>
         public bool changeLanguage()
         {
-            LangItem item = (LangItem)cboApplication.Items[cboApplication.SelectedIndex];
+            LangItem item = (LangItem)cboApplication.SelectedItem;
             string ulang = AppUtil.getIniValue("Language", "application");
             bool change = false;
-            if (!item.Code.Equals(ulang))
+            if (item != null && !item.Code.Equals(ulang))
             {
                 // The new code is saved before the dictionary and the history list are reloaded
                 // for it.
@@ -78,9 +78,9 @@ namespace DesktopCalendar.panel
                 MainApp.gHisEventList = dao.getList(item.Code);
                 change = true;
             }
-            item = (LangItem)cboQuotation.Items[cboQuotation.SelectedIndex];
+            item = (LangItem)cboQuotation.SelectedItem;
             ulang = AppUtil.getIniValue("Language", "quotation");
-            if (!item.Code.Equals(ulang))
+            if (item != null && !item.Code.Equals(ulang))
             {
                 AppUtil.setIniValue("Language", "quotation", item.Code);
                 change = true;

@@ -12,7 +12,7 @@ namespace DesktopCalendar.util
 		{ 
 			DirectoryInfo dInfo = new DirectoryInfo(fullPath); 
 			DirectorySecurity dSecurity = dInfo.GetAccessControl(); 
-            dSecurity.AddAccessRule(new FileSystemAccessRule(new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.WorldSid, null), FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow)); 
+            dSecurity.AddAccessRule(new FileSystemAccessRule(System.Security.Principal.WindowsIdentity.GetCurrent().User, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow)); 
 			dInfo.SetAccessControl(dSecurity); 
 			return true; 
 		} 

@@ -34,7 +34,7 @@ namespace DesktopCalendar.Tests
             return dir;
         }
 
-        private static T field<T>(object o, string name)
+        internal static T field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
         }
@@ -124,6 +124,37 @@ namespace DesktopCalendar.Tests
             {
                 MainApp.gblnFirstDayIsSun = blnOld;
                 MainApp.gblnShowEvent = MainApp.gblnShowQuotation = false;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void FontAndLanguagePagesTakeStoredValuesAsWritten()
+        {
+            string dir = makeDataFolder();
+            System.Globalization.CultureInfo old = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // Fonts are stored in invariant form ("Arial, 14.5px, style=Bold"); Vietnamese
+                // writes 14.5 as 14,5. The shipped config.ini has no language yet.
+                AppDictionary.init(AppDictionary.EN_LANG);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("vi-VN");
+                using (Form host = new Form())
+                {
+                    panel.PanelFont pnlFont = new panel.PanelFont();
+                    panel.PanelLanguage pnlLanguage = new panel.PanelLanguage();
+                    host.Controls.Add(pnlFont);
+                    host.Controls.Add(pnlLanguage);
+                    host.Show();
+                    ListViewItem days = field<ListView>(pnlFont, "lvwItem").Items[1];
+                    Assert.Equal(14.5f, ((Font)days.SubItems[1].Tag).Size);
+
+                    Assert.False(pnlLanguage.changeLanguage());
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = old;
                 Directory.Delete(dir, true);
             }
         }

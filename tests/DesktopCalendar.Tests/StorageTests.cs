@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DesktopCalendar;
 using DesktopCalendar.bean;
 using DesktopCalendar.db;
@@ -205,6 +207,47 @@ namespace DesktopCalendar.Tests
 
             dao.delete(li);
             Assert.Equal(intActive, dao.loadQuotations("en").Count);
+        }
+
+        [Fact]
+        public void QuotationFormSearchFindsAddedAndNotDeletedQuotations()
+        {
+            AppUtil.setIniValue("Language", "quotation", "en");
+            using (FormQuotations frm = new FormQuotations())
+            using (System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                frm.Show();
+                TextBox txtSearch = PropertiesTests.field<TextBox>(frm, "txtSearch");
+                ListView lsQuotations = PropertiesTests.field<ListView>(frm, "lsQuotations");
+                PropertiesTests.field<RichTextBox>(frm, "txtContent").Text = "Zebra stripes";
+                PropertiesTests.field<Button>(frm, "btnNew").PerformClick();
+                txtSearch.Focus();
+                txtSearch.Text = "zebra";
+                Assert.Single(lsQuotations.Items);
+
+                // Deleted with the search box empty, answering Yes to the confirmation.
+                txtSearch.Text = "";
+                lsQuotations.Items.Cast<ListViewItem>().Single(item => item.SubItems[1].Text == "Zebra stripes").Selected = true;
+                yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) f.DialogResult = DialogResult.Yes; };
+                yes.Start();
+                PropertiesTests.field<Button>(frm, "btnDelete").PerformClick();
+                txtSearch.Focus();
+                txtSearch.Text = "zebra";
+                Assert.Empty(lsQuotations.Items);
+            }
+        }
+
+        [Fact]
+        public void NoActiveQuotationGivesAnEmptyIdiom()
+        {
+            QuotationsDao dao = new QuotationsDao();
+            foreach (LangItem li in dao.loadQuotations("en"))
+            {
+                li.Name = "0";
+                dao.update(li);
+            }
+            AppUtil.setIniValue("Language", "quotation", "en");
+            Assert.Equal("", AppUtil.getIdiom());
         }
 
         [Fact]
