@@ -44,16 +44,23 @@ namespace DesktopCalendar.Tests
             }
         }
 
+        /// <summary>A new note list window and a stored yellow note "Call Anna".</summary>
+        private static Note insertNoteWithAList()
+        {
+            WindowMain.Program.frmNoteList = new FormNoteList();
+            Note note = new Note { Content = "Call Anna", Font = new Font("Tahoma", 12f), ForeColor = Color.Black.ToArgb(),
+                BackColor = Color.Yellow.ToArgb(), Status = "1", Sync = "0", Width = 225, Height = 170, Position = 1 };
+            new NoteDao().insert(note);
+            return note;
+        }
+
         [Fact]
         public void NoteReopenedFromTheListHasTheColourSavedSinceTheLastReload()
         {
             string dir = PropertiesTests.makeDataFolder();
             try
             {
-                WindowMain.Program.frmNoteList = new FormNoteList();
-                Note note = new Note { Content = "Call Anna", Font = new Font("Tahoma", 12f), ForeColor = Color.Black.ToArgb(),
-                    BackColor = Color.Yellow.ToArgb(), Status = "1", Sync = "0", Width = 225, Height = 170, Position = 1 };
-                new NoteDao().insert(note);
+                Note note = insertNoteWithAList();
                 WindowMain.Program.frmNoteList.reloadNote();
                 // The note's colour menu writes the record only; the list is not reloaded.
                 note.BackColor = Color.LightGreen.ToArgb();
@@ -77,10 +84,7 @@ namespace DesktopCalendar.Tests
             string dir = PropertiesTests.makeDataFolder();
             try
             {
-                WindowMain.Program.frmNoteList = new FormNoteList();
-                Note note = new Note { Content = "Call Anna", Font = new Font("Tahoma", 12f), ForeColor = Color.Black.ToArgb(),
-                    BackColor = Color.Yellow.ToArgb(), Status = "1", Sync = "0", Width = 225, Height = 170, Position = 1 };
-                new NoteDao().insert(note);
+                Note note = insertNoteWithAList();
                 WindowMain.Program.frmNoteList.clickNote(note.ID);
                 FormNote frm = (FormNote)FormNote.garlNoteForm[FormNote.garlNoteForm.Count - 1];
                 RichTextBox txt = (RichTextBox)typeof(FormNote).GetField("txtContent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
