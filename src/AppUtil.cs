@@ -292,6 +292,8 @@ namespace DesktopCalendar
                     Stream receiveStream = response.GetResponseStream();
                     StreamReader readStream = new StreamReader(receiveStream);
                     string data = readStream.ReadToEnd();
+                    // Closing the response also closes its stream and frees the connection.
+                    response.Close();
                     // The reply must begin with "NewVersion=" followed by ";"-separated key=value
                     // pairs. Anything else, including an error page, is ignored quietly.
                     if (!data.StartsWith("NewVersion="))

@@ -160,8 +160,8 @@ namespace DesktopCalendar
 			DateTime now;
 			MethodInvoker method = null;
 			// Polls once a second and redraws only when the date string changes, which happens
-			// once per day.
-			while (true)
+			// once per day; ends when the form is closed.
+			while (!this.IsDisposed)
 			{
 				now = DateTime.Now;
 				if (mstrCurDate == now.ToString("dd/MM/yyyy"))
@@ -216,19 +216,21 @@ namespace DesktopCalendar
 				Graphics g = this.CreateGraphics();
 				string[] arr = StringUtil.getLines(idiom, g, lblIdiom.Font, lblIdiom.Width);
 				// An event that fits in fewer than 3 lines gets a quotation added below it, and
-				// quotations are redrawn until the two together fit in 5 lines.
+				// quotations are redrawn until the two together fit in 5 lines; after 100 draws
+				// with none fitting, no quotation is shown.
 				if (arr.Length < 3)
 				{
 					lblIdiom.Text += Environment.NewLine;
 					string str = AppUtil.getIdiom();
 					string[] arr1 = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
-					while(arr1.Length + arr.Length > 5)
+					int intDraws = 1;
+					while(arr1.Length + arr.Length > 5 && intDraws++ < 100)
 					{
 						str = AppUtil.getIdiom();
 						arr1 = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
 					}
 					
-					lblIdiom.Text += str;
+					if (arr1.Length + arr.Length <= 5) lblIdiom.Text += str;
 				}
 				
 				g.Dispose();

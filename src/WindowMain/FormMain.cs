@@ -518,12 +518,12 @@ namespace WindowMain
 
 		/// <summary>
 		/// Polls once a second and rebuilds only when the day string changes. mstrCurDate starts
-		/// empty, so the first pass always builds the grid. The loop never returns. Every rebuild
+		/// empty, so the first pass always builds the grid. The loop ends when the form is closed. Every rebuild
 		/// resets mdtDisplayDate to today, even if the user had browsed to another month.
 		/// </summary>
 		private void timeRun()
 		{
-			while (true) 
+			while (!this.IsDisposed) 
 			{
 				DateTime curTime = DateTime.Today;
 				if (mstrCurDate == curTime.ToString("dd/MM/yyyy"))

@@ -75,7 +75,7 @@ namespace DesktopCalendar.db
                 cmdIns = this.mdbCon.CreateCommand();
                 using (trans = this.mdbCon.BeginTransaction())
                 {
-                    using (SQLiteCommand cmd = cmdIns = this.mdbCon.CreateCommand())
+                    using (SQLiteCommand cmd = cmdIns)
                     {
                         cmd.CommandText = queryIns;
 

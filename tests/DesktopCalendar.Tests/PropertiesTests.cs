@@ -118,11 +118,66 @@ namespace DesktopCalendar.Tests
                     Thread thrdDraw = new Thread(() => frm.initCalendar(DateTime.Today)) { IsBackground = true };
                     thrdDraw.Start();
                     Assert.True(thrdDraw.Join(20000));
+                    MainApp.gHisEventList.Clear();
+                    closedCalendarStopsPolling(frm);
                 }
             }
             finally
             {
                 MainApp.gblnFirstDayIsSun = blnOld;
+                MainApp.gblnShowEvent = MainApp.gblnShowQuotation = false;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// Shows a calendar until its polling thread has drawn today, closes it, then lets the
+        /// thread see a new day: a thread that still polls takes the day and draws on the closed form.
+        /// </summary>
+        static void closedCalendarStopsPolling(Form frm)
+        {
+            frm.Show();
+            for (int i = 0; i < 200 && field<string>(frm, "mstrCurDate") == ""; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            frm.Close();
+            frm.GetType().GetField("mstrCurDate", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, "");
+            for (int i = 0; i < 50; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            Assert.Equal("", field<string>(frm, "mstrCurDate"));
+        }
+
+        /// <summary>
+        /// The day calendar shows today's short event alone when no quotation fits beside it, and
+        /// its polling thread ends once the calendar is closed.
+        /// </summary>
+        [Fact]
+        public void DayCalendarLeavesOutAQuotationThatCannotFitAndStopsPollingWhenClosed()
+        {
+            string dir = makeDataFolder();
+            try
+            {
+                QuotationsDao dao = new QuotationsDao();
+                foreach (LangItem li in dao.loadQuotations("en"))
+                {
+                    li.Name = "0";
+                    dao.update(li);
+                }
+                dao.insert(new LangItem(string.Join(" ", Enumerable.Repeat("A quotation far too long to fit.", 30)), "1"), "en");
+                AppUtil.setIniValue("Language", "quotation", "en");
+                MainApp.gblnShowEvent = MainApp.gblnShowQuotation = true;
+                MainApp.gHisEventList = new System.Collections.Hashtable { { DateTime.Today.Day + "/" + DateTime.Today.Month + ",1", new EventHis { Event = "Today" } } };
+                using (FormCalDay frm = new FormCalDay())
+                {
+                    // The window is made on this thread, which later shows it.
+                    IntPtr hwnd = frm.Handle;
+                    Thread thrdDraw = new Thread(() => frm.initCalendar(DateTime.Today)) { IsBackground = true };
+                    thrdDraw.Start();
+                    Assert.True(thrdDraw.Join(20000));
+                    Assert.Equal("Today" + Environment.NewLine, field<GlowLabel>(frm, "lblIdiom").Text);
+                    closedCalendarStopsPolling(frm);
+                }
+            }
+            finally
+            {
                 MainApp.gblnShowEvent = MainApp.gblnShowQuotation = false;
                 Directory.Delete(dir, true);
             }
