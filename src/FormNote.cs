@@ -284,9 +284,9 @@ namespace DesktopCalendar
                 // The Ctrl state is kept so that a link click opens only with Ctrl held. KeyUp
                 // clears it.
                 mblnCtlDown = e.Control == true;
-                bool blnCtrlPressed = e.Control && e.KeyCode == Keys.V;
+                bool blnCtrlV = e.Control && e.KeyCode == Keys.V;
                 bool blnShiftInsert = e.Modifiers == Keys.Shift && e.KeyCode == Keys.Insert;
-                if (blnCtrlPressed || blnShiftInsert)
+                if (blnCtrlV || blnShiftInsert)
                 {
                     // Pasting is swallowed only when the clipboard holds an image, since only the
                     // plain Text is stored.
@@ -995,7 +995,7 @@ namespace DesktopCalendar
                         return;
                     }
                     mstrLastLink = strLink;
-                    Point locationLocation = txtContent.Location;
+                    Point contentLocation = txtContent.Location;
                     Graphics formGraph = CreateGraphics();
                     // The link is wrapped to lines of at most 300 px in the form font before being
                     // shown for 2000 ms.
@@ -1013,7 +1013,7 @@ namespace DesktopCalendar
                     }
 
                     toolTipText.Show(AppDictionary.getValue("FormNote.txtContent.TooltipHint", sb.ToString()),
-                        this, locationLocation.X + e.X, locationLocation.Y + e.Y + 65, 2000);
+                        this, contentLocation.X + e.X, contentLocation.Y + e.Y + 65, 2000);
                 }
                 else
                 {
@@ -1095,7 +1095,7 @@ namespace DesktopCalendar
             {
                 case Keys.Control | Keys.N:
                     {
-                        int n = 0;
+                        int iNoteNum = 0;
                         string strNoteNum;
                         strNoteNum = AppUtil.getIniValue("NoteList", "NoteNum");
                         if (strNoteNum.Equals(""))
@@ -1104,13 +1104,13 @@ namespace DesktopCalendar
                         }
                         // An empty counter counts as 0 and becomes 1. A non-numeric counter is
                         // reset to 100 and becomes 101.
-                        if (!int.TryParse(strNoteNum, out n))
+                        if (!int.TryParse(strNoteNum, out iNoteNum))
                         {
                             strNoteNum = "100";
-                            n = 100;
+                            iNoteNum = 100;
                         }
-                        n++;
-                        AppUtil.setIniValue("NoteList", "NoteNum", Convert.ToString(n));
+                        iNoteNum++;
+                        AppUtil.setIniValue("NoteList", "NoteNum", Convert.ToString(iNoteNum));
                         FormNote.makeNewNote(null);
                     }
                     break;

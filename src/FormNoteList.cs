@@ -37,7 +37,7 @@ namespace DesktopCalendar
         {
             MouseMove += new MouseEventHandler(this.OnMouseMove);
             MouseLeave += new EventHandler(this.OnMouseLeave);
-            updataLanguage();
+            updateLanguage();
             updateFont();
             drawForm();
             mblnLoaded = true;
@@ -117,7 +117,7 @@ namespace DesktopCalendar
             }
         }
 
-        public void updataLanguage()
+        public void updateLanguage()
         {
             lblTitle.Text = AppDictionary.getValue("FormNoteList.Title");
             drawForm();

@@ -63,12 +63,12 @@ namespace DesktopCalendar{
 
 		protected override void OnPaint(PaintEventArgs e){
 			AnimateImage();
-			Graphics graphics1 = e.Graphics;
-			graphics1.SmoothingMode = SmoothingMode.HighQuality;
+			Graphics graphics = e.Graphics;
+			graphics.SmoothingMode = SmoothingMode.HighQuality;
 			// Moves the image to its current frame; without this the first frame would be drawn
 			// every time.
 			ImageAnimator.UpdateFrames();
-			graphics1.DrawImage(animatedImage, new Point(20, 20));
+			graphics.DrawImage(animatedImage, new Point(20, 20));
 		}
 
 		private void FormProcessing_FormClosing(object sender, FormClosingEventArgs e)

@@ -596,7 +596,7 @@ namespace DesktopCalendar
                 WindowMain.Program.frmEventScreen.updateLanguage();
 
                 WindowMain.Program.frmNoteList.drawForm();
-                WindowMain.Program.frmNoteList.updataLanguage();
+                WindowMain.Program.frmNoteList.updateLanguage();
                 // This relabels this form's own list by index, so the list must still hold the
                 // eight items added in Load.
                 this.updateLanguage();

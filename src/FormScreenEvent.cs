@@ -29,8 +29,8 @@ namespace DesktopCalendar
 		bool mblnMouseEnter;
 
 		List<GlowLabel> lstLabelControl = new List<GlowLabel>();
-		string strLunarSort = "";
-		string strSonarSort = "";
+		string strLunarShort = "";
+		string strSolarShort = "";
 
 		FormTooltip toolTipEvent = new FormTooltip();
 		private int iLastMouseEnteringEvent = -1;
@@ -58,7 +58,7 @@ namespace DesktopCalendar
 			InitializeComponent();
 		}
 
-		private int miFlag4Sync = -20;
+		private int miSyncTickCount = -20;
 		private System.ComponentModel.BackgroundWorker backgroundWorker = new System.ComponentModel.BackgroundWorker();
         
 		private void FormScreenEvent_Load(object sender, System.EventArgs e)
@@ -79,8 +79,8 @@ namespace DesktopCalendar
             lblTomorrow.Outlinable = true;
             lblTomorrow.OutLineWidth = 2;
 
-			strLunarSort = AppDictionary.getValue("Short.Lunar");
-			strSonarSort = AppDictionary.getValue("Short.Solar");
+			strLunarShort = AppDictionary.getValue("Short.Lunar");
+			strSolarShort = AppDictionary.getValue("Short.Solar");
 
 			this.Height = 250;
 			this.Width = 275;
@@ -166,11 +166,11 @@ namespace DesktopCalendar
 
 					DateTime dtTomorrow = dt.AddDays(1);
 					VietDate tomorrow = new VietDate(dtTomorrow);
-					string strSonarMonth = "," + Convert.ToString(dt.Month) + ",";
+					string strSolarMonth = "," + Convert.ToString(dt.Month) + ",";
                     string strDaysOfWeek = "," + Convert.ToString(((int)dt.DayOfWeek + 1)) + ",";
 					String strDayOfMonth = "," + Convert.ToString(dt.Day) + ",";
 
-					string strSonarMonth2 = "," + Convert.ToString(dtTomorrow.Month) + ",";
+					string strSolarMonth2 = "," + Convert.ToString(dtTomorrow.Month) + ",";
                     string strDaysOfWeek2 = "," + Convert.ToString(((int)dtTomorrow.DayOfWeek + 1)) + ",";
 					String strDayOfMonth2 = "," + Convert.ToString(dtTomorrow.Day) + ",";
 					
@@ -191,13 +191,13 @@ namespace DesktopCalendar
 						if(evtItem.intType == Convert.ToInt16(0))
 						{
 							if(evtItem.dtFromDate.compareTo(today) <= 0 && evtItem.dtToDate.compareTo(today) >= 0
-								&& evtItem.strMonths.IndexOf(strSonarMonth) > -1
+								&& evtItem.strMonths.IndexOf(strSolarMonth) > -1
 								&& evtItem.strDays.IndexOf(strDaysOfWeek) > -1
 								&& evtItem.strDates.IndexOf(strDayOfMonth) > -1)
 								alEventToday.Add(evtItem);
 
 							if(evtItem.dtFromDate.compareTo(tomorrow) <= 0 && evtItem.dtToDate.compareTo(tomorrow) >= 0
-								&& evtItem.strMonths.IndexOf(strSonarMonth2) > -1
+								&& evtItem.strMonths.IndexOf(strSolarMonth2) > -1
 								&& evtItem.strDays.IndexOf(strDaysOfWeek2) > -1
 								&& evtItem.strDates.IndexOf(strDayOfMonth2) > -1)
 								alEventTomorrow.Add(evtItem);
@@ -261,13 +261,13 @@ namespace DesktopCalendar
 			{
 				try
 				{
-					if (miFlag4Sync == 5)
+					if (miSyncTickCount == 5)
 					{
-						miFlag4Sync = 0;
+						miSyncTickCount = 0;
 						syncEvent();
 					}
 					else
-						miFlag4Sync++;
+						miSyncTickCount++;
 
 					if (backgroundWorker.CancellationPending)
 					{
@@ -428,7 +428,7 @@ namespace DesktopCalendar
 
 				DateEvent evtItem = null;
 				string strLine = "";
-				int changedType = -1;
+				int iChangeTypePos = -1;
 				LunarDLL.FontConverterClass fc = new LunarDLL.FontConverterClass();
 				for(int i=0; i<arrLine.Length; i++)
 				{
@@ -437,8 +437,8 @@ namespace DesktopCalendar
 					{
 						int iLen = strLine.Length;
 						string strKey = strLine.Substring(1, iLen - 2);
-						changedType = strKey.IndexOf("=") + 1;
-						string strChangeType = strKey.Substring(changedType, 1);
+						iChangeTypePos = strKey.IndexOf("=") + 1;
+						string strChangeType = strKey.Substring(iChangeTypePos, 1);
 						if(!(strChangeType.Equals("0") || strChangeType.Equals("1")))
 							break;
 
@@ -628,7 +628,7 @@ namespace DesktopCalendar
 
 				DateEvent evtItem = null;
 				string strLine = "";
-				int changedType = -1;
+				int iChangeTypePos = -1;
 				int size = MainApp.gEventList.Count;
 
 				LunarDLL.FontConverterClass fc = new LunarDLL.FontConverterClass();
@@ -639,8 +639,8 @@ namespace DesktopCalendar
 					{
 						int iLen = strLine.Length;
 						string strKey = strLine.Substring(1, iLen - 2);
-						changedType = strKey.IndexOf("=") + 1;
-						string strChangeType = strKey.Substring(changedType, 1);
+						iChangeTypePos = strKey.IndexOf("=") + 1;
+						string strChangeType = strKey.Substring(iChangeTypePos, 1);
 						if(!(strChangeType.Equals("0") || strChangeType.Equals("1")))
 							break;
 

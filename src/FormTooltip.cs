@@ -34,21 +34,21 @@ namespace DesktopCalendar
         /// </summary>
         private void timeRun()
         {
-            MethodInvoker escribirAlGridInvoker = null;
+            MethodInvoker hideInvoker = null;
             Thread thrdSelf = Thread.CurrentThread;
             try
             {
                 Thread.Sleep(intShowingTime);
-                if (escribirAlGridInvoker == null)
+                if (hideInvoker == null)
                 {
-                    escribirAlGridInvoker = delegate()
+                    hideInvoker = delegate()
                     {
                         if (mthrdHide != thrdSelf) return;
                         Visible = false;
                         Opacity = .2;
                     };
                 }
-                Invoke(escribirAlGridInvoker);
+                Invoke(hideInvoker);
             }
             catch
             {

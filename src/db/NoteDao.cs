@@ -112,28 +112,28 @@ namespace DesktopCalendar.db
             // Font is stored as "name,size,styleCode", e.g. "Arial,9.75,1" reads as Arial 9.75pt
             // Bold. A string with fewer than three parts throws, and the caller then skips the
             // row.
-            String[] fnt = reader.GetString(table.FONT).Split(new char[]{','});
+            String[] arrFont = reader.GetString(table.FONT).Split(new char[]{','});
             FontStyle fntStyle = FontStyle.Regular;
-            if (fnt[2].Equals("1"))
+            if (arrFont[2].Equals("1"))
             {
                 fntStyle = FontStyle.Bold;
             }
-            else if (fnt[2].Equals("2"))
+            else if (arrFont[2].Equals("2"))
             {
                 fntStyle = FontStyle.Italic;
             }
-            else if (fnt[2].Equals("3"))
+            else if (arrFont[2].Equals("3"))
             {
                 fntStyle = FontStyle.Underline;
             }
-            else if (fnt[2].Equals("4"))
+            else if (arrFont[2].Equals("4"))
             {
                 // Code "0", an empty code or any unknown code leaves Regular.
                 fntStyle = FontStyle.Bold | FontStyle.Italic;
             }
             // Size is parsed with the invariant culture to match getFontValue, so "9.75" reads the
             // same on locales that use a decimal comma.
-            note.Font = new Font(fnt[0], Convert.ToSingle(Convert.ToDouble(fnt[1], CultureInfo.InvariantCulture)),fntStyle);
+            note.Font = new Font(arrFont[0], Convert.ToSingle(Convert.ToDouble(arrFont[1], CultureInfo.InvariantCulture)),fntStyle);
             note.ForeColor = reader.GetInt32(table.FORE_COLOR);
             note.BackColor = reader.GetInt32(table.BACK_COLOR);
             note.Status = reader.GetString(table.STATUS);
