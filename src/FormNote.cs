@@ -416,7 +416,7 @@ namespace DesktopCalendar
                     // Releasing capture and sending a caption-area button-down makes Windows run
                     // its own move loop, which drags this borderless window. The call returns when
                     // the button is released, so the next line records the final position.
-                    Win32.SendMessage(Handle, WindowsMessage.NCLBUTTONDOWN, WindowsMessage.HTCAPTION, 0);
+                    Win32.SendMessage(Handle, WindowsMessage.WM_NCLBUTTONDOWN, WindowsMessage.HTCAPTION, 0);
                     assignNoteSize();
                 }
         	}

@@ -5,12 +5,6 @@ namespace DesktopCalendar
     /// </summary>
     class WindowsMessage
     {
-        public const int NCLBUTTONDOWN = 0xA1;
-        public const int HTCAPTION = 0x2;
-    }
-
-    class WM_SIZABLE
-    {
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HTCAPTION = 0x2;
     }

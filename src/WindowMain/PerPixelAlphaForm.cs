@@ -146,7 +146,7 @@ namespace WindowMain
                     if (!onMouseClick(e) && mblnMovable)
                     {
                         Win32.ReleaseCapture();
-                        Win32.SendMessage(this.Handle, C.WM_NCLBUTTONDOWN, C.HTCAPTION, 0);
+                        Win32.SendMessage(this.Handle, WindowsMessage.WM_NCLBUTTONDOWN, WindowsMessage.HTCAPTION, 0);
                     }
                     if (e.Clicks == 2)
                     {

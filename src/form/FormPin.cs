@@ -109,7 +109,7 @@ namespace DesktopCalendar.form
                     Win32.ReleaseCapture();
                     // SendMessage blocks while the system runs the caption drag, so the follow
                     // flag is true only for the drag and OnMove moves the parent during it.
-                    Win32.SendMessage(this.Handle, WM_SIZABLE.WM_NCLBUTTONDOWN, (int)WM_SIZABLE.HTCAPTION, 0);
+                    Win32.SendMessage(this.Handle, WindowsMessage.WM_NCLBUTTONDOWN, (int)WindowsMessage.HTCAPTION, 0);
                     this.ParentMoveFollowable = false;
                     this.frmParent.Activate();
                 }
