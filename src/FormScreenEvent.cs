@@ -352,8 +352,7 @@ namespace DesktopCalendar
 				var values = new System.Collections.Specialized.NameValueCollection();
 
 				Random rd = new Random();
-				int rnd = rd.Next(0, 10000000);
-				string rid = Convert.ToString(rnd);
+				string rid = Convert.ToString(rd.Next(0, 10000000));
 
 				values["rid"] = rid;
 				values["email"] = email;
@@ -507,8 +506,7 @@ namespace DesktopCalendar
 
 						if(strEvtName == "content")
 						{
-							string strContent = strEvtValue.Replace("\\n", System.Environment.NewLine);
-							evtItem.strContent = strContent;
+							evtItem.strContent = strEvtValue.Replace("\\n", System.Environment.NewLine);
 						}
 						else if(strEvtName == "email" && strEvtValue == "1") evtItem.blnEmail = true;
 						else if(strEvtName == "email_list" && strEvtValue != "") evtItem.strEmail = strEvtValue;
@@ -553,8 +551,7 @@ namespace DesktopCalendar
 				var values = new System.Collections.Specialized.NameValueCollection();
 
 				Random rd = new Random();
-				int rnd = rd.Next(0, 10000000);
-				string rid = Convert.ToString(rnd);
+				string rid = Convert.ToString(rd.Next(0, 10000000));
 
 				values["rid"] = rid;
 				values["email"] = email;
@@ -704,8 +701,7 @@ namespace DesktopCalendar
 
 						if(strEvtName == "content")
 						{
-							string strContent = strEvtValue.Replace("\\n", System.Environment.NewLine);
-							evtItem.strContent = strContent;
+							evtItem.strContent = strEvtValue.Replace("\\n", System.Environment.NewLine);
 						}
 						else if(strEvtName == "email" && strEvtValue == "1") evtItem.blnEmail = true;
 						else if(strEvtName == "email_list" && strEvtValue != "") evtItem.strEmail = strEvtValue;

@@ -249,8 +249,7 @@ namespace DesktopCalendar.db
                 command.ExecuteNonQuery();
                 // Read before close() on the same connection that ran the insert, since SQLite
                 // tracks the last inserted row per connection.
-                int longKey = GetLastRowId(mdbCon);
-                note.ID = longKey;
+                note.ID = GetLastRowId(mdbCon);
             }
             finally
             {

@@ -73,8 +73,7 @@ namespace DesktopCalendar.form
         private void drawForm()
         {
             Graphics g = this.initGraphics();
-            Bitmap MainImage = Resources.pin;
-            g.DrawImage(MainImage, 0, 0);
+            g.DrawImage(Resources.pin, 0, 0);
             g.Dispose();
             // Opacity from 0 to 1 becomes an alpha from 0 to 255, so 1.0 gives 255.
             SetBitmap(this.faceBitmap, (byte)(255 * Opacity));
@@ -109,7 +108,7 @@ namespace DesktopCalendar.form
                     Win32.ReleaseCapture();
                     // SendMessage blocks while the system runs the caption drag, so the follow
                     // flag is true only for the drag and OnMove moves the parent during it.
-                    Win32.SendMessage(this.Handle, WindowsMessage.WM_NCLBUTTONDOWN, (int)WindowsMessage.HTCAPTION, 0);
+                    Win32.SendMessage(this.Handle, WindowsMessage.WM_NCLBUTTONDOWN, WindowsMessage.HTCAPTION, 0);
                     this.ParentMoveFollowable = false;
                     this.frmParent.Activate();
                 }
