@@ -217,7 +217,7 @@ namespace DesktopCalendar
 						// Releasing capture and sending 0xA1 with 2 (WM_NCLBUTTONDOWN on the
 						// caption) lets Windows drag the frame as if by its title bar.
 						Win32.ReleaseCapture();
-						Win32.SendMessage(this.Handle, (int)0xA1, 2, 0);
+						Win32.SendMessage(this.Handle, WindowsMessage.WM_NCLBUTTONDOWN, WindowsMessage.HTCAPTION, 0);
 					}
 					
 					// Only note lists and screen events receive double-clicks. This runs after any
