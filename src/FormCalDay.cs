@@ -30,7 +30,7 @@ namespace DesktopCalendar
 		private bool mblnLoaded = false;
 		private string mstrCurDate = "";
 		private DateTime mdtDisplayDate;
-		private Thread timer;
+		private Thread thrdTime;
 		
 		private IContainer components;
 		private GlowLabel lblMonth;
@@ -85,11 +85,11 @@ namespace DesktopCalendar
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(OnMouseMove);
 	        this.MouseLeave += new System.EventHandler(OnMouseLeave);
 	        
-			timer = new Thread(new ThreadStart(timeRun));
-			timer.IsBackground = true;
+			thrdTime = new Thread(new ThreadStart(timeRun));
+			thrdTime.IsBackground = true;
 			// The first pass of timeRun draws at once because mstrCurDate starts empty and so
 			// never matches today.
-			timer.Start();
+			thrdTime.Start();
 		}
 		
 		public void updateFont() {
@@ -209,35 +209,35 @@ namespace DesktopCalendar
 					idiom = eventHis.Event;
 			}
 			
-			bool red = false;//mean festival or not
+			bool blnFestival = false;//mean festival or not
 			if (idiom.Length > 0)
 			{
 				lblIdiom.Text = idiom;
 				Graphics g = this.CreateGraphics();
-				string[] arr = StringUtil.getLines(idiom, g, lblIdiom.Font, lblIdiom.Width);
+				string[] lines = StringUtil.getLines(idiom, g, lblIdiom.Font, lblIdiom.Width);
 				// An event that fits in fewer than 3 lines gets a quotation added below it, and
 				// quotations are redrawn until the two together fit in 5 lines; after 100 draws
 				// with none fitting, no quotation is shown.
-				if (arr.Length < 3)
+				if (lines.Length < 3)
 				{
 					lblIdiom.Text += Environment.NewLine;
 					string str = AppUtil.getIdiom();
-					string[] arr1 = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
+					string[] linesIdiom = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
 					int intDraws = 1;
-					while(arr1.Length + arr.Length > 5 && intDraws++ < 100)
+					while(linesIdiom.Length + lines.Length > 5 && intDraws++ < 100)
 					{
 						str = AppUtil.getIdiom();
-						arr1 = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
+						linesIdiom = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
 					}
 					
-					if (arr1.Length + arr.Length <= 5) lblIdiom.Text += str;
+					if (linesIdiom.Length + lines.Length <= 5) lblIdiom.Text += str;
 				}
 				
 				g.Dispose();
 				//if this is a event
 				if (eventHis != null && eventHis.Festival)
 				{
-					red = true;
+					blnFestival = true;
 					lblIdiom.ForeColor = Color.Red;
 				}
 			}
@@ -246,18 +246,18 @@ namespace DesktopCalendar
 				string str = AppUtil.getIdiom();
 				
 				Graphics g = this.CreateGraphics();
-				string[] arr = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
+				string[] lines = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
 				// A quotation shown on its own is redrawn until it fits in 4 lines; after 100
 				// draws with none fitting, no quotation is shown.
 				int intDraws = 1;
-				while(arr.Length > 4 && intDraws++ < 100)
+				while(lines.Length > 4 && intDraws++ < 100)
 				{
 					str = AppUtil.getIdiom();
-					arr = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
+					lines = StringUtil.getLines(str, g, lblIdiom.Font, lblIdiom.Width);
 				}
 				
 				g.Dispose();
-				lblIdiom.Text = arr.Length > 4 ? "" : str;
+				lblIdiom.Text = lines.Length > 4 ? "" : str;
 			}
 			
 			if (!MainApp.gblnShowEvent && !MainApp.gblnShowQuotation)
@@ -295,26 +295,26 @@ namespace DesktopCalendar
 
 			AllLunarInfo lunaInfo = lunarDate.GetAllLunarInfo(ref dd, ref mm, ref yy, ref timeZone);
 			lblLunarMonth.Text = AppDictionary.getValue("lblMonth.EN.full_month" + lunaInfo.fdLunarDate.fdMonth) + "  (" + AppDictionary.getValue("Lunar") + ")";
-			LunarDLL.FontConverter ltcc = new LunarDLL.FontConverterClass();//to chuc lunar object
+			LunarDLL.FontConverter fontConverter = new LunarDLL.FontConverterClass();//to chuc lunar object
 			
 			string lang = AppUtil.getIniValue("Language", "application");
 			// "vi" takes the cycle names from the library; every other language takes the Han names.
 			if (lang.Equals("vi"))//viet=vi
 			{
-				lblLunarHour.Text = AppDictionary.getValue("Hour") + ": " + ltcc.VNI2UNI(ref lunaInfo.sHourCanChi);
-				lblLunarDayDesc.Text = AppDictionary.getValue("Date") + ": " + ltcc.VNI2UNI(ref lunaInfo.sDayCanChi);
-				lblLunarMonthDesc.Text = AppDictionary.getValue("Month") + ": " + ltcc.VNI2UNI(ref lunaInfo.sMonthCanChi);
-				lblLunarYear.Text = AppDictionary.getValue("Year") + ": " + ltcc.VNI2UNI(ref lunaInfo.sYearCanChi);
+				lblLunarHour.Text = AppDictionary.getValue("Hour") + ": " + fontConverter.VNI2UNI(ref lunaInfo.sHourCanChi);
+				lblLunarDayDesc.Text = AppDictionary.getValue("Date") + ": " + fontConverter.VNI2UNI(ref lunaInfo.sDayCanChi);
+				lblLunarMonthDesc.Text = AppDictionary.getValue("Month") + ": " + fontConverter.VNI2UNI(ref lunaInfo.sMonthCanChi);
+				lblLunarYear.Text = AppDictionary.getValue("Year") + ": " + fontConverter.VNI2UNI(ref lunaInfo.sYearCanChi);
 			}
 			else
 			{
 				int jd = VietCalendar.jdFromDate((int)dd, (int)mm, (int)yy);
 				lblLunarHour.Text = AppDictionary.getValue("Hour") + ": " + DesktopCalendar.util.LunarDate.getHour0CANCHIHan(jd);
 				DesktopCalendar.util.LunarDate lunarDateC =new DesktopCalendar.util.LunarDate();
-				string[] str =lunarDateC.getCanChiHan((int)lunaInfo.fdLunarDate.fdDay,(int)lunaInfo.fdLunarDate.fdMonth,(int)lunaInfo.fdLunarDate.fdYear);
-				lblLunarDayDesc.Text =  AppDictionary.getValue("Date")+": "+str[0];
-				lblLunarMonthDesc.Text =AppDictionary.getValue("Month")+": "+str[1];
-				lblLunarYear.Text =AppDictionary.getValue("Year") + ": "+str[2];
+				string[] arrayCanChi =lunarDateC.getCanChiHan((int)lunaInfo.fdLunarDate.fdDay,(int)lunaInfo.fdLunarDate.fdMonth,(int)lunaInfo.fdLunarDate.fdYear);
+				lblLunarDayDesc.Text =  AppDictionary.getValue("Date")+": "+arrayCanChi[0];
+				lblLunarMonthDesc.Text =AppDictionary.getValue("Month")+": "+arrayCanChi[1];
+				lblLunarYear.Text =AppDictionary.getValue("Year") + ": "+arrayCanChi[2];
 			}
 			
 			lblLunarDay.Text = Convert.ToString(lunaInfo.fdLunarDate.fdDay);
@@ -324,7 +324,7 @@ namespace DesktopCalendar
 			Color lunarDayColor = AppUtil.stringToColor2(AppUtil.getIniValue("Color", "Cal_Day.LunarDay"));
 
 			// Solar day colour, in order of priority: festival, then Sunday, then normal.
-			if (red)//festival
+			if (blnFestival)//festival
 			{
 				Color spcDayColor = AppUtil.stringToColor2(AppUtil.getIniValue("Color", "Cal_Day.SpecialDay"));
 				lblCurDay.ForeColor = spcDayColor;
@@ -365,16 +365,16 @@ namespace DesktopCalendar
 			if (lblPrevious.Visible)
 			{
 				Bitmap bmpLeft = Resources.left_arrow;
-				Bitmap bmptRight = Resources.right_arrow;
+				Bitmap bmpRight = Resources.right_arrow;
 				gpc.DrawImage(bmpLeft, lblPrevious.Left, lblPrevious.Top);
-				gpc.DrawImage(bmptRight, lblNext.Left, lblNext.Top);
+				gpc.DrawImage(bmpRight, lblNext.Left, lblNext.Top);
 			}
 			else
 			{
 				// When the arrows are not shown, a blank image is drawn at the same spots.
-				Bitmap bmpLeft = Resources.blank;
-				gpc.DrawImage(bmpLeft, lblPrevious.Left, lblPrevious.Top);
-				gpc.DrawImage(bmpLeft, lblNext.Left, lblNext.Top);
+				Bitmap bmpBlank = Resources.blank;
+				gpc.DrawImage(bmpBlank, lblPrevious.Left, lblPrevious.Top);
+				gpc.DrawImage(bmpBlank, lblNext.Left, lblNext.Top);
 			}
 			
 			if (MainApp.gblnDisplayLunar)

@@ -683,7 +683,7 @@ namespace DesktopCalendar
             if (FormCountDownSetting.isVisible())
                 return;
 
-            MainApp.gblnDountDown = false;
+            MainApp.gblnCountDown = false;
 			AppUtil.setIniValue("Display","CountDown","0");
 			this.Dispose();
 		}

@@ -84,8 +84,8 @@ namespace DesktopCalendar
 
             this.toolTipWeather.SetToolTip(this.lblWeatherIcon, AppDictionary.getValue("FormPopup.WeatherTooltip"));
 
-            System.Threading.Thread threadMouseClick = new System.Threading.Thread(new ThreadStart(this.timeRun)) { IsBackground = true };
-            threadMouseClick.Start();
+            System.Threading.Thread threadTime = new System.Threading.Thread(new ThreadStart(this.timeRun)) { IsBackground = true };
+            threadTime.Start();
         }
 
         private void SetWeatherIcon()

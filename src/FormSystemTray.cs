@@ -163,9 +163,9 @@ namespace DesktopCalendar
             // Replaces the tray tooltip set by the designer.
             notifyIcon.Text = "CalendarDC®";
             viewMenuForCalendar();
-            String strMovalbe = AppUtil.getIniValue("Display", "Movable");
+            String strMovable = AppUtil.getIniValue("Display", "Movable");
             // Any value other than "1", including an empty one, means not movable.
-            bool flag = strMovalbe.Equals("1") ? true : false;
+            bool flag = strMovable.Equals("1") ? true : false;
             this.mnuMovable.Checked = flag;
             // Called by hand so the value just read from the INI file is applied to every screen
             // and written back.
@@ -270,13 +270,13 @@ namespace DesktopCalendar
             {
                 // Acts as a toggle: a live countdown form is disposed, the flag cleared and "0"
                 // saved, and nothing more is done.
-                if (MainApp.gblnDountDown)
+                if (MainApp.gblnCountDown)
                 {
                     if (WindowMain.Program.frmCountDown != null)
                     {
                         if (!WindowMain.Program.frmCountDown.IsDisposed)
                         {
-                            MainApp.gblnDountDown = false;
+                            MainApp.gblnCountDown = false;
                             WindowMain.Program.frmCountDown.Dispose();
                             WindowMain.Program.frmCountDown = null;
                             AppUtil.setIniValue("Display", "CountDown", "0");
@@ -295,7 +295,7 @@ namespace DesktopCalendar
                 WindowMain.Program.frmCountDown.Moveable = true;
                 // Shown owned by frmHost, with the flag and the INI value set to match.
                 WindowMain.Program.frmCountDown.Show(WindowMain.Program.frmHost);
-                MainApp.gblnDountDown = true;
+                MainApp.gblnCountDown = true;
                 AppUtil.setIniValue("Display", "CountDown", "1");
 
                 String strDesk = AppUtil.getIniValue("CalendarType", "Type");
@@ -320,7 +320,7 @@ namespace DesktopCalendar
         /// </summary>
         private void notifyIcon_MouseClick(object sender, MouseEventArgs e)
         {   
-            if (MainApp.gblnDountDown)
+            if (MainApp.gblnCountDown)
             {
                 // The label names the action the next click will take, based on whether the
                 // countdown is shown.
@@ -395,19 +395,19 @@ namespace DesktopCalendar
                             // Not Show
                             continue;
                         }
-                        ToolStripMenuItem tstripMenuItem1 = new ToolStripMenuItem();
+                        ToolStripMenuItem mnuNoteItem = new ToolStripMenuItem();
                         // The click handler unboxes Tag as int, so the note ID stored here must be
                         // an int.
-                        tstripMenuItem1.Tag = sNote.ID;
-                        tstripMenuItem1.Size = new System.Drawing.Size(10, 22);
-                        tstripMenuItem1.Click += new EventHandler(mnuNoteItem_Click);
+                        mnuNoteItem.Tag = sNote.ID;
+                        mnuNoteItem.Size = new System.Drawing.Size(10, 22);
+                        mnuNoteItem.Click += new EventHandler(mnuNoteItem_Click);
                         string label = sNote.Content;
                         //line 1
                         string[] lines = label.Split('\n');
                         // Only the first line of the note is shown, cut to 40 by
                         // StringUtil.getStringEllipsis.
-                        tstripMenuItem1.Text = StringUtil.getStringEllipsis(lines[0], 40);
-                        this.mnuNoteList.DropDownItems.Add(tstripMenuItem1);
+                        mnuNoteItem.Text = StringUtil.getStringEllipsis(lines[0], 40);
+                        this.mnuNoteList.DropDownItems.Add(mnuNoteItem);
                         // Add Seperator
                         if (i < (nNoteAL.Count - 1))
                         {

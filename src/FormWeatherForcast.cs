@@ -445,14 +445,14 @@ namespace DesktopCalendar
                 getWeatherIcon(parser.TomorrowDate[3].Code, aDateTime[0], imgTomorrow3);
             }
         }
-        private void getWeatherIcon(String strTemCode, String strTime, Label lbl)
+        private void getWeatherIcon(String strWeatherCode, String strTime, Label lbl)
         {
             try
             {
                 // The hour string becomes a number, so "07" becomes 7. Any exception leaves the
                 // label's image unchanged, while a key with no resource gives null, which clears
                 // the image.
-                String strKeyValue = Weather.translateIcon(strTemCode, Convert.ToInt16(strTime));
+                String strKeyValue = Weather.translateIcon(strWeatherCode, Convert.ToInt16(strTime));
                 object image = Properties.Resources.ResourceManager.GetObject(strKeyValue);
                 Bitmap imageBmp = (Bitmap)image;
                 lbl.Image = imageBmp;

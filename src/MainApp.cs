@@ -36,7 +36,7 @@ namespace DesktopCalendar
         public static bool gblnFirstDayIsSun = true;
         public static bool gblnDisplayLunar = false;
 
-        public static bool gblnDountDown = false;
+        public static bool gblnCountDown = false;
         public static bool gblnShowQuotation = true;
         public static bool gblnShowEvent = true;
 

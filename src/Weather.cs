@@ -34,74 +34,74 @@ namespace DesktopCalendar
         /// </summary>
         public static Dictionary<string,string> getProvinceList()
         {
-            Dictionary<string, string> sortedDic = new Dictionary<string, string>();
+            Dictionary<string, string> mapProvince = new Dictionary<string, string>();
             // This code and 2347727 both map to "Hà Nội", so names are not unique and cannot serve
             // as reverse keys.
-            sortedDic.Add("91888417", "Hà Nội");
-            sortedDic.Add("2347728", "Hồ Chí Minh");
-            sortedDic.Add("2347719", "An Giang");
-            sortedDic.Add("2347729", "Bà Rịa-Vũng Tàu");
-            sortedDic.Add("20070084", "Bắc Cạn");
-            sortedDic.Add("20070087", "Bắc Giang");
-            sortedDic.Add("20070081", "Bạc Liêu");
-            sortedDic.Add("20070088", "Bắc Ninh");
-            sortedDic.Add("2347703", "Bến Tre");
-            sortedDic.Add("20070078", "Bình Dương");
-            sortedDic.Add("20070086", "Bình Phước");
-            sortedDic.Add("2347731", "Bình Thuận");
-            sortedDic.Add("2347730", "Bình Định");
-            sortedDic.Add("20070082", "Cà Mau");
-            sortedDic.Add("2347732", "Cần Thơ");
-            sortedDic.Add("2347704", "Cao Bằng");
-            sortedDic.Add("2347733", "Gia Lai");
-            sortedDic.Add("2347734", "Hà Giang");
-            sortedDic.Add("2347741", "Hà Nam");
-            sortedDic.Add("2347736", "Hà Tĩnh");
-            sortedDic.Add("20070080", "Hải Dương");
-            sortedDic.Add("2347707", "Hải Phòng");
-            sortedDic.Add("2347727", "Hà Nội");
-            sortedDic.Add("28301720", "Hậu Giang");
-            sortedDic.Add("2347737", "Hòa Bình");
-            sortedDic.Add("20070079", "Hưng Yên");
-            sortedDic.Add("2347738", "Khánh Hòa");
-            sortedDic.Add("2347723", "Kiên Giang");
-            sortedDic.Add("20070076", "Kon Tum");
-            sortedDic.Add("2347708", "Lai Châu");
-            sortedDic.Add("2347709", "Lâm Đồng");
-            sortedDic.Add("2347718", "Lạng Sơn");
-            sortedDic.Add("2347740", "Lào Cai");
-            sortedDic.Add("2347710", "Long An");
-            sortedDic.Add("20070089", "Nam Định");
-            sortedDic.Add("2347742", "Nghệ An");
-            sortedDic.Add("2347743", "Ninh Bình");
-            sortedDic.Add("2347744", "Ninh Thuận");
-            sortedDic.Add("20070091", "Phú Thọ");
-            sortedDic.Add("2347745", "Phú Yên");
-            sortedDic.Add("2347746", "Quảng Bình");
-            sortedDic.Add("2347711", "Quảng Nam");
-            sortedDic.Add("20070077", "Quảng Ngãi");
-            sortedDic.Add("2347712", "Quảng Ninh");
-            sortedDic.Add("2347747", "Quảng Trị");
-            sortedDic.Add("2347748", "Sóc Trăng");
-            sortedDic.Add("2347713", "Sơn La");
-            sortedDic.Add("2347714", "Tây Ninh");
-            sortedDic.Add("2347716", "Thái Bình");
-            sortedDic.Add("20070083", "Thái Nguyên");
-            sortedDic.Add("2347715", "Thanh Hóa");
-            sortedDic.Add("2347749", "Thừa Thiên Huế");
-            sortedDic.Add("2347717", "Tiền Giang");
-            sortedDic.Add("2347750", "Trà Vinh");
-            sortedDic.Add("2347751", "Tuyên Quang");
-            sortedDic.Add("2347752", "Vĩnh Long");
-            sortedDic.Add("20070090", "Vĩnh Phúc");
-            sortedDic.Add("2347753", "Yên Bái");
-            sortedDic.Add("20070085", "Đà Nẵng");
-            sortedDic.Add("2347720", "Đắc Lắk");
-            sortedDic.Add("28301719", "Đắc Nông");
-            sortedDic.Add("28301718", "Điện Biên");
-            sortedDic.Add("2347721", "Đồng Nai");
-            sortedDic.Add("2347722", "Đồng Tháp");
-            return sortedDic;
+            mapProvince.Add("91888417", "Hà Nội");
+            mapProvince.Add("2347728", "Hồ Chí Minh");
+            mapProvince.Add("2347719", "An Giang");
+            mapProvince.Add("2347729", "Bà Rịa-Vũng Tàu");
+            mapProvince.Add("20070084", "Bắc Cạn");
+            mapProvince.Add("20070087", "Bắc Giang");
+            mapProvince.Add("20070081", "Bạc Liêu");
+            mapProvince.Add("20070088", "Bắc Ninh");
+            mapProvince.Add("2347703", "Bến Tre");
+            mapProvince.Add("20070078", "Bình Dương");
+            mapProvince.Add("20070086", "Bình Phước");
+            mapProvince.Add("2347731", "Bình Thuận");
+            mapProvince.Add("2347730", "Bình Định");
+            mapProvince.Add("20070082", "Cà Mau");
+            mapProvince.Add("2347732", "Cần Thơ");
+            mapProvince.Add("2347704", "Cao Bằng");
+            mapProvince.Add("2347733", "Gia Lai");
+            mapProvince.Add("2347734", "Hà Giang");
+            mapProvince.Add("2347741", "Hà Nam");
+            mapProvince.Add("2347736", "Hà Tĩnh");
+            mapProvince.Add("20070080", "Hải Dương");
+            mapProvince.Add("2347707", "Hải Phòng");
+            mapProvince.Add("2347727", "Hà Nội");
+            mapProvince.Add("28301720", "Hậu Giang");
+            mapProvince.Add("2347737", "Hòa Bình");
+            mapProvince.Add("20070079", "Hưng Yên");
+            mapProvince.Add("2347738", "Khánh Hòa");
+            mapProvince.Add("2347723", "Kiên Giang");
+            mapProvince.Add("20070076", "Kon Tum");
+            mapProvince.Add("2347708", "Lai Châu");
+            mapProvince.Add("2347709", "Lâm Đồng");
+            mapProvince.Add("2347718", "Lạng Sơn");
+            mapProvince.Add("2347740", "Lào Cai");
+            mapProvince.Add("2347710", "Long An");
+            mapProvince.Add("20070089", "Nam Định");
+            mapProvince.Add("2347742", "Nghệ An");
+            mapProvince.Add("2347743", "Ninh Bình");
+            mapProvince.Add("2347744", "Ninh Thuận");
+            mapProvince.Add("20070091", "Phú Thọ");
+            mapProvince.Add("2347745", "Phú Yên");
+            mapProvince.Add("2347746", "Quảng Bình");
+            mapProvince.Add("2347711", "Quảng Nam");
+            mapProvince.Add("20070077", "Quảng Ngãi");
+            mapProvince.Add("2347712", "Quảng Ninh");
+            mapProvince.Add("2347747", "Quảng Trị");
+            mapProvince.Add("2347748", "Sóc Trăng");
+            mapProvince.Add("2347713", "Sơn La");
+            mapProvince.Add("2347714", "Tây Ninh");
+            mapProvince.Add("2347716", "Thái Bình");
+            mapProvince.Add("20070083", "Thái Nguyên");
+            mapProvince.Add("2347715", "Thanh Hóa");
+            mapProvince.Add("2347749", "Thừa Thiên Huế");
+            mapProvince.Add("2347717", "Tiền Giang");
+            mapProvince.Add("2347750", "Trà Vinh");
+            mapProvince.Add("2347751", "Tuyên Quang");
+            mapProvince.Add("2347752", "Vĩnh Long");
+            mapProvince.Add("20070090", "Vĩnh Phúc");
+            mapProvince.Add("2347753", "Yên Bái");
+            mapProvince.Add("20070085", "Đà Nẵng");
+            mapProvince.Add("2347720", "Đắc Lắk");
+            mapProvince.Add("28301719", "Đắc Nông");
+            mapProvince.Add("28301718", "Điện Biên");
+            mapProvince.Add("2347721", "Đồng Nai");
+            mapProvince.Add("2347722", "Đồng Tháp");
+            return mapProvince;
         }
 
         /// <summary>
@@ -116,10 +116,10 @@ namespace DesktopCalendar
             {
                 // Convert.ToInt16 accepts only -32768..32767. Larger values throw
                 // OverflowException, which the catch turns into "".
-                int wetherCode = Convert.ToInt16(strWeatherCode);
-                if ((wetherCode > -1) && (wetherCode < 48))
+                int intWeatherCode = Convert.ToInt16(strWeatherCode);
+                if ((intWeatherCode > -1) && (intWeatherCode < 48))
                 {
-                    return AppDictionary.getValue("WeatherInfor."+wetherCode); 
+                    return AppDictionary.getValue("WeatherInfor."+intWeatherCode); 
                 }
                 else return "Unknown";
             }
@@ -265,11 +265,11 @@ namespace DesktopCalendar
         /// not parse as Int16 returns null. A resource that is not a Bitmap also returns null,
         /// because the cast throws inside the try. Callers must handle null.
         /// </summary>
-        public static Image getWeatherIcon(string strTemCode, string strTime)
+        public static Image getWeatherIcon(string strWeatherCode, string strTime)
         {
             try
             {
-                string imageName = Weather.translateIcon(strTemCode, Convert.ToInt16(strTime));
+                string imageName = Weather.translateIcon(strWeatherCode, Convert.ToInt16(strTime));
                 Bitmap bmp = (Bitmap)Properties.Resources.ResourceManager.GetObject(imageName);
                 return bmp;
             }

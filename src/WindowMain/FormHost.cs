@@ -114,15 +114,15 @@ namespace WindowMain
 
 			//設定時間
 			mdtNextChangeDTPImage = DateTime.Now;
-			string naStr = AppUtil.getIniValue("Advance","Time");
-			int nint = 0;
+			string strTime = AppUtil.getIniValue("Advance","Time");
+			int intMinutes = 0;
 			// A Time setting that is not an integer reads as 0 here (changeDesktopWallpaper then
 			// changes nothing until it is one).
-			Int32.TryParse(naStr, out nint);
+			Int32.TryParse(strTime, out intMinutes);
 			// The interval is at least 5 minutes. For example, a stored 2 gives the first change 5
 			// minutes after load.
-			if (nint < 5) { nint = 5; }
-			mdtNextChangeDTPImage = mdtNextChangeDTPImage.AddMinutes(nint);
+			if (intMinutes < 5) { intMinutes = 5; }
+			mdtNextChangeDTPImage = mdtNextChangeDTPImage.AddMinutes(intMinutes);
 			Thread thr = new Thread(new ThreadStart(this.timeEventRun));
 			thr.IsBackground = true;
 			thr.Start();
@@ -159,7 +159,7 @@ namespace WindowMain
 					}
 					catch (Exception )
 					{
-						string naStr = AppUtil.getIniValue("Advance", "Time");
+						string strTime = AppUtil.getIniValue("Advance", "Time");
 						// After a failed change, the next attempt is 5 minutes after the previous
 						// due time.
 						mdtNextChangeDTPImage = mdtNextChangeDTPImage.AddMinutes(5);
@@ -175,22 +175,22 @@ namespace WindowMain
 		/// </summary>
 		public static void changeDesktopWallpaper()
 		{
-			string naStr = AppUtil.getIniValue("Advance", "ChangeScreen");
+			string strValue = AppUtil.getIniValue("Advance", "ChangeScreen");
 			// Returning here leaves the due time unchanged, so every 30-second poll checks the
 			// setting again.
-			if (naStr.Equals("0")) { return; }
-			naStr = AppUtil.getIniValue("Advance", "Time");
-			int nint = 0;
-			if (!Int32.TryParse(naStr, out nint)) { return; }
-			if (nint < 5) { nint = 5; AppUtil.setIniValue("Advance", "Time", "5"); }
+			if (strValue.Equals("0")) { return; }
+			strValue = AppUtil.getIniValue("Advance", "Time");
+			int intMinutes = 0;
+			if (!Int32.TryParse(strValue, out intMinutes)) { return; }
+			if (intMinutes < 5) { intMinutes = 5; AppUtil.setIniValue("Advance", "Time", "5"); }
 			ApParamDao lobjDao = new ApParamDao();
 			//讀取路徑 
-			naStr = lobjDao.getParam("Advance", "ImagePath");
-			if (!Directory.Exists(naStr)) { return; }
+			strValue = lobjDao.getParam("Advance", "ImagePath");
+			if (!Directory.Exists(strValue)) { return; }
 			//讀取檔名 
 			string lstrFile = lobjDao.getParam("Advance", "ImageFile");
 			//讀取檔案庫 
-			string[] lstrFiles = Directory.GetFiles(naStr);
+			string[] lstrFiles = Directory.GetFiles(strValue);
 			//檢查有無檔案存在
 			if (lstrFiles.Length < 1) { return; }
 			int nintPos = 0;
@@ -227,7 +227,7 @@ namespace WindowMain
 			{
 				lobjDao.updateParam("Advance", "ImageFile", System.IO.Path.GetFileName(lstrFiles[lintPos]));
 				// Counts from the previous due time, not from now.
-				mdtNextChangeDTPImage = mdtNextChangeDTPImage.AddMinutes(nint);
+				mdtNextChangeDTPImage = mdtNextChangeDTPImage.AddMinutes(intMinutes);
 
 				// 作業系統的版本號碼
 				OperatingSystem osVersion = Environment.OSVersion;

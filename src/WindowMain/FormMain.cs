@@ -325,9 +325,9 @@ namespace WindowMain
 			#endregion
 
 			string mm = dtNow.ToString("MM");
-			int tmm = int.Parse(mm);
+			int intMonth = int.Parse(mm);
 
-			lblMonth.Text = AppDictionary.getValue("lblMonth.EN.full_month" + tmm) + " - " + dtNow.ToString("yyyy");
+			lblMonth.Text = AppDictionary.getValue("lblMonth.EN.full_month" + intMonth) + " - " + dtNow.ToString("yyyy");
 			lblMonth.ForeColor = AppUtil.stringToColor2(AppUtil.getIniValue("Color", "TitleMonthColor"));
 
 
@@ -544,10 +544,10 @@ namespace WindowMain
 		{
 			if (mblnMouseEnter)
 			{
-				Bitmap ba = DesktopCalendar.Properties.Resources.left_arrow;
-				Bitmap bn = DesktopCalendar.Properties.Resources.right_arrow;
-				g.DrawImage(ba, lblPrevious.Left, lblPrevious.Top);
-				g.DrawImage(bn, lblNext.Left, lblNext.Top);
+				Bitmap bmpLeft = DesktopCalendar.Properties.Resources.left_arrow;
+				Bitmap bmpRight = DesktopCalendar.Properties.Resources.right_arrow;
+				g.DrawImage(bmpLeft, lblPrevious.Left, lblPrevious.Top);
+				g.DrawImage(bmpRight, lblNext.Left, lblNext.Top);
 			}
 		}
 

@@ -182,16 +182,16 @@ namespace WindowMain
         public void drawBorder(Graphics gpc)
         {
             Color clrBG = BGColor;
-            int intdev = 200;
+            int intAlpha = 200;
             try
             {
                 // For example, an opacity of 0.8 gives alpha 204. A value above 1 would push alpha
                 // past 255, so alpha falls back to 200.
-                intdev = (int)(255 * dblBGOpacity);
+                intAlpha = (int)(255 * dblBGOpacity);
             }
             catch { }
-            if (intdev > 255) intdev = 200;
-            clrBG = Color.FromArgb(intdev, clrBG.R, clrBG.G, clrBG.B);
+            if (intAlpha > 255) intAlpha = 200;
+            clrBG = Color.FromArgb(intAlpha, clrBG.R, clrBG.G, clrBG.B);
             Color clrBorder = clrBG;
             // The 5 px inset keeps the 2 px pen inside the bitmap.
             using (Pen penBorder = new Pen(clrBorder, 2), penFill = new Pen(clrBG))
@@ -202,14 +202,14 @@ namespace WindowMain
         {
             Color clrBG = BGColor;
             Color clrBorder = Color.Black;
-            int intdev = 200;
+            int intAlpha = 200;
             try
             {
-                intdev = (int)(255 * dblBGOpacity);
+                intAlpha = (int)(255 * dblBGOpacity);
             }
             catch { }
-            if (intdev > 255) intdev = 200;
-            clrBG = Color.FromArgb(intdev, clrBG.R, clrBG.G, clrBG.B);
+            if (intAlpha > 255) intAlpha = 200;
+            clrBG = Color.FromArgb(intAlpha, clrBG.R, clrBG.G, clrBG.B);
             clrBorder = Color.FromArgb(70, clrBG.R, clrBG.G, clrBG.B);
 			using (Pen penBorder = new Pen(clrBG, 2), penFill = new Pen(clrBG))
 				FormUtil.DrawRoundedFillRect(gpc, penBorder, penFill, 0, 0, this.Width - 5, this.Height - 5, 5f);

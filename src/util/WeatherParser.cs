@@ -103,51 +103,51 @@ namespace DesktopCalendar.util
 
         private DateWeather parseCurDate()
         {
-            DateWeather tsdobjCurTemp = new DateWeather();
-            string tsdtFullDate = "";
+            DateWeather objCurDate = new DateWeather();
+            string strFind = "";
             #region condition
 
-            tsdtFullDate = "<yweather:condition ";
-            int startIndex = weather.IndexOf(tsdtFullDate);
-            startIndex = startIndex + tsdtFullDate.Length;
+            strFind = "<yweather:condition ";
+            int startIndex = weather.IndexOf(strFind);
+            startIndex = startIndex + strFind.Length;
             int endIndex = weather.IndexOf("\"", startIndex);
             string temp = weather.Substring(startIndex, endIndex - startIndex);
 
 
             #region Code
-            tsdtFullDate = "code=";
-            startIndex = weather.IndexOf(tsdtFullDate, startIndex);
+            strFind = "code=";
+            startIndex = weather.IndexOf(strFind, startIndex);
             // The +1 skips the opening quote. For code="32", startIndex lands on '3' and endIndex
             // on the closing quote, which yields "32".
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
-            tsdobjCurTemp.Code = temp;
-            tsdobjCurTemp.Text = Weather.translateWeather(temp);
+            objCurDate.Code = temp;
+            objCurDate.Text = Weather.translateWeather(temp);
             #endregion
 
             #region Temp
-            tsdtFullDate = "temp=";
+            strFind = "temp=";
             // Searching from endIndex means temp must come after code in the text.
-            startIndex = weather.IndexOf(tsdtFullDate, endIndex);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            startIndex = weather.IndexOf(strFind, endIndex);
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
-            tsdobjCurTemp.Temp = temp;
-            tsdobjCurTemp.TempC = Fahrenheit2Celsius(float.Parse(temp)).ToString();
+            objCurDate.Temp = temp;
+            objCurDate.TempC = Fahrenheit2Celsius(float.Parse(temp)).ToString();
             #endregion
             #endregion
-            return tsdobjCurTemp;
+            return objCurDate;
         }
 
         private void parseLocation()
         {
-            string tsdtFullDate = "";
+            string strFind = "";
             #region location
 
-            tsdtFullDate = "<yweather:location city=";
-            int startIndex = weather.IndexOf(tsdtFullDate);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            strFind = "<yweather:location city=";
+            int startIndex = weather.IndexOf(strFind);
+            startIndex = startIndex + strFind.Length + 1;
             int endIndex = weather.IndexOf("\"", startIndex);
             string temp = weather.Substring(startIndex, endIndex - startIndex);
             location = temp;
@@ -156,29 +156,29 @@ namespace DesktopCalendar.util
 
         private void parseAtmosphere()
         {
-            string tsdtFullDate = "";
+            string strFind = "";
             #region atmosphere
 
-            tsdtFullDate = "<yweather:atmosphere ";
-            int startIndex = weather.IndexOf(tsdtFullDate);
-            startIndex += tsdtFullDate.Length;
+            strFind = "<yweather:atmosphere ";
+            int startIndex = weather.IndexOf(strFind);
+            startIndex += strFind.Length;
             int endIndex = weather.IndexOf("\"", startIndex);
             string temp = weather.Substring(startIndex, endIndex - startIndex);
 
             #region humidity
-            tsdtFullDate = "humidity=";
-            startIndex = weather.IndexOf(tsdtFullDate, startIndex);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            strFind = "humidity=";
+            startIndex = weather.IndexOf(strFind, startIndex);
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
             this.Humidity = temp;
             #endregion
 
             #region visibility
-            tsdtFullDate = "visibility=";
+            strFind = "visibility=";
             // Searching from endIndex requires visibility to follow humidity.
-            startIndex = weather.IndexOf(tsdtFullDate, endIndex);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            startIndex = weather.IndexOf(strFind, endIndex);
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
             this.Visibility = temp;
@@ -189,29 +189,29 @@ namespace DesktopCalendar.util
 
         private void parseAstronomy()
         {
-            string tsdtFullDate = "";
+            string strFind = "";
             #region astronomy
 
-            tsdtFullDate = "yweather:astronomy ";
-            int startIndex = weather.IndexOf(tsdtFullDate);
-            startIndex += tsdtFullDate.Length;
+            strFind = "yweather:astronomy ";
+            int startIndex = weather.IndexOf(strFind);
+            startIndex += strFind.Length;
             int endIndex = weather.IndexOf("\"", startIndex);
             string temp = weather.Substring(startIndex, endIndex - startIndex);
 
             #region sunrise
-            tsdtFullDate = "sunrise=";
-            startIndex = weather.IndexOf(tsdtFullDate, startIndex);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            strFind = "sunrise=";
+            startIndex = weather.IndexOf(strFind, startIndex);
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
             this.Sunrise = temp;
             #endregion
 
             #region sunset
-            tsdtFullDate = "sunset=";
+            strFind = "sunset=";
             // Searching from endIndex requires sunset to follow sunrise.
-            startIndex = weather.IndexOf(tsdtFullDate, endIndex);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            startIndex = weather.IndexOf(strFind, endIndex);
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
             this.Sunset = temp;
@@ -228,33 +228,33 @@ namespace DesktopCalendar.util
             // four-digit year.
             CultureInfo provider = CultureInfo.CreateSpecificCulture("en-US"); 
             DateWeather doDate = new DateWeather();
-            string tsdtFullDate = "";
+            string strFind = "";
             #region forecast
 
-            tsdtFullDate = "yweather:forecast ";
-            int findDate = weather.IndexOf(tsdtFullDate);
+            strFind = "yweather:forecast ";
+            int intForecastPos = weather.IndexOf(strFind);
             int startIndex;
             string dateString = date.ToString("d MMM yyyy", provider);
             // The search starts at the first forecast tag, so matching date text earlier in the
             // feed is ignored.
-            startIndex = weather.IndexOf(dateString, findDate);
-            tsdtFullDate = "code=";
+            startIndex = weather.IndexOf(dateString, intForecastPos);
+            strFind = "code=";
             // Backs up 20 characters from the date text. It takes the first "code=" from there, so
             // the entry's code attribute must start no more than 20 characters before its date. A
             // date found at index 19 or lower makes the start negative, and IndexOf throws.
-            startIndex = weather.IndexOf(tsdtFullDate, startIndex - 20);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            startIndex = weather.IndexOf(strFind, startIndex - 20);
+            startIndex = startIndex + strFind.Length + 1;
             int endIndex = weather.IndexOf("\"", startIndex);
             string temp = weather.Substring(startIndex, endIndex - startIndex);
             doDate.Code = temp;
             doDate.Text = Weather.translateWeather(temp);
 
             #region high
-            tsdtFullDate = "high=";
+            strFind = "high=";
             // The attributes must appear in the order code, high, low, because each search starts
             // at the previous closing quote.
-            startIndex = weather.IndexOf(tsdtFullDate, endIndex);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            startIndex = weather.IndexOf(strFind, endIndex);
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
             doDate.High = temp;
@@ -262,9 +262,9 @@ namespace DesktopCalendar.util
             #endregion
 
             #region low
-            tsdtFullDate = "low=";
-            startIndex = weather.IndexOf(tsdtFullDate, endIndex);
-            startIndex = startIndex + tsdtFullDate.Length + 1;
+            strFind = "low=";
+            startIndex = weather.IndexOf(strFind, endIndex);
+            startIndex = startIndex + strFind.Length + 1;
             endIndex = weather.IndexOf("\"", startIndex);
             temp = weather.Substring(startIndex, endIndex - startIndex);
             doDate.Low = temp;
