@@ -96,8 +96,7 @@ namespace DesktopCalendar
                 string strCode = AppUtil.getIniValue("Weather", "Code");
                 Image img = Weather.getWeatherIcon(strCode, DateTime.Parse(strLastTime).Hour.ToString());
 
-                Bitmap objBitmap = new Bitmap(img, 52, 52);
-                this.lblWeatherIcon.Image = objBitmap;
+                this.lblWeatherIcon.Image = new Bitmap(img, 52, 52);
             }
             catch (Exception ex)
             {

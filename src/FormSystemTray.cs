@@ -165,8 +165,7 @@ namespace DesktopCalendar
             viewMenuForCalendar();
             String strMovable = AppUtil.getIniValue("Display", "Movable");
             // Any value other than "1", including an empty one, means not movable.
-            bool flag = strMovable.Equals("1") ? true : false;
-            this.mnuMovable.Checked = flag;
+            this.mnuMovable.Checked = strMovable.Equals("1") ? true : false;
             // Called by hand so the value just read from the INI file is applied to every screen
             // and written back.
             this.mnuMovable_Click(null, null);

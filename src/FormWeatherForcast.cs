@@ -142,8 +142,7 @@ namespace DesktopCalendar
         private void showProcess()
         {
             int iX = 0, iY = 0;
-            Point pin = this.Location;
-            iX = pin.X;
+            iX = this.Location.X;
             iY = this.Location.Y;
             if (frmProcessing == null)
             {
@@ -453,9 +452,7 @@ namespace DesktopCalendar
                 // label's image unchanged, while a key with no resource gives null, which clears
                 // the image.
                 String strKeyValue = Weather.translateIcon(strWeatherCode, Convert.ToInt16(strTime));
-                object image = Properties.Resources.ResourceManager.GetObject(strKeyValue);
-                Bitmap imageBmp = (Bitmap)image;
-                lbl.Image = imageBmp;
+                lbl.Image = (Bitmap)Properties.Resources.ResourceManager.GetObject(strKeyValue);
             }
             catch (Exception)
             {

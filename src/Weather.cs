@@ -17,8 +17,7 @@ namespace DesktopCalendar
             {
                 // The table is rebuilt on every call.
                 Dictionary<string,string> mapProvince = getProvinceList();
-                string strProvince = StringUtil.nvl(mapProvince[strLocationId],"");
-                return strProvince;
+                return StringUtil.nvl(mapProvince[strLocationId],"");
             }
             catch
             {
@@ -270,8 +269,7 @@ namespace DesktopCalendar
             try
             {
                 string imageName = Weather.translateIcon(strWeatherCode, Convert.ToInt16(strTime));
-                Bitmap bmp = (Bitmap)Properties.Resources.ResourceManager.GetObject(imageName);
-                return bmp;
+                return (Bitmap)Properties.Resources.ResourceManager.GetObject(imageName);
             }
             catch (Exception ex)
             { return null; }

@@ -478,7 +478,7 @@ namespace WindowMain
 
 				DateCtl[i].setSolarColor(OtherMonthColor);
 				DateCtl[i].setLunarColor(OtherMonthColor);
-				DateCtl[i].setSolarDateText(Convert.ToString(strDay));
+				DateCtl[i].setSolarDateText(strDay);
 				if (MainApp.gblnDisplayLunar)
 				{
 					if (tmpfakeDate.fdDay != 1)
