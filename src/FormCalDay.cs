@@ -291,7 +291,7 @@ namespace DesktopCalendar
 			double yy = Convert.ToDouble(year);
 			// The lunar conversion always uses a fixed UTC+7 offset, whatever the machine's own
 			// time zone is.
-			double timeZone = 7d;
+			double timeZone = MainApp.TIME_ZONE;
 
 			AllLunarInfo lunaInfo = lunarDate.GetAllLunarInfo(ref dd, ref mm, ref yy, ref timeZone);
 			lblLunarMonth.Text = AppDictionary.getValue("lblMonth.EN.full_month" + lunaInfo.fdLunarDate.fdMonth) + "  (" + AppDictionary.getValue("Lunar") + ")";

@@ -300,7 +300,7 @@ namespace DesktopCalendar
                 String strDesk = AppUtil.getIniValue("CalendarType", "Type");
                 // When CalendarType Type is "1", FormUtil.setFormBottomMost runs after the
                 // countdown is shown.
-                if (strDesk.Equals(Convert.ToString(1))) FormUtil.setFormBottomMost();
+                if (strDesk.Equals(Convert.ToString(MainApp.CAL_ALWAYS_SCREEN))) FormUtil.setFormBottomMost();
             }
             catch (System.Exception ex)
             {

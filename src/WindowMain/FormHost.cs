@@ -315,13 +315,13 @@ namespace WindowMain
 										IntPtr handle = Program.frmPopup.Handle;
 									}
 									Program.frmPopup.setTaskBarHeight(notifyRect.Bottom - notifyRect.Top);
-									if (Program.frmPopup.getPopupState() == 2)
+									if (Program.frmPopup.getPopupState() == FormPopup.SHOW_SLEEP)
 									{
 										Program.frmPopup.initCalendar(DateTime.Now);
 										Program.frmPopup.Show();
-										Program.frmPopup.setPopupState(0);
+										Program.frmPopup.setPopupState(FormPopup.SHOW_UP);
 									}
-									else if (Program.frmPopup.getPopupState() == 1)
+									else if (Program.frmPopup.getPopupState() == FormPopup.SHOW_DOWN)
 									{
 										Program.frmPopup.setShowDownTime(DateTime.Now.AddMilliseconds(300));
 									}
