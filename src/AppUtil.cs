@@ -57,15 +57,15 @@ namespace DesktopCalendar
             string strLanguage = getIniValue("Language", "quotation");
 
             QuotationsDao quotationDao = new QuotationsDao();
-            ArrayList hashIdiom = quotationDao.loadAllQuotations(strLanguage);
+            ArrayList arlIdiom = quotationDao.loadAllQuotations(strLanguage);
             Random RandomNumber = new Random();
             // With no active quotation the text is empty. A new Random is seeded from the
             // clock on each call, so calls made very close together can return the same quotation.
-            if (hashIdiom.Count == 0)
+            if (arlIdiom.Count == 0)
                 return "";
-            int RandomInt = RandomNumber.Next(0, hashIdiom.Count);
+            int RandomInt = RandomNumber.Next(0, arlIdiom.Count);
 
-            return CryptorEngine.Decrypt((string)hashIdiom[RandomInt], true).Replace("\\n", Environment.NewLine);
+            return CryptorEngine.Decrypt((string)arlIdiom[RandomInt], true).Replace("\\n", Environment.NewLine);
         }
 
         /// <summary>
@@ -562,43 +562,43 @@ namespace DesktopCalendar
         public static EventHis GetEventHis(DateTime dtDate, LunarDLL.FakeDate dtFakeDate, Hashtable hasEventHis)
         {
             EventHis res = new EventHis();
-            EventHis evLun = (EventHis)hasEventHis[dtDate.Day + "/" + dtDate.Month + ",1"];
+            EventHis evSolar = (EventHis)hasEventHis[dtDate.Day + "/" + dtDate.Month + ",1"];
             bool isFestival = false;
 
             res.Event = "";
-            if (evLun != null)
+            if (evSolar != null)
             {
-                res.Event = formatDateHisEvent(evLun.Event, dtDate, dtFakeDate);
-                if (evLun.Festival)
+                res.Event = formatDateHisEvent(evSolar.Event, dtDate, dtFakeDate);
+                if (evSolar.Festival)
                 {
                     isFestival = true;
                 }
             }
-            EventHis evSol = (EventHis)hasEventHis[(int)dtFakeDate.fdDay + "/" + (int)dtFakeDate.fdMonth + ",0"];
+            EventHis evLunar = (EventHis)hasEventHis[(int)dtFakeDate.fdDay + "/" + (int)dtFakeDate.fdMonth + ",0"];
 
-            if (evSol != null)
+            if (evLunar != null)
             {
-                if (evSol.Festival)
+                if (evLunar.Festival)
                 {
                     isFestival = true;
                 }
                 if (res.Event != "")
                 {
-                    res.Event = res.Event + Environment.NewLine + formatDateHisEvent(evSol.Event, dtDate, dtFakeDate);
+                    res.Event = res.Event + Environment.NewLine + formatDateHisEvent(evLunar.Event, dtDate, dtFakeDate);
                 }
                 else
                 {
-                    res.Event = formatDateHisEvent(evSol.Event, dtDate, dtFakeDate);
+                    res.Event = formatDateHisEvent(evLunar.Event, dtDate, dtFakeDate);
                 }
                 // From here the ",0" entry stands in for the other one, unless that one is a
                 // festival: the colour then stays with the ",1" entry.
-                if (evLun == null || !evLun.Festival)
-                    evLun = evSol;
+                if (evSolar == null || !evSolar.Festival)
+                    evSolar = evLunar;
             }
             if (isFestival)
             {
-                // evLun is not null here, because isFestival is only set after an entry was found.
-                res.Color = evLun.Color;
+                // evSolar is not null here, because isFestival is only set after an entry was found.
+                res.Color = evSolar.Color;
                 res.Festival = true;
             }
             return res;

@@ -88,7 +88,7 @@ namespace DesktopCalendar
         /// </summary>
         public static System.Collections.ArrayList getDateEvent(DateTime dtDate)
         {
-            LunarDLL.LunarDate nd = DateUtil.getLunarDate();
+            LunarDLL.LunarDate lunarDate = DateUtil.getLunarDate();
             VietDate vdt = new VietDate(dtDate);
             String strMonth = "," + Convert.ToString(dtDate.Month) + ",";
             // DayOfWeek counts Sunday as 0, so +1 gives Sunday=1 through Saturday=7, the numbering
@@ -128,7 +128,7 @@ namespace DesktopCalendar
                     // event is present.
                     if (lunarMonth == null)
                     {
-                        FakeDate ld = nd.getLunarDate(dtDate);
+                        FakeDate ld = lunarDate.getLunarDate(dtDate);
                         lunarMonth = "," + (int)ld.fdMonth + ",";
                         lunarDay = "," + ld.fdDay + ",";
                     }

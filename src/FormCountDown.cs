@@ -124,15 +124,15 @@ namespace DesktopCalendar
 		/// </summary>
 		private void FormCountDown_Load(object sender, System.EventArgs e)
 		{
-			int intTmp = 0;
-			int intTmp2 = 0;
+			int intSavedLeft = 0;
+			int intSavedTop = 0;
 			try
 			{
 				String line = AppUtil.getIniValue("Location","CountDown.Left");
-				intTmp = Convert.ToInt32(line);
+				intSavedLeft = Convert.ToInt32(line);
 				line = AppUtil.getIniValue("Location","CountDown.Top");
-				intTmp2 = Convert.ToInt32(line);
-				this.Location = new System.Drawing.Point(intTmp, intTmp2);
+				intSavedTop = Convert.ToInt32(line);
+				this.Location = new System.Drawing.Point(intSavedLeft, intSavedTop);
 			}
 			catch(Exception ex)
 			{
@@ -614,8 +614,8 @@ namespace DesktopCalendar
         }
         private void drawRecForDay(Graphics g,GlowLabel lbl,Pen pen,float charHeight)
         {
-            int intTmp = 10;
-            FormUtil.DrawRoundedFillRect(g, pen, lbl.Left, lbl.Top - intTmp, lbl.Width, charHeight + 2 * intTmp, 4);
+            int intPadding = 10;
+            FormUtil.DrawRoundedFillRect(g, pen, lbl.Left, lbl.Top - intPadding, lbl.Width, charHeight + 2 * intPadding, 4);
         }
         /// <summary>
         /// Starts each draw from a new empty bitmap the size of the form. If reading the blank

@@ -207,24 +207,24 @@ namespace DesktopCalendar
 			// 1..7, dates 1..31.
 			for (int i = 1; i < 13; i++)
 			{
-				ListViewItem listViewItem = new ListViewItem();
-				listViewItem.Checked = true;
-				listViewItem.SubItems.Add(" " + i);
-				this.lvwMonth.Items.Add(listViewItem);
+				ListViewItem itemMonth = new ListViewItem();
+				itemMonth.Checked = true;
+				itemMonth.SubItems.Add(" " + i);
+				this.lvwMonth.Items.Add(itemMonth);
 			}
 			for (int j = 1; j < 8; j++)
 			{
-				ListViewItem listViewItem2 = new ListViewItem("");
-				listViewItem2.Checked = true;
-				listViewItem2.SubItems.Add(AppDictionary.getValue("day.VN.dayfull" + j));
-				this.lvwDay.Items.Add(listViewItem2);
+				ListViewItem itemDay = new ListViewItem("");
+				itemDay.Checked = true;
+				itemDay.SubItems.Add(AppDictionary.getValue("day.VN.dayfull" + j));
+				this.lvwDay.Items.Add(itemDay);
 			}
 			for (int k = 1; k < 32; k++)
 			{
-				ListViewItem listViewItem3 = new ListViewItem("");
-				listViewItem3.Checked = true;
-				listViewItem3.SubItems.Add(" " + k);
-				this.lvwDate.Items.Add(listViewItem3);
+				ListViewItem itemDate = new ListViewItem("");
+				itemDate.Checked = true;
+				itemDate.SubItems.Add(" " + k);
+				this.lvwDate.Items.Add(itemDate);
 			}
 			this.colDate.Text = AppDictionary.getValue("FormEventAdvanceParam.lvwDate");
 			this.colDay.Text = AppDictionary.getValue("FormEventAdvanceParam.lvwDay");
@@ -278,34 +278,34 @@ namespace DesktopCalendar
 		/// </summary>
 		public string[] getDetailEvent()
 		{
-			string[] array = new string[3];
+			string[] arrDetail = new string[3];
 			for (int i = 0; i < this.lvwMonth.Items.Count; i++)
 			{
 				if (this.lvwMonth.Items[i].Checked)
 				{
-					array[0] += "," + (i + 1);
+					arrDetail[0] += "," + (i + 1);
 				}
 			}
 			// With nothing checked the element is still null here, so it becomes just "," of
 			// length 1. btnOK_Click relies on that.
-			array[0] += ",";
+			arrDetail[0] += ",";
 			for (int j = 0; j < this.lvwDay.Items.Count; j++)
 			{
 				if (this.lvwDay.Items[j].Checked)
 				{
-					array[1] += "," + (j + 1);
+					arrDetail[1] += "," + (j + 1);
 				}
 			}
-			array[1] += ",";
+			arrDetail[1] += ",";
 			for (int k = 0; k < this.lvwDate.Items.Count; k++)
 			{
 				if (this.lvwDate.Items[k].Checked)
 				{
-					array[2] += "," + (k + 1);
+					arrDetail[2] += "," + (k + 1);
 				}
 			}
-			array[2] += ",";
-			return array;
+			arrDetail[2] += ",";
+			return arrDetail;
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
@@ -353,36 +353,36 @@ namespace DesktopCalendar
 		/// </summary>
 		private void clickCheckboxColumn(ListView lv)
 		{
-			bool flag = false;
-			bool flag2 = false;
+			bool blnHasChecked = false;
+			bool blnHasUnchecked = false;
 			for (int i = 0; i < lv.Items.Count; i++)
 			{
 				if (lv.Items[i].Checked)
 				{
-					flag = true;
+					blnHasChecked = true;
 				}
 				if (!lv.Items[i].Checked)
 				{
-					flag2 = true;
+					blnHasUnchecked = true;
 				}
 			}
-			if (flag2)
+			if (blnHasUnchecked)
 			{
 				for (int j = 0; j < lv.Items.Count; j++)
 				{
 					lv.Items[j].Checked = true;
 				}
 			}
-			if (!flag)
+			if (!blnHasChecked)
 			{
 				for (int k = 0; k < lv.Items.Count; k++)
 				{
 					lv.Items[k].Checked = true;
 				}
 			}
-			if (!flag2)
+			if (!blnHasUnchecked)
 			{
-				if (flag)
+				if (blnHasChecked)
 				{
 					for (int l = 0; l < lv.Items.Count; l++)
 					{

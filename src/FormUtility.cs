@@ -440,9 +440,9 @@ namespace DesktopCalendar
         }
         private string getLunarEclipse(DateTime date)
         {
-            int first_in_year = date.Day;
+            int first_in_day = date.Day;
             int first_in_month = date.Month + 1;
-            int first_in_year2 = date.Year;
+            int first_in_year = date.Year;
             int times = 2;
             int first_hour = 0;
             int first_minute = 0;
@@ -451,47 +451,47 @@ namespace DesktopCalendar
                 first_hour = first_hour + 7;
                 first_minute = first_minute + 43;
 
-                first_in_year = 10 + first_in_year;
+                first_in_day = 10 + first_in_day;
 
-                if(first_in_year > 31 && (first_in_month==1 || first_in_month==3 || first_in_month==5 || first_in_month==7 || first_in_month==8 || first_in_month==10))
+                if(first_in_day > 31 && (first_in_month==1 || first_in_month==3 || first_in_month==5 || first_in_month==7 || first_in_month==8 || first_in_month==10))
                 {
-                    first_in_year = first_in_year - 31;
+                    first_in_day = first_in_day - 31;
                     first_in_month = first_in_month + 1;
                 }
-                else if(first_in_year > 30 && (first_in_month==4 || first_in_month==6 || first_in_month==9 || first_in_month == 11))
+                else if(first_in_day > 30 && (first_in_month==4 || first_in_month==6 || first_in_month==9 || first_in_month == 11))
                 {
-                    first_in_year = first_in_year - 30;
+                    first_in_day = first_in_day - 30;
                     first_in_month = first_in_month + 1;
                 }
 
-                if(first_in_year2%4==0 && first_in_month>2 || first_in_year2%4==1)
+                if(first_in_year%4==0 && first_in_month>2 || first_in_year%4==1)
                 {
-                    first_in_year = first_in_year + 1;
+                    first_in_day = first_in_day + 1;
                 }
 
-                first_in_year2 = first_in_year2 + 18;
+                first_in_year = first_in_year + 18;
 
-                if(first_in_year2%4==0 && first_in_month<=2)
+                if(first_in_year%4==0 && first_in_month<=2)
                 {
-                    first_in_year = first_in_year + 1;
+                    first_in_day = first_in_day + 1;
                 }
 
-                if(first_in_year2%4==0 && first_in_year > 29 && first_in_month == 2)
+                if(first_in_year%4==0 && first_in_day > 29 && first_in_month == 2)
                 {
-                    first_in_year = first_in_year - 29;
+                    first_in_day = first_in_day - 29;
                     first_in_month = first_in_month++;
                 }
-                else if(first_in_year2%4!=0 && first_in_year >= 28 && first_in_month == 2)
+                else if(first_in_year%4!=0 && first_in_day >= 28 && first_in_month == 2)
                 {
-                    first_in_year = first_in_year - 28;
+                    first_in_day = first_in_day - 28;
                     first_in_month++;
                 }
 
-                if(first_in_year > 31 && first_in_month == 12)
+                if(first_in_day > 31 && first_in_month == 12)
                 {
-                    first_in_year = first_in_year - 31;
+                    first_in_day = first_in_day - 31;
                     first_in_month = 1;
-                    first_in_year2++;
+                    first_in_year++;
                 }
 
                 if(first_minute > 60)
@@ -503,7 +503,7 @@ namespace DesktopCalendar
                 if(first_hour > 24)
                 {
                     first_hour = first_hour - 24;
-                    first_in_year++;
+                    first_in_day++;
                 }
             }
             return "";

@@ -66,10 +66,10 @@ namespace DesktopCalendar
 
                         if (this.BackColor != Color.Transparent)
                         {
-                            int resA = this.BackColor.R * alpha / 255 + c.R * (255 - alpha) / 255;
-                            int resB = this.BackColor.G * alpha / 255 + c.G * (255 - alpha) / 255;
-                            int resC = this.BackColor.B * alpha / 255 + c.B * (255 - alpha) / 255;
-                            bg = Color.FromArgb(resA, resB, resC);
+                            int resR = this.BackColor.R * alpha / 255 + c.R * (255 - alpha) / 255;
+                            int resG = this.BackColor.G * alpha / 255 + c.G * (255 - alpha) / 255;
+                            int resB = this.BackColor.B * alpha / 255 + c.B * (255 - alpha) / 255;
+                            bg = Color.FromArgb(resR, resG, resB);
 
                         }
                         else

@@ -22,31 +22,31 @@ namespace DesktopCalendar
 
         private static char[] splitOnCharacter =  { '\t', ' ', '-' };
 
-        public static string[] getLines(string text, Graphics e, Font font, float length)
+        public static string[] getLines(string text, Graphics g, Font font, float length)
         {
-            SizeF size = e.MeasureString("A", font);
+            SizeF size = g.MeasureString("A", font);
             string[] lines = text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-            ArrayList myList = new ArrayList();
+            ArrayList lstLines = new ArrayList();
 
             for (int i = 0; i < lines.Length; i++)
             {
 
-                string[] temp = splitStringByGraphLength(lines[i], e, font, length);
+                string[] temp = splitStringByGraphLength(lines[i], g, font, length);
 
                 for (int h = 0; h < temp.Length; h++)
                 {
-                    myList.Add(temp[h]);
+                    lstLines.Add(temp[h]);
                 }
             }
 
-            lines = (string[])myList.ToArray(typeof(string));
+            lines = (string[])lstLines.ToArray(typeof(string));
             return lines;
         }
 
-        private static string[] splitStringByGraphLength(String strValue, Graphics e, Font fnt, float fLength)
+        private static string[] splitStringByGraphLength(String strValue, Graphics g, Font fnt, float fLength)
         {
-            SizeF stringSize = e.MeasureString(strValue, fnt);
-            SizeF size = e.MeasureString(" ", fnt);
+            SizeF stringSize = g.MeasureString(strValue, fnt);
+            SizeF size = g.MeasureString(" ", fnt);
             float SPACE_WIDTH = size.Width; ;
 
             if (stringSize.Width <= fLength)
@@ -59,20 +59,20 @@ namespace DesktopCalendar
 
             // split string by space
             String[] strFragment = strValue.Split(' ');
-            float tmpLength = 0;
+            float blockWidth = 0;
             StringBuilder strBlock = new StringBuilder();
 
             for (int i = 0; i < strFragment.Length; i++)
             {
-                SizeF fragSize = e.MeasureString(strFragment[i], fnt);
+                SizeF fragSize = g.MeasureString(strFragment[i], fnt);
                 float fragWidth = fragSize.Width;
 
-                if (tmpLength + fragWidth + 1 < fLength)
+                if (blockWidth + fragWidth + 1 < fLength)
                 {
                     strBlock.Append(strFragment[i]);
                     strBlock.Append(" ");
 
-                    tmpLength = tmpLength + fragWidth + SPACE_WIDTH;
+                    blockWidth = blockWidth + fragWidth + SPACE_WIDTH;
 
                 }
                 else
@@ -87,35 +87,35 @@ namespace DesktopCalendar
                         String temp = Convert.ToString(chars[t]);
                         strBlock.Append(temp);
 
-                        tmpLength = e.MeasureString(strBlock.ToString(), fnt).Width;
+                        blockWidth = g.MeasureString(strBlock.ToString(), fnt).Width;
 
-                        if (tmpLength > fLength && t > 5)
+                        if (blockWidth > fLength && t > 5)
                         {
                             result.Add(strBlock.ToString());
-                            tmpLength = 0;
+                            blockWidth = 0;
                             strBlock = new StringBuilder();
 
                         }
-                        else if (tmpLength > fLength)
+                        else if (blockWidth > fLength)
                         {
                             result.Add(line);
                             strBlock = new StringBuilder();
                             strBlock.Append(strFragment[i]);
-                            tmpLength = fragWidth;
+                            blockWidth = fragWidth;
                             break;
                         }
                     }
 
-                    if (tmpLength > 0)
+                    if (blockWidth > 0)
                     {
                         strBlock.Append(" ");
-                        tmpLength = tmpLength + SPACE_WIDTH;
+                        blockWidth = blockWidth + SPACE_WIDTH;
                     }
                 }
 
             }
 
-            if (tmpLength > 0)
+            if (blockWidth > 0)
             {
 
                 result.Add(strBlock.ToString());

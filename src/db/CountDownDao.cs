@@ -169,7 +169,7 @@ namespace DesktopCalendar.db
         /// Uses the connection left open by the caller and doesn't close it. An exception on any
         /// row stops the rest of this item's rows, but fields already set are kept.
         /// </summary>
-        private void loadCountDownItemParam(int ID, CountDownItem item, string strItemName)
+        private void loadCountDownItemParam(int subjectId, CountDownItem item, string strItemName)
         {
             SQLiteDataReader reader = null;
             try
@@ -177,7 +177,7 @@ namespace DesktopCalendar.db
                 item.ItemName = strItemName;
                 string sql = "select * from count_down_theme where subject_id = @ID and param like @PARAM";
                 SQLiteCommand command = new SQLiteCommand(sql, mdbCon);
-                command.Parameters.AddWithValue("@ID", ID);
+                command.Parameters.AddWithValue("@ID", subjectId);
                 // The trailing dot matters. "Event.%" matches "Event.Top" but not "EventTime.Top",
                 // so the two items don't read each other's rows.
                 command.Parameters.AddWithValue("@PARAM", strItemName + ".%");
@@ -303,31 +303,31 @@ namespace DesktopCalendar.db
             }
         }
 
-        private void updateItemParam(SQLiteCommand sqlite_cmd, CountDownItem item, int ID)
+        private void updateItemParam(SQLiteCommand sqlite_cmd, CountDownItem item, int subjectId)
         {
-            updateParam(sqlite_cmd, item.ItemName + ".Top", item.Top, ID);
-            updateParam(sqlite_cmd, item.ItemName + ".Left", item.Left, ID);
-            updateParam(sqlite_cmd, item.ItemName + ".ItemColor", item.ItemColor.ToArgb(), ID);
-            updateParam(sqlite_cmd, item.ItemName + ".OutLineSize", item.OutLineSize, ID);
-            updateParam(sqlite_cmd, item.ItemName + ".OutLineOpacity", item.OutLineOpacity, ID);
-            updateParam(sqlite_cmd, item.ItemName + ".OutLineColor", item.OutLineColor.ToArgb(), ID);
+            updateParam(sqlite_cmd, item.ItemName + ".Top", item.Top, subjectId);
+            updateParam(sqlite_cmd, item.ItemName + ".Left", item.Left, subjectId);
+            updateParam(sqlite_cmd, item.ItemName + ".ItemColor", item.ItemColor.ToArgb(), subjectId);
+            updateParam(sqlite_cmd, item.ItemName + ".OutLineSize", item.OutLineSize, subjectId);
+            updateParam(sqlite_cmd, item.ItemName + ".OutLineOpacity", item.OutLineOpacity, subjectId);
+            updateParam(sqlite_cmd, item.ItemName + ".OutLineColor", item.OutLineColor.ToArgb(), subjectId);
             // Written as name;size;style so the parser in loadCountDownItemParam can read it back.
             // Style is the integer FontStyle value.
             string strValue = item.ItemFont.Name + ";" + item.ItemFont.Size + ";" + (int)item.ItemFont.Style;
-            updateParam(sqlite_cmd, item.ItemName + ".Font", strValue, ID);
+            updateParam(sqlite_cmd, item.ItemName + ".Font", strValue, subjectId);
         }
 
         /// <summary>
         /// The same command is reused for every parameter, so its parameters are cleared before
         /// each execution.
         /// </summary>
-        private void updateParam(SQLiteCommand sqlite_cmd, string param, string value, int ID)
+        private void updateParam(SQLiteCommand sqlite_cmd, string param, string value, int subjectId)
         {
             try
             {
                 sqlite_cmd.Parameters.Clear();
                 sqlite_cmd.Parameters.AddWithValue("@VALUE", value);
-                sqlite_cmd.Parameters.AddWithValue("@ID", ID);
+                sqlite_cmd.Parameters.AddWithValue("@ID", subjectId);
                 sqlite_cmd.Parameters.AddWithValue("@PARAM", param);
                 sqlite_cmd.ExecuteNonQuery();
             }
@@ -339,13 +339,13 @@ namespace DesktopCalendar.db
         /// <summary>
         /// Same as the string overload, but binds an integer value.
         /// </summary>
-        private void updateParam(SQLiteCommand sqlite_cmd, string param, int value, int ID)
+        private void updateParam(SQLiteCommand sqlite_cmd, string param, int value, int subjectId)
         {
             try
             {
                 sqlite_cmd.Parameters.Clear();
                 sqlite_cmd.Parameters.AddWithValue("@VALUE", value);
-                sqlite_cmd.Parameters.AddWithValue("@ID", ID);
+                sqlite_cmd.Parameters.AddWithValue("@ID", subjectId);
                 sqlite_cmd.Parameters.AddWithValue("@PARAM", param);
                 sqlite_cmd.ExecuteNonQuery();
             }
@@ -357,13 +357,13 @@ namespace DesktopCalendar.db
         /// <summary>
         /// Same as the string overload, but binds a float value, used for the opacities.
         /// </summary>
-        private void updateParam(SQLiteCommand sqlite_cmd, string param, float value, int ID)
+        private void updateParam(SQLiteCommand sqlite_cmd, string param, float value, int subjectId)
         {
             try
             {
                 sqlite_cmd.Parameters.Clear();
                 sqlite_cmd.Parameters.AddWithValue("@VALUE", value);
-                sqlite_cmd.Parameters.AddWithValue("@ID", ID);
+                sqlite_cmd.Parameters.AddWithValue("@ID", subjectId);
                 sqlite_cmd.Parameters.AddWithValue("@PARAM", param);
                 sqlite_cmd.ExecuteNonQuery();
             }

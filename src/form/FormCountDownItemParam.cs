@@ -75,9 +75,9 @@ namespace DesktopCalendar.form
             cboFontName.BeginUpdate();
             // The font list must be filled before the item's font name is assigned to the combo
             // text, so that the name can match an entry.
-            foreach (FontFamily fontName in FontFamily.Families)
+            foreach (FontFamily fontFamily in FontFamily.Families)
             {
-                cboFontName.Items.Add(fontName.Name);
+                cboFontName.Items.Add(fontFamily.Name);
             }
             cboFontName.EndUpdate();
 

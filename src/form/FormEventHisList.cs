@@ -38,7 +38,7 @@ namespace DesktopCalendar.form{
 			InitializeComponent();
 		}
 		
-		private void FormSetting_Load(object sender, EventArgs e){
+		private void FormEventHisList_Load(object sender, EventArgs e){
 			
 			this.Icon = DesktopCalendar.Properties.Resources.icon;
 			
@@ -514,7 +514,7 @@ namespace DesktopCalendar.form{
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Thiết lập lịch";
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormEventHisList_FormClosed);
-			this.Load += new System.EventHandler(this.FormSetting_Load);
+			this.Load += new System.EventHandler(this.FormEventHisList_Load);
 			this.Resize += new System.EventHandler(this.FormEventHisList_Resize);
 			this.tabSetting.ResumeLayout(false);
 			this.tabEventHis.ResumeLayout(false);

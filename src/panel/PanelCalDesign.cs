@@ -41,14 +41,14 @@ namespace DesktopCalendar.panel
             // starting in the last column (6 + 31 = 37).
             DateCtl = new DateLabel[42];
             int h = 28;
-            int icol = 0;
+            int irow = 0;
             for (int i = 0; i < DateCtl.Length; i++)
             {
                 // A new row starts every 7 cells, and cells sit 50 px apart in a row. Cell 15 is
                 // in row 2, column 1, at (10 + 50 * 1, 10 + 28 * 2) = (60, 66).
                 if (i > 0 && i % 7 == 0)
                 {
-                    icol++;
+                    irow++;
                 }
 
                 DateCtl[i] = new DateLabel();
@@ -58,7 +58,7 @@ namespace DesktopCalendar.panel
                 date.setSolarFont(f);
                 date.setTextRenderingHint(TextRenderingHint.ClearTypeGridFit);
                 date.Glowable = false;
-                date.Location = new Point(10 + 50 * (i % 7), 10 + h * icol);
+                date.Location = new Point(10 + 50 * (i % 7), 10 + h * irow);
             }
         }
 
@@ -81,17 +81,17 @@ namespace DesktopCalendar.panel
 
             String strSearchMonth = dtDate.ToString("MM");
 
-            System.Globalization.CultureInfo enUS = null;
+            System.Globalization.CultureInfo culture = null;
             if (MainApp.gblnFirstDayIsSun)
             {
-                enUS = new System.Globalization.CultureInfo("en-US");
+                culture = new System.Globalization.CultureInfo("en-US");
             }
             else
             {
-                enUS = new System.Globalization.CultureInfo("fr-FR");
+                culture = new System.Globalization.CultureInfo("fr-FR");
             }
-            System.Globalization.Calendar enUSCalendar = enUS.Calendar;
-            int WeekNum = enUSCalendar.GetWeekOfYear(firstDateOfMonth, enUS.DateTimeFormat.CalendarWeekRule, enUS.DateTimeFormat.FirstDayOfWeek);
+            System.Globalization.Calendar calendar = culture.Calendar;
+            int WeekNum = calendar.GetWeekOfYear(firstDateOfMonth, culture.DateTimeFormat.CalendarWeekRule, culture.DateTimeFormat.FirstDayOfWeek);
 
             // Column of day 1. DayOfWeek counts Sunday as 0. With Monday first, every column moves
             // left by one and Sunday wraps to 6.
@@ -107,7 +107,7 @@ namespace DesktopCalendar.panel
 
 
             Color colorTitle = Color.Black;
-            Color colorToday = Color.Red;
+            Color colorSunday = Color.Red;
             Color colorGray = Color.LightGray;
             Color colorLunarTitle = Color.Blue;
             Color colorSel = Color.Blue;
@@ -165,8 +165,8 @@ namespace DesktopCalendar.panel
                         }
                         else
                         {
-                            DateCtl[i].setSolarColor(colorToday);
-                            DateCtl[i].setLunarColor(colorToday);
+                            DateCtl[i].setSolarColor(colorSunday);
+                            DateCtl[i].setLunarColor(colorSunday);
                         }
                     }
                     else
