@@ -60,8 +60,7 @@ namespace DesktopCalendar
             try
             {
                 // A missing key throws KeyNotFoundException, which returns "".
-                String strValue = StringUtil.nvl(dicHash[strKey],"");
-                return strValue;
+                return StringUtil.nvl(dicHash[strKey],"");
             }
             catch
             {

@@ -198,9 +198,7 @@ namespace DesktopCalendar
         }
         public static long getColorValue(Color clr)
         {
-            long val = 1;
-            val = clr.R | clr.G << 8 | clr.B << 16;
-            return val;
+            return clr.R | clr.G << 8 | clr.B << 16;
         }
 
         /// <summary>

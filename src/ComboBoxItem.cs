@@ -74,8 +74,7 @@ namespace DesktopCalendar
         /// </summary>
         public void setSelectedColor(int color)
         {
-            Color clr = Color.FromArgb(color);
-            setSelectedColor(clr);
+            setSelectedColor(Color.FromArgb(color));
         }
     }
 

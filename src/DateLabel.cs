@@ -87,8 +87,7 @@ namespace DesktopCalendar
         public void setSolarFont(System.Drawing.Font fnt)
         {
             lblSolarDate.Font = fnt;
-            Font fnt2 = new Font(fnt.Name, fnt.Size - 5,FontStyle.Regular, GraphicsUnit.Pixel,0);
-            lblLunarDate.Font = fnt2;            
+            lblLunarDate.Font = new Font(fnt.Name, fnt.Size - 5,FontStyle.Regular, GraphicsUnit.Pixel,0);            
         }
 
         public void setLunarFont(System.Drawing.Font fnt)

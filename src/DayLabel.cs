@@ -25,8 +25,7 @@ namespace DesktopCalendar
             this.lblDayVN.Font = fnt;
             // The English line is one unit smaller and always in pixels, whatever the source unit.
             // A 12-point font gives an 11-pixel font.
-            System.Drawing.Font fnt2 = new Font(fnt.Name, fnt.Size-1, fnt.Style, GraphicsUnit.Pixel,0);
-            this.lblDayEN.Font = fnt2;
+            this.lblDayEN.Font = new Font(fnt.Name, fnt.Size-1, fnt.Style, GraphicsUnit.Pixel,0);
         }
 
         public void setDayVNText(string strValue)

@@ -419,8 +419,7 @@ namespace DesktopCalendar
             // after all replacements, so it also covers any "\n" inside inserted values.
             sInfo = sInfo.Replace("\\n", Environment.NewLine);
             this.lblDateDesc.Text = sInfo;
-            DateTime dt1 = dtDate;
-            LunarDLL.FakeDate lDate = ld.getLunarDate(dt1);
+            LunarDLL.FakeDate lDate = ld.getLunarDate(dtDate);
 
 
             EventHis eh = AppUtil.GetEventHis(dtDate, lDate, MainApp.gHisEventList);

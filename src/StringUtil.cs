@@ -46,8 +46,7 @@ namespace DesktopCalendar
         private static string[] splitStringByGraphLength(String strValue, Graphics g, Font fnt, float fLength)
         {
             SizeF stringSize = g.MeasureString(strValue, fnt);
-            SizeF size = g.MeasureString(" ", fnt);
-            float SPACE_WIDTH = size.Width; ;
+            float SPACE_WIDTH = g.MeasureString(" ", fnt).Width;
 
             if (stringSize.Width <= fLength)
             {
@@ -64,8 +63,7 @@ namespace DesktopCalendar
 
             for (int i = 0; i < strFragment.Length; i++)
             {
-                SizeF fragSize = g.MeasureString(strFragment[i], fnt);
-                float fragWidth = fragSize.Width;
+                float fragWidth = g.MeasureString(strFragment[i], fnt).Width;
 
                 if (blockWidth + fragWidth + 1 < fLength)
                 {
@@ -84,8 +82,7 @@ namespace DesktopCalendar
 
                     for (int t = 0; t < chars.Length; t++)
                     {
-                        String temp = Convert.ToString(chars[t]);
-                        strBlock.Append(temp);
+                        strBlock.Append(Convert.ToString(chars[t]));
 
                         blockWidth = g.MeasureString(strBlock.ToString(), fnt).Width;
 

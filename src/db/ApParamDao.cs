@@ -23,8 +23,7 @@ namespace DesktopCalendar.db
                     reader = cmd.ExecuteReader();
                     if (reader.Read())
                     {
-                        string strValue = StringUtil.nvl(reader.GetString(0), "");
-                        return strValue;
+                        return StringUtil.nvl(reader.GetString(0), "");
                     }
 
                     return "";

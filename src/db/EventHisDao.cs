@@ -62,8 +62,7 @@ namespace DesktopCalendar.db
             _event.Type = reader.GetString(3);
             // Color is stored as the signed value from ToArgb. For example, opaque red is stored
             // as -65536.
-            Color clr = Color.FromArgb(reader.GetInt32(4));
-            _event.Color = clr;
+            _event.Color = Color.FromArgb(reader.GetInt32(4));
             // Festival is stored as text "1" or "0". Any other value reads as false.
             _event.Festival = reader.GetString(5).Equals("1") ? true : false;
             return _event;
@@ -127,7 +126,7 @@ namespace DesktopCalendar.db
                     using (cmd = mdbCon.CreateCommand())
                     {
                         cmd.CommandText = "update dc_event_his set date = @date, event = @event,  type = @type, color = @color, festival = @festival where id = @id";
-                        EventHis _event = (EventHis)evt;
+                        EventHis _event = evt;
                         if (_event.Status == 2)
                         {
                             cmd.Parameters.Clear();
@@ -163,7 +162,7 @@ namespace DesktopCalendar.db
                 using (cmd = mdbCon.CreateCommand())
                 {
                     cmd.CommandText = "insert into dc_event_his(date,event,type,color,festival,country) values(@date, @event,  @type, @color, @festival,@country)";
-                    EventHis _event = (EventHis)evt;
+                    EventHis _event = evt;
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddWithValue("@date", _event.Date);
                     cmd.Parameters.AddWithValue("@event", _event.Event);
@@ -174,8 +173,7 @@ namespace DesktopCalendar.db
                     cmd.ExecuteNonQuery();
                     // Must run before close(), on the same connection as the insert, because
                     // SQLite tracks the last inserted row id per connection.
-                    int id = GetLastRowId(mdbCon);
-                    evt.Id = id;
+                    evt.Id = GetLastRowId(mdbCon);
                 }
             }
             finally

@@ -75,8 +75,7 @@ namespace DesktopCalendar.db
         {
             try
             {
-                int value = mhasField[strField.ToLower()];
-                return value;
+                return mhasField[strField.ToLower()];
             }
             catch(System.Exception)
             {

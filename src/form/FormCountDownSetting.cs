@@ -139,7 +139,7 @@ namespace DesktopCalendar.form {
         private void trbTransparent_ValueChanged(object sender, EventArgs e) {
             // Snaps to the nearest multiple of 10, e.g. 34 -> 30, 35 -> 40, 97 -> 100. Setting
             // Value raises this event again, but the second pass has i == 0 and changes nothing.
-            int i = (int)this.trbTransparent.Value % 10;
+            int i = this.trbTransparent.Value % 10;
             if (i < 5) this.trbTransparent.Value -= i;
             else this.trbTransparent.Value += (10 - i);
             tooltipTrackBar.SetToolTip(trbTransparent, trbTransparent.Value.ToString());
@@ -251,7 +251,7 @@ namespace DesktopCalendar.form {
         }
 
         private void trbTimeSpanOpacity_ValueChanged(object sender, EventArgs e) {
-            int i = (int)this.trbTimeSpanOpacity.Value % 10;
+            int i = this.trbTimeSpanOpacity.Value % 10;
             if (i < 5) this.trbTimeSpanOpacity.Value -= i;
             else this.trbTimeSpanOpacity.Value += (10 - i);
             tooltipTrackBar.SetToolTip(trbTimeSpanOpacity, trbTimeSpanOpacity.Value.ToString());
