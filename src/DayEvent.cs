@@ -61,7 +61,7 @@ namespace DesktopCalendar
                                 double y = dtDate.Year;
                                 // This value must match the one in the mùng 2 case, or the two Tết
                                 // days would be looked up with different settings.
-                                double timeZone = 7;
+                                double timeZone = MainApp.TIME_ZONE;
 
                                 // GetAllLunarInfo takes every argument by ref, so the date parts
                                 // are copied into fresh double locals. It is fed the solar day,
@@ -84,7 +84,7 @@ namespace DesktopCalendar
                                 double d = dtDate.Day;
                                 double m = dtDate.Month;
                                 double y = dtDate.Year;
-                                double timeZone = 7;
+                                double timeZone = MainApp.TIME_ZONE;
 
                                 // Same lookup as mùng 1. Only lunar days 1 and 2 of month 1 fetch
                                 // the year name; day 3 and later use fixed text.

@@ -494,7 +494,7 @@ namespace DesktopCalendar
             {
                 switch (typeValue)
                 {
-                    case 0:
+                    case MainApp.CAL_NORMAL:
                         WindowMain.Program.frmMain.TopMost = false;
                         WindowMain.Program.frmCalDay.TopMost = false;
                         WindowMain.Program.frmEventScreen.TopMost = false;
@@ -504,7 +504,7 @@ namespace DesktopCalendar
                         // frmSystem's window through SetParent.
                         Win32.SetParent(WindowMain.Program.frmHost.Handle, WindowMain.Program.frmSystem.Handle);
                         break;
-                    case 1:
+                    case MainApp.CAL_ALWAYS_SCREEN:
                         WindowMain.Program.frmMain.TopMost = false;
                         WindowMain.Program.frmCalDay.TopMost = false;
                         WindowMain.Program.frmEventScreen.TopMost = false;
@@ -519,7 +519,7 @@ namespace DesktopCalendar
                         FormUtil.setFormBottomMost();
                         break;
 
-                    case 2:
+                    case MainApp.CAL_TOP_MOST:
                         // Type 2: frmHost is also set TopMost here, unlike the other cases.
                         WindowMain.Program.frmHost.TopMost = true;
                         WindowMain.Program.frmMain.TopMost = true;

@@ -350,7 +350,7 @@ namespace DesktopCalendar
 
             LunarDLL.LunarDate ld = DesktopCalendar.util.DateUtil.getLunarDate();
             LunarDLL.FontConverter fc = new FontConverterClass();
-            LunarDLL.AllLunarInfo li = ld.GetAllLunarInfo(iDay, iMonth, iYear, 7);
+            LunarDLL.AllLunarInfo li = ld.GetAllLunarInfo(iDay, iMonth, iYear, MainApp.TIME_ZONE);
             string sInfo = AppDictionary.getValue("Utility.DateDesc");
             sInfo = sInfo.Replace("%solardate%", string.Concat(iDay, "/", iMonth, "/", iYear));
             sInfo = sInfo.Replace("%lunardate%", string.Concat(li.fdLunarDate.fdDay, "/", li.fdLunarDate.fdMonth, "/", li.fdLunarDate.fdYear));

@@ -438,8 +438,8 @@ namespace DesktopCalendar
 			// February of this year, not the previous one still running in early January.
 			double dblMonth = 12;
 			double dblYear = intYear;
-			double dblType = 7;
-			AllLunarInfo lunarInfo = globalLunarDate.GetAllLunarInfo(ref dblDay, ref dblMonth, ref dblYear, ref dblType);
+			double dblTimeZone = MainApp.TIME_ZONE;
+			AllLunarInfo lunarInfo = globalLunarDate.GetAllLunarInfo(ref dblDay, ref dblMonth, ref dblYear, ref dblTimeZone);
 			string strYear = Convert.ToString(intYear);
 			// Vietnamese takes the lunar year name from the library and converts it from VNI to
 			// Unicode. Other languages build the name from the year number alone.

@@ -118,9 +118,9 @@ namespace DesktopCalendar
         public int getCalendarType()
         {
             // Codes 0, 1 and 2 match setCalendarType. -1 means no option is checked.
-            if (radNormal.Checked) { return 0; }
-            else if (radAlwaysScreen.Checked) { return 1; }
-            else if (radTopMost.Checked) { return 2; }
+            if (radNormal.Checked) { return MainApp.CAL_NORMAL; }
+            else if (radAlwaysScreen.Checked) { return MainApp.CAL_ALWAYS_SCREEN; }
+            else if (radTopMost.Checked) { return MainApp.CAL_TOP_MOST; }
             else { return -1; }
         }
 
@@ -139,13 +139,13 @@ namespace DesktopCalendar
             // Any other code leaves the current radio selection unchanged.
             switch (iType)
             {
-                case 0:
+                case MainApp.CAL_NORMAL:
                     radNormal.Checked = true;
                     break;
-                case 1:
+                case MainApp.CAL_ALWAYS_SCREEN:
                     radAlwaysScreen.Checked = true;
                     break;
-                case 2:
+                case MainApp.CAL_TOP_MOST:
                     radTopMost.Checked = true;
                     break;
             }

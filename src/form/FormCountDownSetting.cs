@@ -277,12 +277,12 @@ namespace DesktopCalendar.form {
                     }
                 }
                 else {
-                    int[] vdDay = VietCalendar.convertLunar2Solar(Convert.ToInt16(date[0]), Convert.ToInt16(date[1]), now.Year, 0, 7d);
+                    int[] vdDay = VietCalendar.convertLunar2Solar(Convert.ToInt16(date[0]), Convert.ToInt16(date[1]), now.Year, 0, MainApp.TIME_ZONE);
                     DateTime dtLunar = new DateTime(vdDay[2], vdDay[1], vdDay[0]);
                     // For a lunar date the next lunar year is used only when today is already past
                     // the converted date, so a date equal to today is kept.
                     if (now.CompareTo(dtLunar) > 0) {
-                        vdDay = VietCalendar.convertLunar2Solar(Convert.ToInt16(date[0]), Convert.ToInt16(date[1]), now.Year + 1, 0, 7d);
+                        vdDay = VietCalendar.convertLunar2Solar(Convert.ToInt16(date[0]), Convert.ToInt16(date[1]), now.Year + 1, 0, MainApp.TIME_ZONE);
                         dtLunar = new DateTime(vdDay[2], vdDay[1], vdDay[0]);
                     }
                     dtpTime.Value = dtLunar;

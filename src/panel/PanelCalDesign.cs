@@ -158,7 +158,7 @@ namespace DesktopCalendar.panel
                     // black with a blue lunar date.
                     if (!datNext.Equals(DateTime.Today))
                     {
-                        if ((int)datNext.DayOfWeek != 0)
+                        if (datNext.DayOfWeek != DayOfWeek.Sunday)
                         {
                             DateCtl[i].setSolarColor(colorTitle);
                             DateCtl[i].setLunarColor(colorLunarTitle);
