@@ -304,7 +304,7 @@ namespace WindowMain
 						{
 							if (Cursor.Position.Y < notifyRect.Bottom)
 							{
-								// State 2 builds today's calendar, shows it and sets state 0.
+								// State 2 builds today's calendar, sets state 0 and then shows it, so that the thread that Load starts sees state 0 from its first turn.
 								// State 1 only moves the show-down time 300 ms ahead.
 								MethodInvoker action = delegate
 								{
@@ -318,8 +318,8 @@ namespace WindowMain
 									if (Program.frmPopup.getPopupState() == FormPopup.SHOW_SLEEP)
 									{
 										Program.frmPopup.initCalendar(DateTime.Now);
-										Program.frmPopup.Show();
 										Program.frmPopup.setPopupState(FormPopup.SHOW_UP);
+										Program.frmPopup.Show();
 									}
 									else if (Program.frmPopup.getPopupState() == FormPopup.SHOW_DOWN)
 									{
